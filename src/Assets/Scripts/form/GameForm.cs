@@ -1,0 +1,1462 @@
+namespace form
+{
+	public class GameForm : MyFormBase
+	{
+		public const int PINCH_SACLE_PADDING = 40;
+
+		internal static int BillMax;
+
+		internal static int SenmonMax;
+
+		internal static int ModeForm;
+
+		internal static int[] DebugMode;
+
+		internal static int MapMaxX;
+
+		internal static int MapMaxY;
+
+		internal static sbyte[][] MapIndex;
+
+		internal static short[][] MapData;
+
+		internal static sbyte[][] MapTakasa;
+
+		internal static sbyte[][] TTakasa;
+
+		internal static sbyte[] KentikuEnabled;
+
+		internal static int[] KentikuPoint;
+
+		internal static short[] KentikuAisyo;
+
+		internal static sbyte[] KentikuKatati;
+
+		internal static sbyte[] KentikuMode;
+
+		internal static short[] KentikuKokudaka;
+
+		internal static sbyte[] BillPointX;
+
+		internal static sbyte[] BillPointY;
+
+		internal static short[] BillKentiku;
+
+		internal static sbyte[] BillKouzi;
+
+		internal static short[] BillUpKokudaka;
+
+		internal static sbyte[][] BillSenmon;
+
+		internal static int[] SenmonPoint;
+
+		internal static int[][] SenmonUpPara;
+
+		public static int CallBillKokudaka(int TIndex)
+		{
+			int num = 0;
+			int num2 = 0;
+			int num4;
+			int num5 = 0;
+			int num6 = 0;
+			int[] num7 = new int[SenmonMax];
+			int[] array = new int[KentikuEnabled.Length];
+			int[] array2 = new int[KentikuEnabled.Length];
+			int[] array3 = new int[BillMax];
+			int[] array4 = new int[7];
+			int num8 = 0;
+			int num9 = 0;
+			int num10 = 0;
+			int num11 = 0;
+			int num12 = 0;
+			num = KentikuKokudaka[BillKentiku[TIndex]];
+			num += BillUpKokudaka[TIndex];
+			num5 = KentikuPoint[BillKentiku[TIndex]];
+			num6 = KentikuMode[BillKentiku[TIndex]];
+			num8 = KentikuAisyo[BillKentiku[TIndex]];
+			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
+			{
+				Print("------------");
+				Print("\u57fa\u790e =" + KentikuKokudaka[BillKentiku[TIndex]] + " P=" + num5 + " M=" + num6);
+				Print("\u5de5\u82b8+=" + BillUpKokudaka[TIndex]);
+			}
+			int num15 = BillPointX[TIndex];
+			int num17 = BillPointY[TIndex];
+			int num19 = 3;
+			int num21 = 3;
+			if (KentikuKatati[BillKentiku[TIndex]] == 0)
+			{
+				num15 -= 2;
+				num17 -= 2;
+				num19 = 5;
+				num21 = 5;
+			}
+			else if (KentikuKatati[BillKentiku[TIndex]] == 1)
+			{
+				num15 -= 3;
+				num17 -= 2;
+				num19 = 6;
+				num21 = 5;
+			}
+			else if (KentikuKatati[BillKentiku[TIndex]] == 2)
+			{
+				num15 -= 3;
+				num17 -= 5;
+				num19 = 5;
+				num21 = 6;
+			}
+			else if (KentikuKatati[BillKentiku[TIndex]] == 3)
+			{
+				num15 -= 3;
+				num17 -= 3;
+				num19 = 6;
+				num21 = 6;
+			}
+			if (KentikuPoint[BillKentiku[TIndex]] == 26)
+			{
+				num15--;
+				num17--;
+				num19 = 8;
+				num21 = 8;
+			}
+			for (int i = num15 + 1; i < num15 + 1 + num19 - 2; i++)
+			{
+				for (int j = num17 + 1; j < num17 + 1 + num21 - 2; j++)
+				{
+					if (i < 2 || j < 2 || i >= MapMaxX - 2 || j >= MapMaxY - 2 || MapIndex[i][j] != 1)
+					{
+						continue;
+					}
+					num12++;
+					if (MapData[i][j] >= 60 && MapData[i][j] < 80)
+					{
+						array[121]++;
+					}
+					if (MapData[i][j] >= 140 && MapData[i][j] < 160)
+					{
+						array[125]++;
+					}
+					if (MapData[i][j] >= 100 && MapData[i][j] < 120)
+					{
+						array[123]++;
+					}
+					if (MapData[i][j] >= PINCH_SACLE_PADDING && MapData[i][j] < 60)
+					{
+						array[120]++;
+					}
+					if (MapData[i][j] >= 120 && MapData[i][j] < 140)
+					{
+						array[124]++;
+					}
+				}
+			}
+			for (int k = num15; k < num15 + num19; k++)
+			{
+				for (int l = num17; l < num17 + num21; l++)
+				{
+					if (k < 2 || l < 2 || k >= MapMaxX - 2 || l >= MapMaxY - 2)
+					{
+						continue;
+					}
+					if (MapTakasa[k][l] % 20 != 0)
+					{
+						num10++;
+					}
+					if (MapIndex[k][l] == 2)
+					{
+						num11++;
+						continue;
+					}
+					if (MapIndex[k][l] != 3)
+					{
+						continue;
+					}
+					int num22 = MapData[k][l];
+					if (num22 != TIndex)
+					{
+						array4[KentikuAisyo[BillKentiku[num22]]]++;
+					}
+					if (KentikuMode[BillKentiku[num22]] == 5 && num22 != TIndex)
+					{
+						num9++;
+					}
+					if (BillKouzi[num22] == 0)
+					{
+						for (num4 = 0; num4 < SenmonMax; num4++)
+						{
+							if (BillSenmon[num22][num4] > 0)
+							{
+								num7[SenmonPoint[num4]]++;
+							}
+						}
+					}
+					if (array3[num22] == 0 && num22 != TIndex)
+					{
+						array3[num22] = 1;
+						array[KentikuPoint[BillKentiku[num22]]]++;
+						if (KentikuPoint[BillKentiku[num22]] == 47)
+						{
+							array2[1]++;
+						}
+						else
+						{
+							array2[KentikuMode[BillKentiku[num22]]]++;
+						}
+					}
+				}
+			}
+			int num23 = 0;
+			int num24 = 0;
+			if (num8 == 0)
+			{
+				if (array4[0] >= 4)
+				{
+					num23 += 11;
+				}
+				else if (array4[0] >= 1)
+				{
+					num23 += array4[0] * 2;
+				}
+				if (array4[1] >= 4)
+				{
+					num23 += 6;
+				}
+				else if (array4[1] >= 1)
+				{
+					num23 += array4[1] * 1;
+				}
+				if (array4[2] >= 4)
+				{
+					num23 += 16;
+				}
+				else if (array4[2] >= 1)
+				{
+					num23 += array4[2] * 1;
+				}
+				if (array4[3] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[3] >= 1)
+				{
+					num23 += array4[3] * 0;
+				}
+				if (array4[4] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[4] >= 1)
+				{
+					num23 += array4[4] * 0;
+				}
+				if (array4[5] >= 4)
+				{
+					num23 += 6;
+				}
+				else if (array4[5] >= 1)
+				{
+					num23 += array4[5] * 1;
+				}
+				if (array[86] > 0)
+				{
+					num23 += 4;
+				}
+			}
+			if (num8 == 1)
+			{
+				if (array4[0] >= 4)
+				{
+					num23 += 6;
+				}
+				else if (array4[0] >= 1)
+				{
+					num23 += array4[0] * 1;
+				}
+				if (array4[1] >= 4)
+				{
+					num23 += 11;
+				}
+				else if (array4[1] >= 1)
+				{
+					num23 += array4[1] * 2;
+				}
+				if (array4[2] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[2] >= 1)
+				{
+					num23 += array4[2] * 0;
+				}
+				if (array4[3] >= 4)
+				{
+					num23 += 11;
+				}
+				else if (array4[3] >= 1)
+				{
+					num23 += array4[3] * 2;
+				}
+				if (array4[4] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[4] >= 1)
+				{
+					num23 += array4[4] * 0;
+				}
+				if (array4[5] >= 4)
+				{
+					num23 += 6;
+				}
+				else if (array4[5] >= 1)
+				{
+					num23 += array4[5] * 1;
+				}
+				if (array[80] > 0)
+				{
+					num23 += 6;
+				}
+			}
+			if (num8 == 2)
+			{
+				if (array4[0] >= 4)
+				{
+					num23 += 11;
+				}
+				else if (array4[0] >= 1)
+				{
+					num23 += array4[0] * 0;
+				}
+				if (array4[1] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[1] >= 1)
+				{
+					num23 += array4[1] * 0;
+				}
+				if (array4[2] >= 4)
+				{
+					num23 += 16;
+				}
+				else if (array4[2] >= 1)
+				{
+					num23 += array4[2] * 3;
+				}
+				if (array4[3] >= 4)
+				{
+					num23 += 11;
+				}
+				else if (array4[3] >= 1)
+				{
+					num23 += array4[3] * 2;
+				}
+				if (array4[4] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[4] >= 1)
+				{
+					num23 += array4[4] * 0;
+				}
+				if (array4[5] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[5] >= 1)
+				{
+					num23 += array4[5] * 0;
+				}
+			}
+			if (num8 == 3)
+			{
+				if (array4[0] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[0] >= 1)
+				{
+					num23 += array4[0] * 0;
+				}
+				if (array4[1] >= 4)
+				{
+					num23 += 6;
+				}
+				else if (array4[1] >= 1)
+				{
+					num23 += array4[1] * 1;
+				}
+				if (array4[2] >= 4)
+				{
+					num23 += 16;
+				}
+				else if (array4[2] >= 1)
+				{
+					num23 += array4[2] * 1;
+				}
+				if (array4[3] >= 4)
+				{
+					num23 += 11;
+				}
+				else if (array4[3] >= 1)
+				{
+					num23 += array4[3] * 2;
+				}
+				if (array4[4] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[4] >= 1)
+				{
+					num23 += array4[4] * 0;
+				}
+				if (array4[5] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[5] >= 1)
+				{
+					num23 += array4[5] * 0;
+				}
+			}
+			if (num8 == 4)
+			{
+				if (array4[0] >= 4)
+				{
+					num23 += 11;
+				}
+				else if (array4[0] >= 1)
+				{
+					num23 += array4[0] * 2;
+				}
+				if (array4[1] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[1] >= 1)
+				{
+					num23 += array4[1] * 0;
+				}
+				if (array4[2] >= 4)
+				{
+					num23 += 11;
+				}
+				else if (array4[2] >= 1)
+				{
+					num23 += array4[2] * 0;
+				}
+				if (array4[3] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[3] >= 1)
+				{
+					num23 += array4[3] * 0;
+				}
+				if (array4[4] >= 4)
+				{
+					num23 += 16;
+				}
+				else if (array4[4] >= 1)
+				{
+					num23 += array4[4] * 3;
+				}
+				if (array4[5] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[5] >= 1)
+				{
+					num23 += array4[5] * 0;
+				}
+				if (array[23] > 0)
+				{
+					num23 += 5;
+				}
+				if (array[36] > 0)
+				{
+					num23 += 5;
+				}
+			}
+			if (num8 == 5)
+			{
+				if (array4[0] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[0] >= 1)
+				{
+					num23 += array4[0] * 0;
+				}
+				if (array4[1] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[1] >= 1)
+				{
+					num23 += array4[1] * 0;
+				}
+				if (array4[2] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[2] >= 1)
+				{
+					num23 += array4[2] * 0;
+				}
+				if (array4[3] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[3] >= 1)
+				{
+					num23 += array4[3] * 0;
+				}
+				if (array4[4] >= 4)
+				{
+					num23++;
+				}
+				else if (array4[4] >= 1)
+				{
+					num23 += array4[4] * 0;
+				}
+				if (array4[5] >= 4)
+				{
+					num23 += 11;
+				}
+				else if (array4[5] >= 1)
+				{
+					num23 += array4[5] * 2;
+				}
+			}
+			num23 = num23 * 250 / 100;
+			if (array4[0] >= 2)
+			{
+				num23 += 5;
+			}
+			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
+			{
+				Print("\u76f8\u6027 " + num23);
+			}
+			num += num23;
+			int num25 = 0;
+			int[][] array5 = new int[117][]
+			{
+				new int[3] { 37, 79, 10 },
+				new int[3] { 37, 9, 10 },
+				new int[3] { 51, 52, 5 },
+				new int[3] { 57, 61, 10 },
+				new int[3] { 57, 57, 10 },
+				new int[3] { 57, 53, 10 },
+				new int[3] { 70, 85, 10 },
+				new int[3] { 70, 44, 15 },
+				new int[3] { 70, 28, 15 },
+				new int[3] { 39, 68, 10 },
+				new int[3] { 58, 65, -12 },
+				new int[3] { 58, 63, -12 },
+				new int[3] { 58, 94, 10 },
+				new int[3] { 44, 85, 15 },
+				new int[3] { 62, 93, 12 },
+				new int[3] { 73, 74, 10 },
+				new int[3] { 63, 93, 10 },
+				new int[3] { 63, 64, 12 },
+				new int[3] { 63, 72, 10 },
+				new int[3] { 63, 27, 15 },
+				new int[3] { 43, 91, -10 },
+				new int[3] { 43, 59, 10 },
+				new int[3] { 43, 41, 10 },
+				new int[3] { 43, 32, 5 },
+				new int[3] { 31, 27, 15 },
+				new int[3] { 31, 7, 10 },
+				new int[3] { 31, 62, 10 },
+				new int[3] { 31, 81, 10 },
+				new int[3] { 79, 69, 15 },
+				new int[3] { 79, 63, 15 },
+				new int[3] { 79, 31, 25 },
+				new int[3] { 79, 27, 15 },
+				new int[3] { 79, 81, 15 },
+				new int[3] { 79, 71, 15 },
+				new int[3] { 34, 79, 12 },
+				new int[3] { 71, 102, 12 },
+				new int[3] { 71, 28, 15 },
+				new int[3] { 71, 58, -50 },
+				new int[3] { 71, 60, 15 },
+				new int[3] { 71, 51, 15 },
+				new int[3] { 97, 66, 10 },
+				new int[3] { 97, 61, 10 },
+				new int[3] { 97, 57, 10 },
+				new int[3] { 97, 62, 10 },
+				new int[3] { 42, 54, 5 },
+				new int[3] { 42, 36, 10 },
+				new int[3] { 42, 28, 10 },
+				new int[3] { 42, 89, 20 },
+				new int[3] { 42, 93, 13 },
+				new int[3] { 56, 60, 10 },
+				new int[3] { 56, 68, 10 },
+				new int[3] { 56, 66, 12 },
+				new int[3] { 56, 91, 12 },
+				new int[3] { 56, 39, 10 },
+				new int[3] { 80, 57, 10 },
+				new int[3] { 80, 61, 10 },
+				new int[3] { 80, 31, 20 },
+				new int[3] { 65, 69, 10 },
+				new int[3] { 65, 62, 10 },
+				new int[3] { 65, 86, 15 },
+				new int[3] { 65, 32, 8 },
+				new int[3] { 27, 28, 10 },
+				new int[3] { 27, 71, 10 },
+				new int[3] { 26, 20, 20 },
+				new int[3] { 26, 61, 30 },
+				new int[3] { 26, 66, PINCH_SACLE_PADDING },
+				new int[3] { 26, 51, 20 },
+				new int[3] { 26, 52, 20 },
+				new int[3] { 26, 53, 30 },
+				new int[3] { 26, 56, PINCH_SACLE_PADDING },
+				new int[3] { 26, 57, 50 },
+				new int[3] { 26, 39, 20 },
+				new int[3] { 26, PINCH_SACLE_PADDING, 20 },
+				new int[3] { 26, 59, 30 },
+				new int[3] { 26, 60, PINCH_SACLE_PADDING },
+				new int[3] { 26, 68, 30 },
+				new int[3] { 26, 69, PINCH_SACLE_PADDING },
+				new int[3] { 26, 70, 10 },
+				new int[3] { 26, 85, 20 },
+				new int[3] { 26, 89, 50 },
+				new int[3] { 26, 37, 20 },
+				new int[3] { 26, 62, 50 },
+				new int[3] { 26, 93, 30 },
+				new int[3] { 26, 94, 10 },
+				new int[3] { 26, 73, 20 },
+				new int[3] { 26, 74, 30 },
+				new int[3] { 26, 81, 20 },
+				new int[3] { 26, 41, 30 },
+				new int[3] { 26, 72, 25 },
+				new int[3] { 26, 42, 50 },
+				new int[3] { 26, 83, 50 },
+				new int[3] { 26, 58, 10 },
+				new int[3] { 26, 63, 30 },
+				new int[3] { 26, 64, PINCH_SACLE_PADDING },
+				new int[3] { 26, 65, 50 },
+				new int[3] { 26, 86, PINCH_SACLE_PADDING },
+				new int[3] { 26, 87, 30 },
+				new int[3] { 26, 43, PINCH_SACLE_PADDING },
+				new int[3] { 26, 95, 30 },
+				new int[3] { 26, 96, 50 },
+				new int[3] { 26, 97, 60 },
+				new int[3] { 26, 91, 60 },
+				new int[3] { 26, 54, 20 },
+				new int[3] { 26, 102, 30 },
+				new int[3] { 26, 71, 50 },
+				new int[3] { 26, 80, 60 },
+				new int[3] { 26, 55, 30 },
+				new int[3] { 26, 79, PINCH_SACLE_PADDING },
+				new int[3] { 26, 103, 60 },
+				new int[3] { 26, 31, 50 },
+				new int[3] { 26, 27, 50 },
+				new int[3] { 26, 36, 20 },
+				new int[3] { 26, 45, 30 },
+				new int[3] { 26, 44, 30 },
+				new int[3] { 26, 28, 30 },
+				new int[3] { 26, 34, 20 },
+				new int[3] { 26, 32, 20 }
+			};
+			for (num4 = 0; num4 < array5.Length; num4++)
+			{
+				if ((num5 == array5[num4][0] && array[array5[num4][1]] > 0) || (num5 == array5[num4][1] && array[array5[num4][0]] > 0))
+				{
+					num25 += array5[num4][2];
+				}
+			}
+			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
+			{
+				Print("\u305d\u3046\u307b\u3046 " + num25);
+			}
+			num += num25;
+			int num26 = 0;
+			if (num6 == 1 || num5 == 6)
+			{
+				if (array[121] > 0)
+				{
+					num26 += array[121] * 3;
+				}
+				if (array[125] > 0)
+				{
+					num26 += array[125] * 3;
+				}
+				if (array[123] > 0)
+				{
+					num26 += array[123] * 3;
+				}
+				if (array[120] > 0)
+				{
+					num26 += array[120] * 7;
+				}
+				if (array[124] > 0)
+				{
+					num26 += array[124] * 6;
+				}
+			}
+			else if (num6 == 4 || num6 == 8)
+			{
+				if (array[121] > 0)
+				{
+					num26 += array[121] * 3;
+				}
+				if (array[125] > 0)
+				{
+					num26 += array[125] * 5;
+				}
+				if (array[123] > 0)
+				{
+					num26 += array[123] * 6;
+				}
+				if (array[120] > 0)
+				{
+					num26 += array[120] * 7;
+				}
+				if (array[124] > 0)
+				{
+					num26 += array[124] * 6;
+				}
+			}
+			else if (num6 == 2 || num6 == 7)
+			{
+				if (array[121] > 0)
+				{
+					num26 += array[121] * 3;
+				}
+				if (array[125] > 0)
+				{
+					num26 += array[125] * 6;
+				}
+				if (array[123] > 0)
+				{
+					num26 += array[123] * 4;
+				}
+				if (array[120] > 0)
+				{
+					num26 += array[120] * 5;
+				}
+				if (array[124] > 0)
+				{
+					num26 += array[124] * 4;
+				}
+			}
+			else
+			{
+				if (array[121] > 0)
+				{
+					num26 += array[121] * 3;
+				}
+				if (array[125] > 0)
+				{
+					num26 += array[125] * 3;
+				}
+				if (array[123] > 0)
+				{
+					num26 += array[123] * 5;
+				}
+				if (array[120] > 0)
+				{
+					num26 += array[120] * 3;
+				}
+				if (array[124] > 0)
+				{
+					num26 += array[124] * 3;
+				}
+			}
+			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
+			{
+				Print("\u9053 " + num26);
+			}
+			num += num26;
+			int num27 = 0;
+			if (array[6] > 0)
+			{
+				num27 += array[6] * 2;
+			}
+			if (array[18] > 0)
+			{
+				num27 += array[18] * 2;
+			}
+			if (array[130] > 0)
+			{
+				num27 += array[130] * 3;
+			}
+			if (array[139] > 0)
+			{
+				num27 += array[139] * 3;
+			}
+			if (array[140] > 0)
+			{
+				num27 += array[140] * 3;
+			}
+			if (array[7] > 0)
+			{
+				num27 += array[7] * 4;
+			}
+			if (array[137] > 0)
+			{
+				num27 += array[137] * 4;
+			}
+			if (array[132] > 0)
+			{
+				num27 += array[132] * 4;
+			}
+			if (array[135] > 0)
+			{
+				num27 += array[135] * 6;
+			}
+			if (array[131] > 0)
+			{
+				num27 += array[131] * 6;
+			}
+			if (array[138] > 0)
+			{
+				num27 += array[138] * 10;
+			}
+			if (array[136] > 0)
+			{
+				num27 += array[136] * 10;
+			}
+			if (array[133] > 0)
+			{
+				num27 += array[133] * 11;
+			}
+			if (array[9] > 0)
+			{
+				num27 += array[9] * 14;
+			}
+			if (array[134] > 0)
+			{
+				num27 += array[134] * 18;
+			}
+			if (array[83] > 0)
+			{
+				num27 += array[83] * 2;
+			}
+			if (array[79] > 0)
+			{
+				num27 += array[79] * 12;
+			}
+			if (array[103] > 0)
+			{
+				num27 += array[103] * 50;
+			}
+			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
+			{
+				Print("\u6728 " + num27);
+			}
+			if (num6 != 5)
+			{
+				num2 += num27;
+			}
+			int num28 = 0;
+			int num29 = 0;
+			int num30 = 0;
+			if (num6 == 2 || num6 == 3)
+			{
+				if (array[35] <= 3)
+				{
+					num28 += array[35] * 12;
+				}
+				else
+				{
+					num28 += 66;
+				}
+			}
+			if (num6 == 1 || num5 == 47)
+			{
+				if (array2[1] > 0)
+				{
+					if (array2[1] <= 2)
+					{
+						num28 += array2[1] * 3;
+					}
+					else
+					{
+						num28 += 11;
+					}
+				}
+				if (array[33] > 0)
+				{
+					num28 += 10;
+				}
+				if (array[23] > 0)
+				{
+					if (array[23] <= 2)
+					{
+						num28 += array[23] * 10;
+					}
+					else
+					{
+						num28 += 36;
+					}
+				}
+				if (array[34] > 0)
+				{
+					if (array[34] <= 2)
+					{
+						num28 += array[34] * 8;
+					}
+					else
+					{
+						num28 += 26;
+					}
+				}
+				if (array[86] > 0)
+				{
+					if (array[86] <= 2)
+					{
+						num28 += array[86] * 12;
+					}
+					else
+					{
+						num28 += 60;
+					}
+				}
+				if (array[20] > 0)
+				{
+					num28 += 12;
+				}
+				if (array[61] > 0)
+				{
+					num28 += 20;
+				}
+				if (array[70] > 0)
+				{
+					num28 += 6;
+				}
+				if (array[93] > 0)
+				{
+					num28 += 8;
+				}
+				if (array[6] > 0)
+				{
+					num28 += array[6] * 2;
+				}
+				if (array[18] > 0)
+				{
+					num28 += array[18] * 2;
+				}
+				if (array[130] > 0)
+				{
+					num28 += array[130] * 3;
+				}
+				if (array[139] > 0)
+				{
+					num28 += array[139] * 3;
+				}
+				if (array[140] > 0)
+				{
+					num28 += array[140] * 3;
+				}
+				if (array[7] > 0)
+				{
+					num28 += array[7] * 4;
+				}
+				if (array[137] > 0)
+				{
+					num28 += array[137] * 4;
+				}
+				if (array[132] > 0)
+				{
+					num28 += array[132] * 4;
+				}
+				if (array[135] > 0)
+				{
+					num28 += array[135] * 6;
+				}
+				if (array[131] > 0)
+				{
+					num28 += array[131] * 6;
+				}
+				if (array[138] > 0)
+				{
+					num28 += array[138] * 10;
+				}
+				if (array[136] > 0)
+				{
+					num28 += array[136] * 10;
+				}
+				if (array[133] > 0)
+				{
+					num28 += array[133] * 11;
+				}
+				if (array[9] > 0)
+				{
+					num28 += array[9] * 14;
+				}
+				if (array[134] > 0)
+				{
+					num28 += array[134] * 18;
+				}
+			}
+			if (num5 == 49)
+			{
+				if (array[49] > 0)
+				{
+					if (array[49] <= 2)
+					{
+						num28 += array[49] * 8;
+					}
+					else
+					{
+						num28 += 30;
+					}
+				}
+				if (array[33] > 0)
+				{
+					if (array[33] <= 1)
+					{
+						num28 += array[33] * 8;
+					}
+					else
+					{
+						num28 += 18;
+					}
+				}
+				if (array[34] > 0)
+				{
+					if (array[34] <= 1)
+					{
+						num28 += array[34] * 8;
+					}
+					else
+					{
+						num28 += 18;
+					}
+				}
+				if (array[82] > 0)
+				{
+					if (array[82] <= 1)
+					{
+						num28 += array[82] * 10;
+					}
+					else
+					{
+						num28 += 20;
+					}
+				}
+				if (array[56] > 0)
+				{
+					if (array[137] <= 1)
+					{
+						num28 += array[137] * 15;
+					}
+					else
+					{
+						num28 += 25;
+					}
+				}
+				if (array[59] > 0)
+				{
+					if (array[59] <= 1)
+					{
+						num28 += array[59] * 10;
+					}
+					else
+					{
+						num28 += 25;
+					}
+				}
+				if (array[134] > 0)
+				{
+					if (array[134] <= 2)
+					{
+						num28 += array[134] * 20;
+					}
+					else
+					{
+						num28 += 120;
+					}
+				}
+			}
+			if (num5 == 66 && array[68] > 0)
+			{
+				num28 += 5;
+			}
+			if (num5 == 79 && array[79] > 0)
+			{
+				if (array[79] <= 2)
+				{
+					num28 += array[79] * 80;
+				}
+				else
+				{
+					num28 += 260;
+				}
+			}
+			if (num5 == 68)
+			{
+				if (array[66] > 0)
+				{
+					num28 += 5;
+				}
+				if (array[97] > 0)
+				{
+					if (array[97] <= 2)
+					{
+						num28 += array[97] * 16;
+					}
+					else
+					{
+						num28 += 52;
+					}
+				}
+			}
+			if (num5 == 97)
+			{
+				if (array[68] > 0)
+				{
+					if (array[68] <= 2)
+					{
+						num28 += array[68] * 16;
+					}
+					else
+					{
+						num28 += 52;
+					}
+				}
+				if (array[66] > 0)
+				{
+					if (array[66] <= 2)
+					{
+						num28 += array[66] * 10;
+					}
+					else
+					{
+						num28 += 35;
+					}
+				}
+			}
+			if (num5 == 87)
+			{
+				if (array[102] > 0)
+				{
+					if (array[102] <= 2)
+					{
+						num28 += array[102] * 20;
+					}
+					else
+					{
+						num28 += 80;
+					}
+				}
+				if (array[89] > 0)
+				{
+					if (array[89] <= 2)
+					{
+						num28 += array[89] * 6;
+					}
+					else
+					{
+						num28 += 28;
+					}
+				}
+			}
+			if (num5 == 39 || num5 == 39)
+			{
+				if (array[49] > 0)
+				{
+					if (array[49] <= 2)
+					{
+						num28 += array[49] * 6;
+					}
+					else
+					{
+						num28 += 20;
+					}
+				}
+			}
+			if (num5 == 51 && array[52] > 0)
+			{
+				if (array[52] <= 1)
+				{
+					num28 += array[52] * 10;
+				}
+				else
+				{
+					num28 += 22;
+				}
+			}
+			if (num5 == 52 && array[51] > 0)
+			{
+				if (array[51] <= 1)
+				{
+					num28 += array[51] * 10;
+				}
+				else
+				{
+					num28 += 22;
+				}
+			}
+			if (num5 == 56)
+			{
+				if (array[9] > 0)
+				{
+					if (array[9] <= 2)
+					{
+						num28 += array[9] * 8;
+					}
+					else
+					{
+						num28 += 26;
+					}
+				}
+				if (array[137] > 0)
+				{
+					if (array[137] <= 2)
+					{
+						num28 += array[137] * 6;
+					}
+					else
+					{
+						num28 += 22;
+					}
+				}
+				if (array[9] > 0 && array[137] > 0)
+				{
+					num28 += 10;
+				}
+			}
+			if (num5 == 63 && array[9] > 0)
+			{
+				if (array[9] <= 2)
+				{
+					num28 += array[9] * 12;
+				}
+				else
+				{
+					num28 += 44;
+				}
+			}
+			if (num5 == 34 && array[136] > 0)
+			{
+				if (array[136] <= 1)
+				{
+					num28 += array[136] * 20;
+				}
+				else
+				{
+					num28 += 30;
+				}
+			}
+			if (num6 == 5)
+			{
+				num30 += num11 * 1;
+			}
+			else
+			{
+				num30 += num11 * 3;
+			}
+			if (num30 >= 80)
+			{
+				num30 = 80;
+			}
+			if (num5 == 26)
+			{
+				if (array[26] > 0)
+				{
+					if (array[26] <= 2)
+					{
+						num28 += array[26] * 1000;
+					}
+					else
+					{
+						num28 += 1000;
+					}
+				}
+				if (num10 > 0)
+				{
+					if (num10 <= 10)
+					{
+						num29 += num10 * 80;
+					}
+					else
+					{
+						num29 += 800;
+					}
+				}
+				if (array[36] > 0)
+				{
+					if (array[36] <= 2)
+					{
+						num28 += array[36] * 30;
+					}
+					else
+					{
+						num28 += 80;
+					}
+				}
+				if (array[42] > 0)
+				{
+					if (array[42] <= 2)
+					{
+						num28 += array[42] * 15;
+					}
+					else
+					{
+						num28 += 60;
+					}
+					if (array[54] > 0)
+					{
+						num28 += 25;
+					}
+				}
+				if (array[54] > 0)
+				{
+					if (array[54] <= 3)
+					{
+						num28 += array[54] * 12;
+					}
+					else
+					{
+						num28 += 80;
+					}
+				}
+				if (array[62] > 0)
+				{
+					if (array[62] <= 2)
+					{
+						num28 += array[62] * 15;
+					}
+					else
+					{
+						num28 += 50;
+					}
+				}
+				if (array[91] > 0)
+				{
+					if (array[91] <= 2)
+					{
+						num28 += array[91] * PINCH_SACLE_PADDING;
+					}
+					else
+					{
+						num28 += 120;
+					}
+				}
+				if (array[65] > 0)
+				{
+					if (array[65] <= 2)
+					{
+						num28 += array[65] * 20;
+					}
+					else
+					{
+						num28 += 70;
+					}
+				}
+				if (array[57] > 0)
+				{
+					if (array[57] <= 2)
+					{
+						num28 += array[57] * 15;
+					}
+					else
+					{
+						num28 += 60;
+					}
+				}
+				num28 += num27;
+			}
+			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
+			{
+				Print("\u30ac\u30b1+=" + num29);
+				Print("\u30df\u30ba+=" + num30);
+				Print("\u76f8\u6027+=" + num28);
+			}
+			num2 += num29;
+			num2 += num30;
+			num2 += num28;
+			num += num2;
+			int num32 = 0;
+			for (num4 = 0; num4 < SenmonMax; num4++)
+			{
+				if (BillSenmon[TIndex][num4] > 0)
+				{
+					num32 += SenmonUpPara[num4][0];
+				}
+			}
+			num = num * (100 + num32) / 100;
+			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
+			{
+				Print("合計" + num + "から 横丁" + num32 + "%ｱｯﾌﾟで=" + num);
+			}
+			if (num < 1)
+			{
+				num = 1;
+			}
+			return num;
+		}
+
+		public int TakasaSyuui(int TX, int TY)
+		{
+			int num = 0;
+			if (MapIndex[TX][TY] == 0)
+			{
+				num++;
+			}
+			if (MapIndex[TX + 1][TY] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX + 1][TY] / 20)
+			{
+				num++;
+			}
+			if (MapIndex[TX + 1][TY + 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX + 1][TY + 1] / 20)
+			{
+				num++;
+			}
+			if (MapIndex[TX][TY + 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX][TY + 1] / 20)
+			{
+				num++;
+			}
+			if (MapIndex[TX - 1][TY + 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX - 1][TY + 1] / 20)
+			{
+				num++;
+			}
+			if (MapIndex[TX - 1][TY] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX - 1][TY] / 20)
+			{
+				num++;
+			}
+			if (MapIndex[TX - 1][TY - 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX - 1][TY - 1] / 20)
+			{
+				num++;
+			}
+			if (MapIndex[TX][TY - 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX][TY - 1] / 20)
+			{
+				num++;
+			}
+			if (MapIndex[TX + 1][TY - 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX + 1][TY - 1] / 20)
+			{
+				num++;
+			}
+			return num;
+		}
+
+		public static int HakaiCost(int TX, int TY)
+		{
+			int num = 0;
+			if (MapIndex[TX][TY] == 1)
+			{
+				num = 5;
+			}
+			else if (MapIndex[TX][TY] == 2)
+			{
+				num = 400;
+			}
+			else if (MapIndex[TX][TY] == 3)
+			{
+				num = 20;
+				if (KentikuMode[BillKentiku[MapData[TX][TY]]] == 1)
+				{
+					num = CallBillKokudaka(MapData[TX][TY]) * 3;
+				}
+				else if (KentikuMode[BillKentiku[MapData[TX][TY]]] == 1)
+				{
+					num = 5;
+				}
+			}
+			return num;
+		}
+	}
+}
