@@ -1,8 +1,4 @@
 using form;
-using form.flapper;
-using form.scene;
-using bririlin;
-using bririlin.tw;
 using bririlin.unity.ui;
 
 namespace form {

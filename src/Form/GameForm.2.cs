@@ -3,13 +3,7 @@ using UnityEngine;
 using java.io;
 using bririlin.unity.ui;
 using bririlin.unity.math;
-using bririlin.unity;
-using bririlin.unity.audio;
-using bririlin.unity.m3d4;
-using bririlin.unity.m3d4.field;
-using bririlin.unity.m3d4.form;
 using bririlin.unity.m3d4.util3d;
-using bririlin.unity.platform;
 using bririlin.unity.util;
 
 

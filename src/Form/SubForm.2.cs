@@ -1,6 +1,3 @@
-using bririlin;
-using bririlin.base_;
-using bririlin.common;
 
 using java.lang;
 

@@ -7,7 +7,6 @@ namespace form
 
 	using AppData = main.AppData;
 
-	using SoundEffect = Welmelia.SoundEffect;
 
 	using GameView = surface.GameView;
 

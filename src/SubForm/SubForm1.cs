@@ -2,7 +2,7 @@ using UnityEngine;
 using form;
 namespace form
 {
-	public class  SubForm : MyFormBase
+	public partial class  SubForm : MyFormBase
 	{
 		public bool Update3()
 		{

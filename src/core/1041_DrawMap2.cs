@@ -1,13 +1,10 @@
 using bririlin.unity.ui;
 
-using bririlin;
-
-using bririlin.unity.ui.layouts;
-
-using framework;
 
 
-using main;using template;
+
+
+using main;
 
 namespace form
 {

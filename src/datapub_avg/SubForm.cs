@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using bririlin.common;
-using bririlin.hardware;
 using bririlin.unity.ui;
 using bririlin.unity.surface;
 

@@ -1,13 +1,8 @@
 using java.lang;
 using System;
 using bririlin.common.cfg;
-using bririlin.common.geom;
-using bririlin.common.io;
 using bririlin.unity.util;
 using bririlin.unity.surface;
-using bririlin.unity.media;
-using bririlin.unity;
-using bririlin.math;
 using UnityEngine;
 
 namespace form

@@ -1,17 +1,10 @@
 using System;
 using System.Collections.Generic;
-using data;
 using UnityEngine;
-using gui;
 using kfw.panel;
 using main;
-using bririlin;
 using bririlin.unity.ui;
-using bririlin.common;
 using bririlin.common.cfg;
-using kfw.io;
-using kfw.io.storage;
-using kfw.public_;
 
 namespace form
 {

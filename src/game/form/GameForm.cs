@@ -2,16 +2,13 @@ using bririlin.unity.ui;
 using bririlin.unity.graphics;
 using UnityEngine;
 using java.util;
-using bririlin.unity.m2d;
-using rcode;
-using geom;
 using main;
 using bririlin.unity.util;
 using bririlin.unity.m3d4.util3d;
 
 namespace form
 {
-	public class GameForm : MyFormBase
+	public partial class GameForm : MyFormBase
 	{
 		public const int PINCH_SACLE_PADDING = 40;
 		public const int STATE_MAIN = 0;

@@ -1,15 +1,10 @@
 using bririlin.unity.ui;
 using bririlin.unity.util;
-using bririlin.unity.input;
 using bririlin.unity.surface;
-using bririlin.unity.media;
-using bririlin.unity.effect;
 using main;
-using data;
 using form;
 using surface;
 
-using param;
 
 namespace form {
 	public partial class SubForm : MyFormBase {

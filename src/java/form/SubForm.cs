@@ -1,6 +1,5 @@
 using global::form;
 using global::main;
-using JDK110;
 using java.lang;
 using System;
 using System.Threading;

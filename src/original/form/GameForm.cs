@@ -1,7 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
-using UnityEngine.Audio;
-using UnityEngine.Networking;
 
 namespace form {
     public partial class GameForm : MyFormBase {

@@ -1,6 +1,5 @@
 using bririlin.unity.graph;
 using bririlin.unity.graphics;
-using bririlin.unity.touch;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 

@@ -26,7 +26,6 @@ namespace form
 	using JThread = java.lang.JThread;
 
 	using JRandom = java.util.JRandom;
-	using Assets.Scripts.data;
 	using UnityEngine;
 
 	public class BootForm : MyFormBase , JRunnable

@@ -1,15 +1,7 @@
 namespace form
 {
-	public class GameForm : MyFormBase
+	public partial class GameForm : MyFormBase
 	{
-		public const int PINCH_SACLE_PADDING = 40;
-
-		internal static int BillMax;
-
-		internal static int SenmonMax;
-
-		internal static int ModeForm;
-
 		internal static int[] DebugMode;
 
 		internal static int MapMaxX;

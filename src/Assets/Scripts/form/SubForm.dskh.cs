@@ -1,5 +1,3 @@
-using bririlin.unity;
-using bririlin.unity.AppInterface;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
 

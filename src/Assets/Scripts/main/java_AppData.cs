@@ -1,4 +1,3 @@
-using data;
 using form;
 using java.io;
 using java.lang;
@@ -6,7 +5,6 @@ using java.util;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using surface;
-using Assets.Scripts.data;
 using bririlin.common.cfg;
 using bririlin.unity.form;
 using bririlin.unity.io;

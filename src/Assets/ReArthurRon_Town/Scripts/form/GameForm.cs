@@ -1,12 +1,7 @@
 using UnityEngine;
-using UnityEngine.UI;
 
-using bririlin.unity.ext;
 using bririlin.unity.util;
 
-using game;
-using file;
-using data.ia_array;
 
 namespace form
 {

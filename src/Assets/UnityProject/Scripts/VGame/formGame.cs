@@ -1,17 +1,9 @@
 using System;
 
 using UnityEngine;
-using UnityEngine.UI;
 using char2 = System.Int32;//MonoBehaviourにcharが定義されているので対処
 
-using app;
 using main;
-using menu;
-using game;
-using java;
-using java.awt;
-using common;
-using size;
 
 
 namespace form

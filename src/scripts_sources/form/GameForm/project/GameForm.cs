@@ -1,4 +1,3 @@
-using bririlin.common.io;
 
 namespace form
 {

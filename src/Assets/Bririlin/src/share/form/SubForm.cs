@@ -2,15 +2,12 @@ using System;
 
 using System.Collections.Generic;
 
-using app;
 
 using main;
 
-using bririlin.common;
 
 using bririlin.common.cfg;
 
-using bririlin.common.res;
 
 using bririlin.unity.ui;
 

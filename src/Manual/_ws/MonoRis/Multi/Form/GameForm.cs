@@ -4,17 +4,11 @@ namespace form {
     using java.lang;
     using java.io;
 
-    using bririlin.unity;
-    using bririlin.unity.net;
     using bririlin.unity.ui;
     using bririlin.unity.util;
 
-    using bririlin.common;
 	using bririlin.common.cfg;
-    using bririlin.common.net;
 
-    using apdat_ = AppliDat;
-    using apsub_ = AppliSub;
 
     public partial class GameForm : MyFormBase {
 

@@ -1,7 +1,6 @@
 using bririlin.unity.ui;
 using bririlin.unity.io;
 using form;
-using game;
 using main;
 
 namespace system.form

@@ -1,12 +1,5 @@
 using System;
-using bririlin.unity;
-using bririlin;
-using bririlin.cfg;
 using bririlin.common.cfg;
-using bririlin.common;
-using bririlin.unity.app.cfg;
-using bririlin.unity.def;
-using bririlin.unity.sound;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
 using bririlin.unity.util;
