@@ -965,12 +965,12 @@ namespace form
 						surface.GameView.AddTouch(g, 3, 0, num10 - 5, 240, num13 + 10, 131072 + i);
 						apdat_.resCom_.DrawSeb(g, (float)(num11 + 10), (float)(num10 + 6), 4, (i != 0) ? 0 : 1);
 						g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-						g.DrawString(MyFormBase.LF("11,,+1"), apdat_.sysSave_.strs[((i == 0) ? 6 : 2) + selectSave_], (float)(7 + num11 + 90), (float)(num10 + 7), 2);
+						g.DrawString(LF("11,,+1"), apdat_.sysSave_.strs[((i == 0) ? 6 : 2) + selectSave_], (float)(7 + num11 + 90), (float)(num10 + 7), 2);
 						int num15 = num14 / 10000 - 1;
 						int num16 = num14 % 10000 / 100 - 1;
 						int num17 = num14 % 100 - 1;
 						g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-						g.DrawString(MyFormBase.LF("10,,+2"), MyFormBase.LT("<0>年<1>月<2>週", new object[]
+						g.DrawString(LF("10,,+2"), MyFormBase.LT("<0>年<1>月<2>週", new string[]
 						{
 							StringUtil.FormatString(JString.ValueOf(num15 + 1), 2, ' ') + "\t" + StringUtil.FormatString(JString.ValueOf(num16 + 1), 2, ' ', false) + "\t" + JString.ValueOf(num17 + 1)
 						}), (float)(7 + num11 + 70 - 72), (float)(num10 + 24));

@@ -387,7 +387,7 @@ public override void SetTouchValue(int type, int value)
 	}
 }
 
-public virtual bool OnTouchEvent(TouchEvent e)
+public override bool OnTouchEvent(TouchEvent e)
 {
 	return true;
 }
@@ -467,6 +467,11 @@ public static string LT(string text, string arg)
 public static string LT(string text, long arg)
 {
 	return Replace(Language.TranslateText(text, true), JString.ValueOf(arg));
+}
+
+public static string LT(string text, string[] args)
+{
+	return LT(text, string.Join("\t", args));
 }
 
 public TextFormat LF(string format)

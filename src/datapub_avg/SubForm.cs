@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using bririlin.unity.ui;
 using bririlin.unity.surface;
+using surface;
 
 namespace form
 {
@@ -709,7 +710,7 @@ if(GameForm.ModeForm == 33){
 		g.DrawString(LF("11,,+1"),GameForm.RyokoManzokuNow[w]*100/GameForm.RyokoManzokuMax[w]+"%",210,128,4);
 	}
 	g.DrawImage(GameForm.imgMain,134+58+18,143,0,42,1,6);
-	GameForm.AddKaiwa_Ryokyaku(GameForm.RyokoMemo[w][0],0,0,15);
+	GameForm.AddKaiwa_Ryokyaku(GameForm.RyokoMemo[w][0],0,0,15,4,string.Empty,-1,-1);
 	g.DrawString(GameForm.KaiwaLine[0],(30),159);
 	g.DrawString(GameForm.KaiwaLine[1],30,175);
 	if(i>=0){

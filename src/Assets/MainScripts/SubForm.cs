@@ -1,6 +1,7 @@
 using bririlin.unity.surface;
 using bririlin.unity.ui;
 using bririlin.unity.util;
+using surface;
 
 namespace form
 {

@@ -3,6 +3,8 @@ using global::main;
 using java.lang;
 using System;
 using System.Threading;
+using UnityEngine;
+using bririlin.unity.util;
 namespace form
 {
     public partial class SubForm : MyFormBase

@@ -8,8 +8,8 @@ namespace form
 		/** <summary>画面の描画を行います。(一覧、13:マップ紹介、14:会話、15:メッセージ、ミニマップ、17:サブメニュー、19:メニュー)</summary> */
 		private void _draw4(bririlin.unity.ui.Graphics g)
 		{
-			var _fpobj = new fp();
-			_fpobj.acd = this;
+			var _fpobj = new MapPaintState();
+			_fpobj.owner = this;
 
 			bririlin.unity.ui.Font f1;
 			int val1;
@@ -731,9 +731,9 @@ namespace form
 			//ミニマップ
 			if (GameForm.ModeForm == TITLE_HEIGHT)
 			{
-				SubForm.fq _muchf = new SubForm.fq();
-				_muchf.ace = _fpobj;
-				_muchf.acf = this;
+				SubForm.MiniMapPainter _muchf = new SubForm.MiniMapPainter();
+				_muchf.state = _fpobj;
+				_muchf.owner = this;
 
 				g.SetOrigin(0, 0);
 				if (view_.CheckFirstTouch(17))
@@ -749,7 +749,7 @@ namespace form
 				_muchf.TMapY = view_.GetGameHeight() / 2 - 60;
 				if ((UnityEngine.Object)miniMap == (UnityEngine.Object)null)
 				{
-					miniMap = bririlin.unity.graphics.Offscreen.CreateOffscreen(new bririlin.unity.graphics.Offscreen.RenderMethod(_muchf.acg), null, new bririlin.unity.graphics.Offscreen.GetLayoutMethod(_muchf.ach), 0);
+					miniMap = bririlin.unity.graphics.Offscreen.CreateOffscreen(new bririlin.unity.graphics.Offscreen.RenderMethod(_muchf.Paint), null, new bririlin.unity.graphics.Offscreen.GetLayoutMethod(_muchf.GetBufferSpec), 0);
 				}
 				_fpobj.t = 0;
 				while (_fpobj.t < GameForm.BillMax) {

@@ -821,7 +821,7 @@ namespace form
 								{
 									int remain = KentikuBillMax[KentikuPointIndex[PointerIndex]] - KaishaPListMax[PointerIndex];
 									g.DrawImage(imgNum, -CameraX + PointX * 30 - PointY * 30 + 30 - KentikuHX[KentikuPointIndex[PointerIndex]] / 2 + KentikuZX[KentikuPointIndex[PointerIndex]] + KentikuHX[KentikuPointIndex[PointerIndex]] - 8 - font.StringWidth(remain + string.Empty) / 6 * 10 + 18, -CameraY + PointX * 15 + PointY * 15 + 28 - MapTakasa[PointX][PointY] / 20 * 15 + KentikuZY[KentikuPointIndex[PointerIndex]] - 10, 108, 0, 9, 10);
-									DrawYen(g, -CameraX + PointX * 30 - PointY * 30 + 30 - KentikuHX[KentikuPointIndex[PointerIndex]] / 2 + KentikuZX[KentikuPointIndex[PointerIndex]] + KentikuHX[KentikuPointIndex[PointerIndex]] + 18, -CameraY + PointX * 15 + PointY * 15 + 28 - MapTakasa[PointX][PointY] / 20 * 15 + KentikuZY[KentikuPointIndex[PointerIndex]] - 10, remain);
+									DrawYen(g, -CameraX + PointX * 30 - PointY * 30 + 30 - KentikuHX[KentikuPointIndex[PointerIndex]] / 2 + KentikuZX[KentikuPointIndex[PointerIndex]] + KentikuHX[KentikuPointIndex[PointerIndex]] + 18, -CameraY + PointX * 15 + PointY * 15 + 28 - MapTakasa[PointX][PointY] / 20 * 15 + KentikuZY[KentikuPointIndex[PointerIndex]] - 10, remain, 0, 1);
 								}
 							}
 						}
@@ -1060,7 +1060,7 @@ namespace form
 					int gameHeight = GetGameHeight() - topMargin;
 					if (touchY < 47)
 					{
-						apdat_.DrawSebScale(g, 0, 0 + topMargin, apdat_.resComTouch_.seb[0], 0, gameWidth);
+						apdat_.DrawSebScale(g, 0, 0 + topMargin, apdat_.resComTouch_.seb[0], 0, gameWidth, -1);
 						apdat_.resComTouch_.DrawSeb(g, 0 + gameWidth / 2, 0 + 2500 / scale_, 1, 0);
 					}
 					if (touchX > 0 + VIEW_W - 24)
@@ -1070,7 +1070,7 @@ namespace form
 					}
 					if (touchY > 0 + VIEW_H - 22 - 24)
 					{
-						apdat_.DrawSebScale(g, 0, 0 + topMargin - bottomMargin + gameHeight, apdat_.resComTouch_.seb[0], 2, gameWidth);
+						apdat_.DrawSebScale(g, 0, 0 + topMargin - bottomMargin + gameHeight, apdat_.resComTouch_.seb[0], 2, gameWidth, -1);
 						apdat_.resComTouch_.DrawSeb(g, 0 + gameWidth / 2, 0 + topMargin - bottomMargin + gameHeight, 1, 2);
 					}
 					if (touchX < 24)

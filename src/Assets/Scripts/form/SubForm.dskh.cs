@@ -1,5 +1,6 @@
 using bririlin.unity.surface;
 using bririlin.unity.ui;
+using surface;
 
 /// <summary>
 /// サブ画面のデザインと制御の処理

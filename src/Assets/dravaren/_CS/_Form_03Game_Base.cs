@@ -153,15 +153,15 @@ namespace form
 				int x2 = 0;
 
 				if (TMode == 1) {
-					x2 = -(S1.Length() * 8 + T + t1);
+					x2 = -(S1.Length * 8 + T + t1);
 				}
 
 				if (TMode == -1) {
-					x2 = -(S1.Length() * 8 + T + t1) / 2 - 2;
+					x2 = -(S1.Length * 8 + T + t1) / 2 - 2;
 				}
 
 				if (TKigou == 1 || TKigou == 3) {
-					g.DrawImage(imgNum, x + x2 + T + S1.Length() * 8, y, 126, G, 9, 10);
+					g.DrawImage(imgNum, x + x2 + T + S1.Length * 8, y, 126, G, 9, 10);
 				}
 
 				if (TKigou == 2 || TKigou == 3) {
@@ -172,16 +172,16 @@ namespace form
 					}
 				}
 
-				for (D = 0; D < S1.Length(); D++) {
-					int T1 = JInteger.ParseInt(S1.SubstringJ(S1.Length() - D - 1, S1.Length() - D));
-					g.DrawImage(imgNum, x + x2 + (S1.Length() * 8 + T) - D * 8 - 8, y, 9 + 8 * T1, G, 8, 10);
+				for (D = 0; D < S1.Length; D++) {
+					int T1 = JInteger.ParseInt(S1.SubstringJ(S1.Length - D - 1, S1.Length - D));
+					g.DrawImage(imgNum, x + x2 + (S1.Length * 8 + T) - D * 8 - 8, y, 9 + 8 * T1, G, 8, 10);
 
 					if (D > 0 && D % 3 == 0) {
-						g.DrawImage(imgNum, x + x2 + (S1.Length() * 8 + T) - D * 8 - 8 + 6, y + 5, 89, G + 6, 3, 4);
+						g.DrawImage(imgNum, x + x2 + (S1.Length * 8 + T) - D * 8 - 8 + 6, y + 5, 89, G + 6, 3, 4);
 					}
 				}
 
-				T += S1.Length() * 8;
+				T += S1.Length * 8;
 			} else {
 				T = -1;
 			}
@@ -776,7 +776,7 @@ namespace form
 			}
 
 			while (m == 0) {
-				if (x >= TK.Length()) {
+				if (x >= TK.Length) {
 					KaiwaLine[KaiwaMax++] = TK.SubstringJ(y, x);
 
 					m = 1;
@@ -876,7 +876,7 @@ namespace form
 			int z = 0;
 
 			while (m == 0) {
-				if (x >= TK.Length()) {
+				if (x >= TK.Length) {
 					KaiwaLine[KaiwaMax++] = TK.SubstringJ(y, x);
 
 					m = 1;

@@ -1,0 +1,41 @@
+namespace main
+{
+	using IApplication = bririlin.unity.ui.IApplication;
+	using Sound = bririlin.unity.ui.Sound;
+
+	//==========================================================
+	/**
+	 * アプリケーション(起動するクラス).
+	 */
+	//==========================================================
+	public class Main : IApplication
+	{
+		/*QRコードを表示する*/
+		public static bool QRCode = false;
+
+		/*ジングル*/
+		private static Sound jingle_ = null;
+		/*ジングルの長さ(フレーム)*/
+		private static int jingleWait_ = 0;
+
+		/**
+		 * 起動: AppData を作り、起動フォームを出す.
+		 */
+		public Main()
+		{
+			SetCurrentApp(this);
+			AppData apdat = AppData.GetInstance();
+			FormManager.GetInstance().Push(apdat.frmBoot_);
+		}
+
+		/**
+		 * ジングルを設定する.
+		 * @param wait ジングルの長さ(フレーム)
+		 */
+		public static void SetJingle(Sound sound, int wait)
+		{
+			jingle_ = sound;
+			jingleWait_ = wait;
+		}
+	}
+}

@@ -1,0 +1,42 @@
+// Stand-in for the bririlin framework's Dialog (a native modal dialog; the maker's library, not served):
+// there is no one to answer it here, so Show prints it and answers at once: OK for a dialog without
+// buttons set, otherwise cancel (no purchase or other choice is ever made for the player).
+namespace bririlin.unity.ui
+{
+	public class Dialog
+	{
+		// Show の返す値
+		public const int BUTTON_OK = 1;
+		public const int BUTTON_CANCEL = 2;
+		public const int BUTTON_YES = 4;
+		public const int BUTTON_NO = 8;
+
+		private readonly int type_;
+		private readonly string title_;
+		private string text_ = string.Empty;
+		private string[] buttons_;
+
+		public Dialog(int type, string title)
+		{
+			type_ = type;
+			title_ = title;
+		}
+
+		public void SetText(string text)
+		{
+			text_ = text;
+		}
+
+		public void SetButtons(string[] buttons)
+		{
+			buttons_ = buttons;
+		}
+
+		public int Show()
+		{
+			System.Console.WriteLine("Dialog: " + title_ + ": " + text_
+				+ (buttons_ != null ? " [" + string.Join("/", buttons_) + "]" : string.Empty));
+			return (buttons_ == null) ? BUTTON_OK : BUTTON_CANCEL;
+		}
+	}
+}

@@ -1,3 +1,0 @@
-namespace java.util { public partial class JRandom {} public partial class JTool {} }
-namespace java.lang { public partial class JInteger {} public partial class JLong {} public interface JRunnable {} public partial class JString {} public partial class JThread {} public static partial class StringEx {} public partial class JRuntime {} public partial class JSystem {} public partial class JMath {} }
-namespace java.io { public partial class InputStream {} public partial class OutputStream {} public partial class ByteArrayInputStream : InputStream {} public partial class ByteArrayOutputStream : OutputStream {} }
