@@ -419,6 +419,7 @@ namespace form
 	
 		public void ResetOffscreenImage()
 		{
+			offGameScreen_ = bririlin.unity.graphics.Offscreen.CreateOffscreen(new bririlin.unity.graphics.Offscreen.RenderMethod(RenderGameScreen), null, new bririlin.unity.graphics.Offscreen.GetLayoutMethod(GetGameScreenSpec), 0);
 		}
 		
 		public void _drawOrigin(Graphics g)

@@ -2,7 +2,7 @@ namespace form
 {
 	public partial class GameForm : MyFormBase
 	{
-		internal static int[] DebugMode;
+		internal static int[] DebugMode = new int[3];
 
 		internal static int MapMaxX;
 

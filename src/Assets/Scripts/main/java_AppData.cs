@@ -878,7 +878,7 @@ namespace main
 
 		public void DrawWindow(Graphics g, int width, int height, int top, String title, int center)
 		{
-
+			GameForm.DrawWindow(g, width, height, top, title);
 		}
 
 		//==========================================================
@@ -893,6 +893,7 @@ namespace main
 
 		public void DrawBox(Graphics g, int BoxX1, int BoxY1, int BoxX2, int BoxY2, int head)
 		{
+			GameForm.DrawBox(g, BoxX1, BoxY1, BoxX2, BoxY2);
 		}
 
 		//==========================================================

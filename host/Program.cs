@@ -1,0 +1,35 @@
+// 標準入力のコマンド (key NAME [N] / tap X Y / wait N / screen / quit) でゲームを動かす.
+public static class Program
+{
+	public static void Main()
+	{
+		Runner runner = new Runner();
+		runner.Start();
+		string line;
+		while ((line = System.Console.ReadLine()) != null)
+		{
+			string[] w = line.Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries);
+			if (w.Length == 0)
+			{
+				continue;
+			}
+			switch (w[0])
+			{
+			case "key":
+				runner.Key(w[1], (w.Length > 2) ? int.Parse(w[2]) : 1);
+				break;
+			case "tap":
+				runner.Tap(int.Parse(w[1]), int.Parse(w[2]));
+				break;
+			case "wait":
+				runner.Wait(int.Parse(w[1]));
+				break;
+			case "screen":
+				System.Console.Write(runner.Screen());
+				break;
+			case "quit":
+				return;
+			}
+		}
+	}
+}

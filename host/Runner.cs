@@ -1,0 +1,82 @@
+// Unity の代わり: main.Main を起動し、フレームを回し、キーとタッチを渡し、画面の文字を返す.
+using System.Collections.Generic;
+using System.Text;
+using bririlin.unity.surface;
+using bririlin.unity.ui;
+using surface;
+
+public class Runner
+{
+	// キーの名前 (フォームが調べるコード)
+	public static readonly Dictionary<string, int> KEYS = new Dictionary<string, int>
+	{
+		{ "4", 1 << 4 }, { "5", 1 << 5 }, { "6", 1 << 6 }, { "#", 1 << 11 },
+		{ "LEFT", Canvas.KEY_LEFT }, { "UP", Canvas.KEY_UP }, { "RIGHT", Canvas.KEY_RIGHT }, { "DOWN", Canvas.KEY_DOWN },
+		{ "SELECT", Canvas.KEY_OK }, { "OK", Canvas.KEY_OK }, { "SOFT1", Canvas.KEY_SOFT_1 }, { "SOFT2", Canvas.KEY_SOFT_2 },
+	};
+
+	public void Start()
+	{
+		new main.Main();
+	}
+
+	// 1フレーム: 更新してから描く
+	public void Frame()
+	{
+		FormManager.GetInstance().Update();
+		GameView.GetInstance().ClearTouchComponent();
+		FormManager.GetInstance().DrawAllForms();
+	}
+
+	// キーを1フレーム押す (n回続けて: 押している間も毎フレーム押されたことになる)
+	public void Key(string name, int n)
+	{
+		for (int i = 0; i < n; i++)
+		{
+			Canvas.GetInstance().KeyClick(KEYS[name]);
+			Frame();
+		}
+	}
+
+	// 前のフレームが登録したタッチ範囲に当てる
+	public void Tap(int x, int y)
+	{
+		GameView view = GameView.GetInstance();
+		TouchComponent hit = TouchComponent.HitTest(view.touches_, x, y);
+		view.lastTouchX = x;
+		view.lastTouchY = y;
+		if (hit != null)
+		{
+			view.firstTouch_ = hit;
+			FormManager.GetInstance().OnTouchEvent(new TouchEvent(TouchEvent.TYPE_DOWN, x, y, 0, 0, hit));
+			FormManager.GetInstance().OnTouchEvent(new TouchEvent(TouchEvent.TYPE_UP, x, y, 0, 0, hit));
+			FormManager.GetInstance().OnTouchEvent(new TouchEvent(TouchEvent.TYPE_CLICK, x, y, 0, 0, hit));
+			view.firstTouch_ = null;
+		}
+		Frame();
+	}
+
+	public void Wait(int n)
+	{
+		for (int i = 0; i < n; i++)
+		{
+			Frame();
+		}
+	}
+
+	// 最後のフレームが描いた文字とタッチ範囲、ソフトキー
+	public string Screen()
+	{
+		StringBuilder sb = new StringBuilder();
+		foreach (Graphics.Text t in Canvas.GetInstance().GetGraphicsInstance().GetTexts())
+		{
+			sb.Append(t).Append('\n');
+		}
+		foreach (TouchComponent c in GameView.GetInstance().touches_)
+		{
+			sb.Append(c).Append('\n');
+		}
+		sb.Append("soft: ").Append(Canvas.GetInstance().GetSoftLabelL()).Append(" | ").Append(Canvas.GetInstance().GetSoftLabelR()).Append('\n');
+		return sb.ToString();
+	}
+}
