@@ -45,6 +45,41 @@ internal static class Start
 		return runner;
 	}
 
+	// 認証が通った後の起動で新しい町を始める:
+	// スタート → 空きスロット → マップ → 藩の名前・領主はそのまま → ゲームを開始する
+	public static Runner NewTown()
+	{
+		Runner runner = AtTitle();
+		Press(runner, "SELECT", 3);
+		Press(runner, "DOWN", 4);
+		Press(runner, "SELECT");
+		return runner;
+	}
+
+	// 新しい町のおひしょの最初の会話を読み終えたところまで
+	public static Runner InTown()
+	{
+		Runner runner = NewTown();
+		Until(runner, () => form.GameForm.ModeForm == 14);
+		for (int i = 0; i < 50 && form.GameForm.ModeForm != 0; i++)
+		{
+			Press(runner, "SELECT");
+			runner.Wait(10);
+		}
+		Assert.Equal(0, form.GameForm.ModeForm);
+		return runner;
+	}
+
+	// キーを押して離す (続けて押すと押しっぱなしと見なされるので1フレームあける)
+	public static void Press(Runner runner, string key, int n = 1)
+	{
+		for (int i = 0; i < n; i++)
+		{
+			runner.Key(key, 1);
+			runner.Wait(1);
+		}
+	}
+
 	// done になるまでフレームを回す (起動は別スレッドで読み込み、1フレーム 50 ms 待つ)
 	public static void Until(Runner runner, Func<bool> done)
 	{

@@ -496,6 +496,10 @@ namespace form {
 						if( canvas_.CheckKeyPulse(4194304) ){
 							GameForm.StatusX = 0;
 						}
+						if( canvas_.CheckKeyPulse(1048576) ){ //年間推移
+							GameForm.StatusX = 0;
+							GameForm.ModeForm = 32;
+						}
 					}
 					return true;
 				}else if( GameForm.ModeForm == 14 ){

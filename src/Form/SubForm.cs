@@ -195,11 +195,12 @@ namespace form
 
 
 
+				int modeForm = GameForm.ModeForm;	// 画面が変わったら、そのキーは次の画面に渡さない
 				Update1();/// ポインター処理
-				Update2();/// メイン画面処理
-				Update3();/// Form描画
-				Update4();
-				Update5();
+				if (modeForm == GameForm.ModeForm) Update2();/// メイン画面処理
+				if (modeForm == GameForm.ModeForm) Update3();/// Form描画
+				if (modeForm == GameForm.ModeForm) Update4();
+				if (modeForm == GameForm.ModeForm) Update5();
 
 				GameForm.SoftKeyChange();
 

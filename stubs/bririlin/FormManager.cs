@@ -2,7 +2,8 @@
 // Push calls Init, a form that becomes the top again gets Resume, a removed form gets Finish.
 // Update is one framework step: the canvas latches the keys, then the top form updates.
 // DrawAllForms draws the whole stack bottom to top into the canvas Graphics (its record starts anew).
-// OnTouchEvent hands a touch to the top form; a click it passes on goes to SetTouchValue.
+// OnTouchEvent hands a touch to the top form; a click it passes on goes to SetTouchValue (a button, id 1 or 4,
+// presses the key its value names; an item, id 0 or 2, is chosen, and a second click on it decides).
 using System.Collections.Generic;
 using bririlin.unity.form;
 using bririlin.unity.ui;
@@ -49,15 +50,10 @@ public class FormManager
 		return true;
 	}
 
-	// 一番上のフォームを入れ替える (コードはいつも false を渡す)
+	// 今の画面を入れ替える: keep でなければ重なっているフォームもすべて外す (コードはいつも false を渡す)
 	public bool ChangeCurrentForm(FormBase form, bool keep)
 	{
-		if (forms_.Count > 0)
-		{
-			FormBase old = GetTopForm();
-			forms_.RemoveAt(forms_.Count - 1);
-			old.Finish();
-		}
+		RemoveAllForms();
 		return Push(form);
 	}
 
@@ -138,7 +134,28 @@ public class FormManager
 		}
 		if (top.OnTouchEvent(e) && e.type == bririlin.unity.surface.TouchEvent.TYPE_CLICK && e.component != null)
 		{
-			top.SetTouchValue(e.component.value, e.component.value & 0xffff);
+			int value = e.component.value;
+			int type = value & unchecked((int)0xffff0000);
+			int id = e.component.id;
+			if (type == 0 && (id == 1 || id == 4))
+			{
+				// ボタン: 値はキーのビット番号
+				type = 0x10000;
+			}
+			else if (type == 0 && id == 0)
+			{
+				// 項目: 値はカーソル位置 (StatusY)
+				type = 0x30000;
+			}
+			if ((id == 0 || id == 2) && top.GetTouchValue(type, 0) == (value & 0xffff))
+			{
+				// 選ばれている項目をもう一度押すと決定
+				Canvas.GetInstance().KeyClick(Canvas.KEY_OK);
+			}
+			else
+			{
+				top.SetTouchValue(type | (value & 0xffff), value & 0xffff);
+			}
 		}
 		return true;
 	}

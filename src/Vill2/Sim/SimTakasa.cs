@@ -54,11 +54,18 @@ namespace form
                     }
                 }
             }
+            // 費用は道具 (14:土地上昇 15:土地下降) の値段
+            int hiyou = KentikuHiyou_(KentikuPointIndex[14 + TUpDown]);
+            if (Shikin < hiyou)
+            {
+                return 0;
+            }
             SimTakasa_result = 1;
             if (TMode != 0)
             {
                 return SimTakasa_result;
             }
+            Calcu(-hiyou, 3);
 
             // 作業用の高さ
             if (TTakasa == null || TTakasa.Length != MapTakasa.Length)

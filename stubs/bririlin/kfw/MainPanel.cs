@@ -1,6 +1,6 @@
 // Stand-in for kfw's MainPanel (the maker's name-entry panel, not served): a modal text panel over the
-// canvas. While it is open the keys go to it: OK enters the text (the initial text, cut to the maximum
-// length), a soft key cancels (null). The handler gets the result, as the panel would when it closes.
+// canvas. While it is open the keys go to it: OK enters the text (the initial text or what Type put in, cut
+// to the maximum length), a soft key cancels (null). The handler gets the result, as the panel would when it closes.
 namespace kfw.panel
 {
 	public class MainPanel
@@ -8,7 +8,7 @@ namespace kfw.panel
 		public delegate void ResultHandler(string text);
 
 		private readonly string title_;
-		private readonly string text_;
+		private string text_;
 		private readonly int maxLength_;
 		private bririlin.unity.ui.Canvas canvas_;
 		private ResultHandler handler_;
@@ -25,6 +25,12 @@ namespace kfw.panel
 			canvas_ = canvas;
 			handler_ = handler;
 			canvas_.panel_ = this;
+		}
+
+		// 開いているパネルに文字を打ち込む (画面のキーボードの代わり)
+		public static void Type(string text)
+		{
+			bririlin.unity.ui.Canvas.GetInstance().panel_.text_ = text;
 		}
 
 		public string GetTitle()

@@ -1,6 +1,7 @@
 // Stand-in for the bririlin framework's Dialog (a native modal dialog; the maker's library, not served):
 // there is no one to answer it here, so Show prints it and answers at once: OK for a dialog without
-// buttons set, otherwise cancel (no purchase or other choice is ever made for the player).
+// buttons set, otherwise cancel (no purchase or other choice is ever made for the player), unless a test
+// has set the player's answer for the next dialog with buttons (answer_).
 namespace bririlin.unity.ui
 {
 	public class Dialog
@@ -10,6 +11,9 @@ namespace bririlin.unity.ui
 		public const int BUTTON_CANCEL = 2;
 		public const int BUTTON_YES = 4;
 		public const int BUTTON_NO = 8;
+
+		// テストが選ぶ、次のボタンつきダイアログの答え (0 なら取消). 1回で消える
+		public static int answer_ = 0;
 
 		private readonly int type_;
 		private readonly string title_;
@@ -36,7 +40,13 @@ namespace bririlin.unity.ui
 		{
 			System.Console.WriteLine("Dialog: " + title_ + ": " + text_
 				+ (buttons_ != null ? " [" + string.Join("/", buttons_) + "]" : string.Empty));
-			return (buttons_ == null) ? BUTTON_OK : BUTTON_CANCEL;
+			if (buttons_ == null)
+			{
+				return BUTTON_OK;
+			}
+			int answer = (answer_ != 0) ? answer_ : BUTTON_CANCEL;
+			answer_ = 0;
+			return answer;
 		}
 	}
 }

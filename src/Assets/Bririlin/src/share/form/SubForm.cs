@@ -33,7 +33,7 @@ namespace form
 			 if(GameForm.ModeForm!=0&&
 			    GameForm.ModeForm!=1&&
 			    GameForm.ModeForm!=6&&
-			    GameForm.ModeForm!=8&&
+			    GameForm.ModeForm!=8&&GameForm.ModeForm!=9&&
 			    GameForm.ModeForm!=10&&
 			    GameForm.ModeForm!=TYPE_SAVE_MENU&&
 			    GameForm.ModeForm!=13&&
