@@ -1,4 +1,4 @@
-// イベント: おひしょの会話とその褒美、かわら版、石高の節目、ランキング、年度末の年貢、体験版の終わり、エンディング、ハイスコア.
+// イベント: おひしょの会話とその褒美、かわら版、町の規模、埋蔵金、石高の節目、ランキング、年度末の年貢、体験版の終わり、エンディング、ハイスコア.
 // 1年かかるところは、日付 (と石高) をその手前に置いてから、ゲームのループでイベントまで進める.
 using System;
 using Xunit;
@@ -259,6 +259,89 @@ public class EventTests
 		Assert.Equal(14, GameForm.ModeForm);
 		Assert.Contains("ハイスコア機能は正式版でご利用いただけます!!", string.Join("", GameForm.KaiwaLine));
 		Assert.Equal(0, GameForm.KirokuSuzi[1]);
+	}
+
+	// 町の規模 (イベント 8,0): 家に住む住民が5人になると、週のかわら版の判定で村から宿場町に上がる
+	[Fact]
+	public void FiveResidentsRaiseTheTownStar()
+	{
+		Runner runner = Start.InTown();
+		Build(runner, 38, 5);	// 長屋 5軒 (それぞれに入居者)
+		Assert.Equal(1, GameForm.TownStar);
+
+		RunUntilEvent(runner);
+		Assert.Equal(25, GameForm.ModeForm);
+		runner.Wait(20);
+		Assert.Contains("『宿場町』になりました!!", runner.Screen());
+		CloseEventScreen(runner);
+
+		Assert.Equal(2, GameForm.TownStar);
+		Assert.Contains("町の規模が拡大すれば研究できるお店が出現", string.Join("", GameForm.KaiwaLine));
+	}
+
+	// 家の住民が4人では上がらない
+	[Fact]
+	public void FourResidentsKeepTheVillage()
+	{
+		Runner runner = Start.InTown();
+		Build(runner, 38, 4);
+
+		RunUntilEvent(runner, 3 * GameForm.TimeDayWidth);	// 3週目のかわら版 (創刊号) まで何も起きない
+		Assert.Equal(14, GameForm.TimeDay);
+		Assert.Equal(15, GameForm.ModeForm);
+		Assert.Equal(1, GameForm.TownStar);
+	}
+
+	// 埋蔵金 (イベント 8,3): 出来上がった畑が5つあれば、週の判定の 1/3 で蔵から千両箱 (500両)
+	[Fact]
+	public void FiveFieldsTurnUpTheTreasure()
+	{
+		Runner runner = Start.InTown();
+		Build(runner, 35, 5);	// 畑 5つ
+
+		for (int week = 0; week < 40 && GameForm.EventCall[19] == 0; week++)
+		{
+			RunUntilEvent(runner);
+			if (GameForm.EventCall[19] == 0)
+			{
+				Settle(runner);
+			}
+		}
+		Assert.Equal(1, GameForm.EventCall[19]);
+		Assert.Equal(25, GameForm.ModeForm);
+		runner.Wait(20);
+		Assert.Contains("千両箱が発見されました!!", runner.Screen());
+		Assert.Equal(500, GameForm.EventNextShikin);
+		long shikin = GameForm.Shikin;
+		CloseEventScreen(runner);
+
+		Assert.Equal(shikin + 500, GameForm.Shikin);
+		Assert.Equal(0, GameForm.ModeForm);
+	}
+
+	// 建物 point を n 個、お城の予定地の上の段に出来上がった形で建て (ゲームの SimKentiku)、入居などの知らせを閉じる
+	private static void Build(Runner runner, int point, int n)
+	{
+		int x = GameForm.PointX;
+		int y = GameForm.PointY - 3;
+		for (int i = 0; i < n; i++)
+		{
+			GameForm.IzyuZyuminIndex = -1;
+			Assert.True(GameForm.SimKentiku(point, x - n + 2 * i, y, 0, 1, 0) >= 0);
+		}
+		runner.Wait(2);
+		Settle(runner);
+	}
+
+	// 知らせや会話を読み終えて町の画面に戻る
+	private static void Settle(Runner runner)
+	{
+		for (int i = 0; i < 60 && GameForm.ModeForm != 0; i++)
+		{
+			Start.Press(runner, "SELECT");
+			runner.Wait(10);
+		}
+		Assert.Equal(0, GameForm.ModeForm);
 	}
 
 	// メニュー → ｼｽﾃﾑ → ハイスコア

@@ -198,8 +198,8 @@ public class InfoTests
 		Assert.Equal(0, GameForm.ModeForm);
 	}
 
-	// 住民一覧の 2ページ目 (職業) で決定 → 転職先で商人 → 決定
-	private static void ChangeToMerchant(Runner runner)
+	// 住民一覧の 2ページ目 (職業) で決定 → 転職先の 2番目 (職人) → 決定
+	private static void ChangeToSecondJob(Runner runner)
 	{
 		Info(runner, 0);
 		Start.Press(runner, "RIGHT");
@@ -214,7 +214,7 @@ public class InfoTests
 	{
 		Runner runner = Town(true);
 		long shikin = GameForm.Shikin;
-		ChangeToMerchant(runner);
+		ChangeToSecondJob(runner);
 
 		Assert.Equal(1, GameForm.HumanJobIndex[0]);
 		Assert.Equal(shikin - GameForm.JobHiyou[1], GameForm.Shikin);
@@ -226,7 +226,7 @@ public class InfoTests
 	{
 		Runner runner = Town(true);
 		GameForm.Shikin = GameForm.JobHiyou[1] - 1;
-		ChangeToMerchant(runner);
+		ChangeToSecondJob(runner);
 
 		Assert.Contains("資金が足りません", runner.Screen());
 		Assert.Equal(0, GameForm.HumanJobIndex[0]);

@@ -130,4 +130,132 @@ public class LifeTests
 		Live(runner, 100, () => GameForm.ModeForm == 33);
 		Assert.Equal(1, GameForm.HelpTalk[7]);
 	}
+
+	// 前提の町並み (建てる仕事は建築の受け持ち): 建物 (番号, カーソルからのずれ x, y) と、その前の通り (y+1 の x-3〜x+3)。
+	// 長屋には入居待ちの住民 (与作、お花 ...) を順に入れる。建物の番号を返す
+	private static int[] Street(Runner runner, params (int point, int dx, int dy)[] bills)
+	{
+		int x = GameForm.PointX;
+		int y = GameForm.PointY;
+		int zyumin = 1;
+		foreach ((int point, int dx, int dy) b in bills)
+		{
+			GameForm.IzyuZyuminIndex = b.point == 38 ? zyumin++ : -1;
+			GameForm.SimKentiku(b.point, x + b.dx, y + b.dy, 0, 1, 0);
+		}
+		GameForm.IzyuZyuminIndex = -1;
+		for (int i = x - 3; i <= x + 3; i++)
+		{
+			GameForm.SimMyRoad(i, y + 1, 0, 0);
+		}
+		runner.Wait(2);
+		return bills.Select(b => (int)GameForm.MapData[x + b.dx][y + b.dy]).ToArray();
+	}
+
+	// 旅籠のある町に旅行会社の一行が泊まりに来る (週の 20% の時刻に 3分の1)
+	private static int Travellers(Runner runner)
+	{
+		int inn = Street(runner, (71, 3, 0))[0];
+		Live(runner, 4000, () => GameForm.GyoretuEnabled[0] > 0 && GameForm.ModeForm == 14);
+		runner.Wait(20);
+		int leader = GameForm.GyoretuHuman[0][0];
+		Assert.Equal(inn, GameForm.HumanHome[leader]);
+		return leader;
+	}
+
+	[Fact]
+	public void TravellersStayAtTheInnAndShowInTheRoster()
+	{
+		Runner runner = Start.InTown();
+		int leader = Travellers(runner);
+		Assert.Contains("旅行組合から新しい旅人が紹介", runner.Screen());
+		Assert.Equal("旅行会社の代表\b", GameForm.ZyuminName[GameForm.HumanZyumin[leader]]);
+		Assert.Equal(100, GameForm.HumanChokin[leader]);	// 一行の財布
+		Assert.Equal(1, GameForm.RyokoVisit[0]);
+		Live(runner, 50, () => GameForm.ModeForm == 0);
+
+		// メニュー → 経済 → 旅人 (説明のあと旅客名簿) → 決定で一行のところへ
+		Start.Press(runner, "SOFT2");
+		Start.Press(runner, "DOWN", 2);
+		Start.Press(runner, "SELECT");
+		Start.Press(runner, "DOWN");
+		Start.Press(runner, "SELECT");
+		Live(runner, 100, () => GameForm.ModeForm == 33);
+		runner.Wait(1);
+		Assert.Contains("旅行会社", runner.Screen());
+		Assert.Contains("決定で旅行者に移動します", runner.Screen());
+		Start.Press(runner, "SELECT");
+
+		Assert.Equal(0, GameForm.ModeForm);
+		Assert.Equal(2, GameForm.PointerMode);
+		Assert.Equal(GameForm.HumanObjec[leader], GameForm.PointerObjec);
+	}
+
+	[Fact]
+	public void TravellersLeaveAfterSixWeeks()
+	{
+		Runner runner = Start.InTown();
+		int leader = Travellers(runner);
+		int zyumin = GameForm.HumanZyumin[leader];
+
+		Live(runner, 2000, () => GameForm.GyoretuEnabled[0] == 0);
+		Assert.True(GameForm.TimeDay - GameForm.RyokoDay[0] >= 6);
+		Assert.Equal(0, GameForm.HumanEnabled[leader]);
+		Assert.Equal(2, GameForm.ZyuminEnabled[zyumin]);	// また来られる
+		Assert.InRange(GameForm.RyokoWait[0], 20, 24);
+		Assert.Equal("旅行会社 が旅立ちました", GameForm.MessageText);
+	}
+
+	[Fact]
+	public void NoTravellersComeWithoutAnInn()
+	{
+		Runner runner = Start.InTown();
+		Live(runner, 3000);
+		Assert.All(GameForm.GyoretuEnabled, g => Assert.Equal(0, g));
+		Assert.Equal(0, GameForm.RyokoVisit[0]);
+	}
+
+	[Fact]
+	public void ResidentWalksToTheShopAndPays()
+	{
+		Runner runner = Start.InTown();
+		int[] b = Street(runner, (38, 3, 0), (27, -3, 0));
+		long shikin = 0;
+		Live(runner, 3000, () =>
+		{
+			if (GameForm.BillRaikyaku[b[1]] == 0)
+			{
+				shikin = GameForm.Shikin;
+			}
+			return GameForm.BillRaikyaku[b[1]] > 0;
+		});
+		int paid = 15 - GameForm.HumanChokin[0];	// 入居した時の財布は 15
+		Assert.True(paid > 0);
+		Assert.Equal(shikin + paid, GameForm.Shikin);	// 店の売り上げは藩の収入
+		Assert.Equal(1, GameForm.KentikuRaikyaku[GameForm.BillKentiku[b[1]]]);
+	}
+
+	[Fact]
+	public void HouseIsRebuiltWhenTheResidentHasSaved()
+	{
+		Runner runner = Start.InTown();
+		int[] b = Street(runner, (38, 3, 0), (27, -3, 0));
+		GameForm.HumanChokin[0] = 25;	// 前提: 働いて貯めた
+		Live(runner, 1000, () => GameForm.KentikuPoint[GameForm.BillKentiku[b[0]]] != 38);
+		Assert.Equal("町屋", GameForm.KentikuName[GameForm.BillKentiku[b[0]]]);
+		Assert.Equal(b[0], GameForm.HumanHome[0]);
+		Assert.True(GameForm.BillKouzi[b[0]] > 0);	// 建て替えの工事中
+	}
+
+	[Fact]
+	public void MeetingAtTheShrineGivesResearchPoints()
+	{
+		Runner runner = Start.InTown();
+		int[] b = Street(runner, (38, 3, 0), (38, 1, 0), (54, -3, 2));
+		Live(runner, 8000, () => GameForm.KenkyuPoint.Sum() > 0);
+		int meet = System.Array.FindIndex(GameForm.MeetEnabled, m => m > 0);
+		Assert.True(meet >= 0);
+		Assert.Equal(b[2], GameForm.MeetBill[meet]);
+		Assert.All(new[] { 0, 1 }, h => Assert.Equal(4, GameForm.HumanMode[h]));	// 二人とも集まっている
+	}
 }

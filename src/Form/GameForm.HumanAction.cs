@@ -1,7 +1,7 @@
 namespace form {
 public partial class GameForm : MyFormBase {
         // 施設での行動 (到着した時と、施設にいる間 (HumanMode 2) 毎回呼ばれる)
-        public static void HumanAction(int a) {
+        public void HumanAction(int a) {
             int b = HumanBill[a];
             int k;
             int t;
@@ -28,7 +28,7 @@ public partial class GameForm : MyFormBase {
             }
 
             HumanActionTime[a]++;
-            if (HumanActionMode[a] == 0 && HumanActionTime[a] >= 20) {
+            if (HumanActionMode[a] == 0) {
                 HumanActionMode[a] = 1;
                 if (KentikuMode[k] == 2) {
                     //お店 代金を払う
@@ -63,6 +63,11 @@ public partial class GameForm : MyFormBase {
                         ZyuminJobLevel[HumanZyumin[a]][HumanJobIndex[a]]++;
                         HumanJobKeiken[a] = 0;
                         AddMessage(0, 0, LT("<0>の職業Lvが上がりました", LT(ZyuminName[HumanZyumin[a]])));
+                    }
+
+                    //職人は職場で工芸品を考案する
+                    if (HumanJobIndex[a] == 1) {
+                        SerchNewKougei(a);
                     }
                 }
             }
