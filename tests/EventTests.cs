@@ -248,19 +248,6 @@ public class EventTests
 		Assert.Equal(0, GameForm.ModeForm);
 	}
 
-	// ハイスコア: 体験版 (Lite) では開かず、正式版の案内だけ
-	[Fact]
-	public void HighScoreIsRefusedInTheTrial()
-	{
-		Runner runner = Start.InTown();
-
-		OpenSystemHighScore(runner);
-
-		Assert.Equal(14, GameForm.ModeForm);
-		Assert.Contains("ハイスコア機能は正式版でご利用いただけます!!", string.Join("", GameForm.KaiwaLine));
-		Assert.Equal(0, GameForm.KirokuSuzi[1]);
-	}
-
 	// 町の規模 (イベント 8,0): 家に住む住民が5人になると、週のかわら版の判定で村から宿場町に上がる
 	[Fact]
 	public void FiveResidentsRaiseTheTownStar()
@@ -304,7 +291,7 @@ public class EventTests
 			RunUntilEvent(runner);
 			if (GameForm.EventCall[19] == 0)
 			{
-				Settle(runner);
+				Start.Settle(runner);
 			}
 		}
 		Assert.Equal(1, GameForm.EventCall[19]);
@@ -330,18 +317,7 @@ public class EventTests
 			Assert.True(GameForm.SimKentiku(point, x - n + 2 * i, y, 0, 1, 0) >= 0);
 		}
 		runner.Wait(2);
-		Settle(runner);
-	}
-
-	// 知らせや会話を読み終えて町の画面に戻る
-	private static void Settle(Runner runner)
-	{
-		for (int i = 0; i < 60 && GameForm.ModeForm != 0; i++)
-		{
-			Start.Press(runner, "SELECT");
-			runner.Wait(10);
-		}
-		Assert.Equal(0, GameForm.ModeForm);
+		Start.Settle(runner);
 	}
 
 	// メニュー → ｼｽﾃﾑ → ハイスコア

@@ -7,17 +7,6 @@ using form;
 
 public class InfoTests
 {
-	// 会話やイベントを読み終えてメイン画面に戻る
-	private static void Settle(Runner runner)
-	{
-		for (int i = 0; i < 60 && GameForm.ModeForm != 0; i++)
-		{
-			Start.Press(runner, "SELECT");
-			runner.Wait(10);
-		}
-		Assert.Equal(0, GameForm.ModeForm);
-	}
-
 	// 新しい町に長屋 (与作さん) と蕎麦屋、castle なら お城も
 	private static Runner Town(bool castle = false)
 	{
@@ -33,7 +22,7 @@ public class InfoTests
 			GameForm.SimKentiku(26, x, y + 4, 0, 1, 0);
 		}
 		runner.Wait(2);
-		Settle(runner);
+		Start.Settle(runner);
 		return runner;
 	}
 

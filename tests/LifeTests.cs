@@ -152,10 +152,10 @@ public class LifeTests
 		return bills.Select(b => (int)GameForm.MapData[x + b.dx][y + b.dy]).ToArray();
 	}
 
-	// 旅籠のある町に旅行会社の一行が泊まりに来る (週の 20% の時刻に 3分の1)
-	private static int Travellers(Runner runner)
+	// 旅籠 (と通りの建物 more) のある町に旅行会社の一行が泊まりに来る (週の 20% の時刻に 3分の1)
+	private static int Travellers(Runner runner, params (int point, int dx, int dy)[] more)
 	{
-		int inn = Street(runner, (71, 3, 0))[0];
+		int inn = Street(runner, more.Prepend((71, 3, 0)).ToArray())[0];
 		Live(runner, 4000, () => GameForm.GyoretuEnabled[0] > 0 && GameForm.ModeForm == 14);
 		runner.Wait(20);
 		int leader = GameForm.GyoretuHuman[0][0];
@@ -206,6 +206,24 @@ public class LifeTests
 		Assert.Equal("旅行会社 が旅立ちました", GameForm.MessageText);
 	}
 
+	// 一行が店で払った分だけ満足度が上がり、最大になると旅の目的を達成: お礼に石高を献上して旅立つ
+	[Fact]
+	public void SatisfiedTravellersLeaveWithTheirReward()
+	{
+		Runner runner = Start.InTown();
+		GameForm.RyokoManzokuNow[0] = 95;	// 前提: これまでの旅で満足度 95%
+		int leader = Travellers(runner, (27, -3, 0));
+		long kiso = GameForm.TownKokudakaKiso;
+
+		Live(runner, 2000, () => GameForm.GyoretuEnabled[0] == 0 && GameForm.ModeForm == 14);
+		runner.Wait(20);
+		Assert.Contains("ついに私達の旅の目的が達成さ", runner.Screen());
+		Assert.Equal(100, GameForm.RyokoManzokuNow[0]);
+		Assert.Equal(kiso + 100, GameForm.TownKokudakaKiso);	// RyokoAddKokudaka
+		Assert.Equal(0, GameForm.HumanEnabled[leader]);
+		Assert.InRange(GameForm.RyokoWait[0], 20, 24);
+	}
+
 	[Fact]
 	public void NoTravellersComeWithoutAnInn()
 	{
@@ -245,6 +263,29 @@ public class LifeTests
 		Assert.Equal("町屋", GameForm.KentikuName[GameForm.BillKentiku[b[0]]]);
 		Assert.Equal(b[0], GameForm.HumanHome[0]);
 		Assert.True(GameForm.BillKouzi[b[0]] > 0);	// 建て替えの工事中
+	}
+
+	// 職人は問屋で一仕事終えると、能力と研究ポイントで工芸品を考案する (工芸品6: 研究ポイント計 120、能力 16 以上)
+	[Fact]
+	public void ArtisanDevisesACraftAtTheWholesaler()
+	{
+		Runner runner = Start.InTown();
+		Street(runner, (38, 3, 0), (44, -3, 0));
+		GameForm.HumanJobIndex[0] = 1;	// 前提: 職人 (転職は住民情報の受け持ち)
+		GameForm.KenkyuPoint[0] = 120;	// 前提: 研究ポイント
+		int k = GameForm.KougeiPointIndex[6];
+		Live(runner, 3000, () => GameForm.KougeiEnabled[k] == 2);
+		Assert.Equal(1, GameForm.NewsTalk[15]);	// 初めての考案はニュースに
+		Live(runner, 200, () => GameForm.ModeForm == 0);
+
+		// メニュー → 経済 → 工芸品: 考案した品が並ぶ
+		Start.Press(runner, "SOFT2");
+		Start.Press(runner, "DOWN", 2);
+		Start.Press(runner, "SELECT");
+		Start.Press(runner, "SELECT");
+		runner.Wait(2);
+		Assert.Equal(22, GameForm.ModeForm);
+		Assert.Contains("工芸品6", runner.Screen());
 	}
 
 	[Fact]

@@ -42,6 +42,7 @@ internal static class Start
 		main.AppData.GetInstance().SaveSystem();
 		runner = Again();
 		Until(runner, () => FormManager.GetInstance().GetTopForm() is form.TitleForm);
+		form.GameForm.Rnd = new java.util.JRandom(1);	// ここから先の乱数はいつも同じ
 		return runner;
 	}
 
@@ -68,6 +69,17 @@ internal static class Start
 		}
 		Assert.Equal(0, form.GameForm.ModeForm);
 		return runner;
+	}
+
+	// 会話や知らせを読み終えて町の画面に戻る
+	public static void Settle(Runner runner)
+	{
+		for (int i = 0; i < 60 && form.GameForm.ModeForm != 0; i++)
+		{
+			Press(runner, "SELECT");
+			runner.Wait(10);
+		}
+		Assert.Equal(0, form.GameForm.ModeForm);
 	}
 
 	// キーを押して離す (続けて押すと押しっぱなしと見なされるので1フレームあける)

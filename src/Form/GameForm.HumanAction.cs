@@ -6,6 +6,7 @@ public partial class GameForm : MyFormBase {
             int k;
             int t;
             int lv;
+            int g;
             if (b < 0 || BillEnabled[b] == 0) {
                 return;
             }
@@ -43,6 +44,16 @@ public partial class GameForm : MyFormBase {
                         BillRaikyaku[b]++;
                         Calcu(t, KentikuFormX[k]);
                         HumanChokin[a] -= t;
+
+                        //旅人は払った分だけ一行の満足度が上がり、最大になると旅の目的を達成 (お礼をして旅立つ)
+                        g = HumanGyoretu[a];
+                        if (g >= 0 && RyokoManzokuNow[GyoretuRyoko[g]] < RyokoManzokuMax[GyoretuRyoko[g]]) {
+                            RyokoManzokuNow[GyoretuRyoko[g]] = (short)(RyokoManzokuNow[GyoretuRyoko[g]] + t);
+                            if (RyokoManzokuNow[GyoretuRyoko[g]] >= RyokoManzokuMax[GyoretuRyoko[g]]) {
+                                RyokoManzokuNow[GyoretuRyoko[g]] = RyokoManzokuMax[GyoretuRyoko[g]];
+                                AddEvent(10, GyoretuHuman[g][0], 1);
+                            }
+                        }
                     }
 
                     HumanTanka[a] = 0;
@@ -65,8 +76,8 @@ public partial class GameForm : MyFormBase {
                         AddMessage(0, 0, LT("<0>の職業Lvが上がりました", LT(ZyuminName[HumanZyumin[a]])));
                     }
 
-                    //職人は職場で工芸品を考案する
-                    if (HumanJobIndex[a] == 1) {
+                    //職人は問屋 (KentikuMode 7) で一仕事終えると工芸品を考案することがある (ニュース 15)
+                    if (HumanJobIndex[a] == 1 && KentikuMode[k] == 7) {
                         SerchNewKougei(a);
                     }
                 }

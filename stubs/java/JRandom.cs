@@ -14,6 +14,11 @@ namespace java.util
 			seed_ = (System.DateTime.UtcNow.Ticks ^ MULTIPLIER) & MASK;
 		}
 
+		public JRandom(long seed)
+		{
+			seed_ = (seed ^ MULTIPLIER) & MASK;
+		}
+
 		private int Next(int bits)
 		{
 			lock (this)

@@ -59,12 +59,6 @@ namespace bririlin.unity.graphics
 			get { return image_ == null || image_.GetWidth() == 0 || image_.GetHeight() == 0; }
 		}
 
-		// この画像に描かれたもの (最後の描画分)
-		public Graphics GetGraphics()
-		{
-			return graphics_;
-		}
-
 		// 描く前に呼ばれる: 大きさを取り直し、描画メソッドに記録用の Graphics を渡す
 		internal Graphics Render()
 		{

@@ -33,11 +33,6 @@ namespace kfw.panel
 			bririlin.unity.ui.Canvas.GetInstance().panel_.text_ = text;
 		}
 
-		public string GetTitle()
-		{
-			return title_;
-		}
-
 		internal void Close(bool enter)
 		{
 			canvas_.panel_ = null;

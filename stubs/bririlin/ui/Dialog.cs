@@ -10,7 +10,6 @@ namespace bririlin.unity.ui
 		public const int BUTTON_OK = 1;
 		public const int BUTTON_CANCEL = 2;
 		public const int BUTTON_YES = 4;
-		public const int BUTTON_NO = 8;
 
 		// テストが選ぶ、次のボタンつきダイアログの答え (0 なら取消). 1回で消える
 		public static int answer_ = 0;

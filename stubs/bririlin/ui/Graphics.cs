@@ -33,7 +33,6 @@ namespace bririlin.unity.ui
 		private int originX_;
 		private int originY_;
 		private bool linearFilter_;
-		private int frame_;
 
 		public static int GetColorOfRGB(int r, int g, int b)
 		{
@@ -48,17 +47,10 @@ namespace bririlin.unity.ui
 		// 1フレーム分の記録を消す (描画の始め)
 		public void Clear()
 		{
-			frame_++;
 			calls_.Clear();
 			texts_.Clear();
 			originX_ = 0;
 			originY_ = 0;
-		}
-
-		// 何回目の描画か (Clear ごとに増える)
-		public int GetFrame()
-		{
-			return frame_;
 		}
 
 		public List<string> GetCalls()

@@ -39,11 +39,6 @@ namespace bririlin.unity.ui
 			type_ = type;
 		}
 
-		public int GetSoundType()
-		{
-			return type_;
-		}
-
 		public int GetState()
 		{
 			return state_;

@@ -44,16 +44,6 @@ namespace bririlin.unity.ui
 			}
 		}
 
-		public int GetVolume(int type)
-		{
-			return appliedVolume_[type];
-		}
-
-		public bool IsMute(int type)
-		{
-			return appliedMute_[type];
-		}
-
 		public void Play(Sound sound)
 		{
 			played_.Add(sound.GetName());
