@@ -1,4 +1,4 @@
-// 工芸品: 職人が職場で考案する、工芸品の制作 (メニュー → 経済 → 工芸品 (22) → 職人を選ぶ (10) → 挑戦 (20))、
+// 工芸品 (職人が問屋で考案するのは LifeTests): 工芸品の制作 (メニュー → 経済 → 工芸品 (22) → 職人を選ぶ (10) → 挑戦 (20))、
 // 工芸品を使う (住民情報 → 22 → 28)、横丁図鑑 (21).
 // 町の用意は、始めたばかりの町に長屋 (住民1人) とお城を建てる (建物を建てる仕事は建築の受け持ち).
 // 職人 (職業 1) と材料の研究ポイントは、遊んで揃えると長いのでゲームの状態に直接置く.
@@ -7,17 +7,6 @@ using form;
 
 public class CraftTests
 {
-	// 会話やイベントを読み終えてメイン画面に戻る
-	private static void Settle(Runner runner)
-	{
-		for (int i = 0; i < 60 && GameForm.ModeForm != 0; i++)
-		{
-			Start.Press(runner, "SELECT");
-			runner.Wait(10);
-		}
-		Assert.Equal(0, GameForm.ModeForm);
-	}
-
 	// 新しい町に長屋 (住民 0) とお城. artisan なら住民を職人にする
 	private static Runner Town(bool artisan)
 	{
@@ -33,7 +22,7 @@ public class CraftTests
 			GameForm.HumanJobIndex[0] = 1;
 		}
 		runner.Wait(2);
-		Settle(runner);
+		Start.Settle(runner);
 		return runner;
 	}
 
