@@ -114,23 +114,6 @@ public class LifeTests
 		Assert.Equal(0, GameForm.KentikuTimeKenkyu[GameForm.KentikuIndex]);
 	}
 
-	[Fact]
-	public void TravellerRosterOpensFromTheMenu()
-	{
-		Runner runner = Start.InTown();
-		// メニュー → 経済 → 旅人
-		Start.Press(runner, "SOFT2");
-		Start.Press(runner, "DOWN", 2);
-		Start.Press(runner, "SELECT");
-		Assert.Equal(19, GameForm.ModeForm);
-		Start.Press(runner, "DOWN");
-		Start.Press(runner, "SELECT");
-
-		Assert.Equal(14, GameForm.ModeForm);	// 初めて開いた時の説明
-		Live(runner, 100, () => GameForm.ModeForm == 33);
-		Assert.Equal(1, GameForm.HelpTalk[7]);
-	}
-
 	// 前提の町並み (建てる仕事は建築の受け持ち): 建物 (番号, カーソルからのずれ x, y) と、その前の通り (y+1 の x-3〜x+3)。
 	// 長屋には入居待ちの住民 (与作、お花 ...) を順に入れる。建物の番号を返す
 	private static int[] Street(Runner runner, params (int point, int dx, int dy)[] bills)

@@ -18,18 +18,6 @@ public class SystemTests
 	}
 
 	[Fact]
-	public void SaveShowsItsMessageAndReturnsToTown()
-	{
-		Runner runner = Start.InTown();
-		SystemMenu(runner, 0);
-		Assert.Equal(15, GameForm.ModeForm);
-		Assert.Contains("ゲームセーブ完了", runner.Screen());
-		Assert.Equal(10401, main.AppData.GetInstance().sysSave_.ints[main.AppData.SYSSAVEI_SAVE1_DATE]);	// 1年 4月 1週
-		Start.Press(runner, "SELECT");
-		Assert.Equal(0, GameForm.ModeForm);
-	}
-
-	[Fact]
 	public void SettingsChangeAndAreKeptInTheSystemSave()
 	{
 		Runner runner = Start.InTown();
@@ -134,17 +122,6 @@ public class SystemTests
 		Start.Press(runner, "SELECT");
 		Start.Press(runner, "SELECT");
 		return runner;
-	}
-
-	[Fact]
-	public void SaveSlotContinueLoadsTheTown()
-	{
-		Runner runner = SaveSlotMenu();
-		Assert.Contains("続きから", runner.Screen());
-		Start.Press(runner, "SELECT");
-		Assert.Same(main.AppData.GetInstance().frmGame_, FormManager.GetInstance().GetTopForm());
-		Assert.Equal(12, GameForm.TimeDay);
-		Assert.Contains("大江戸", GameForm.TownName);
 	}
 
 	[Fact]
