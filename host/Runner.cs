@@ -28,7 +28,7 @@ public class Runner
 		FormManager.GetInstance().DrawAllForms();
 	}
 
-	// キーを1フレーム押す (n回続けて: 押している間も毎フレーム押されたことになる)
+	// キーを1フレーム押す (n回続けて: 押している間も毎フレーム押されたことになる)、そのあと1フレーム離す
 	public void Key(string name, int n)
 	{
 		for (int i = 0; i < n; i++)
@@ -36,6 +36,7 @@ public class Runner
 			Canvas.GetInstance().KeyClick(KEYS[name]);
 			Frame();
 		}
+		Frame();
 	}
 
 	// 前のフレームが登録したタッチ範囲に当てる

@@ -93,7 +93,8 @@ public class NewTownTests
 		Start.Until(runner, () => FormManager.GetInstance().GetTopForm() is TitleForm);
 		Start.Press(runner, "SELECT");
 		Start.Press(runner, "UP");
-		runner.Key("SELECT", 1);	// ロードして1フレーム描いたところ (時間はまだ進まない)
+		bririlin.unity.ui.Canvas.GetInstance().KeyClick(bririlin.unity.ui.Canvas.KEY_OK);
+		runner.Frame();	// ロードして1フレーム描いたところ (時間はまだ進まない)
 
 		Assert.Equal(16, GameForm.TimeDay);
 		java.io.ByteArrayOutputStream now = new java.io.ByteArrayOutputStream();

@@ -82,13 +82,12 @@ internal static class Start
 		Assert.Equal(0, form.GameForm.ModeForm);
 	}
 
-	// キーを押して離す (続けて押すと押しっぱなしと見なされるので1フレームあける)
+	// キーを押して離す (続けて押すと押しっぱなしと見なされるので、1回ずつ離す)
 	public static void Press(Runner runner, string key, int n = 1)
 	{
 		for (int i = 0; i < n; i++)
 		{
 			runner.Key(key, 1);
-			runner.Wait(1);
 		}
 	}
 
