@@ -13,11 +13,6 @@ namespace main
 		/*QRコードを表示する*/
 		public static bool QRCode = false;
 
-		/*ジングル*/
-		private static Sound jingle_ = null;
-		/*ジングルの長さ(フレーム)*/
-		private static int jingleWait_ = 0;
-
 		/**
 		 * 起動: AppData を作り、起動フォームを出す.
 		 */
@@ -29,13 +24,11 @@ namespace main
 		}
 
 		/**
-		 * ジングルを設定する.
+		 * ジングルを設定する (音は AppData.PlayJingle が PlaySe で鳴らす. ここで覚えた値を使う所はないので何もしない).
 		 * @param wait ジングルの長さ(フレーム)
 		 */
 		public static void SetJingle(Sound sound, int wait)
 		{
-			jingle_ = sound;
-			jingleWait_ = wait;
 		}
 	}
 }

@@ -175,7 +175,7 @@ namespace surface
 
 		public TouchEffect AddEffect(int type, int x, int y, int index, TouchComponent component)
 		{
-			TouchEffect effect = new TouchEffect(this, type, x, y, index, component);
+			TouchEffect effect = new TouchEffect(this);
 			TouchEffectManager.GetInstance().Add(effect);
 			return effect;
 		}
