@@ -42,20 +42,12 @@ namespace surface
 		public int GetGameWidth()
 		{
 			IApplication app = IApplication.GetCurrentApp();
-			if (app == null)
-			{
-				return BASE_SIZE;
-			}
 			return app.GetWidth() * BASE_SIZE / System.Math.Min(app.GetWidth(), app.GetHeight());
 		}
 
 		public int GetGameHeight()
 		{
 			IApplication app = IApplication.GetCurrentApp();
-			if (app == null)
-			{
-				return BASE_SIZE;
-			}
 			return app.GetHeight() * BASE_SIZE / System.Math.Min(app.GetWidth(), app.GetHeight());
 		}
 
