@@ -28,14 +28,15 @@ public class Runner
 		FormManager.GetInstance().DrawAllForms();
 	}
 
-	// キーを1フレーム押す (n回続けて: 押している間も毎フレーム押されたことになる)、そのあと1フレーム離す
+	// キーを n フレーム押し続け (押し続けるとリピート)、そのあと1フレーム離す
 	public void Key(string name, int n)
 	{
+		Canvas.GetInstance().SetKeypadState(KEYS[name]);
 		for (int i = 0; i < n; i++)
 		{
-			Canvas.GetInstance().KeyClick(KEYS[name]);
 			Frame();
 		}
+		Canvas.GetInstance().SetKeypadState(0);
 		Frame();
 	}
 
