@@ -10,7 +10,7 @@ public class Runner
 	// キーの名前 (フォームが調べるコード)
 	public static readonly Dictionary<string, int> KEYS = new Dictionary<string, int>
 	{
-		{ "4", 1 << 4 }, { "5", 1 << 5 }, { "6", 1 << 6 }, { "#", 1 << 11 },
+		{ "0", 1 << 0 }, { "4", 1 << 4 }, { "5", 1 << 5 }, { "6", 1 << 6 }, { "#", 1 << 11 },
 		{ "LEFT", Canvas.KEY_LEFT }, { "UP", Canvas.KEY_UP }, { "RIGHT", Canvas.KEY_RIGHT }, { "DOWN", Canvas.KEY_DOWN },
 		{ "SELECT", Canvas.KEY_OK }, { "OK", Canvas.KEY_OK }, { "SOFT1", Canvas.KEY_SOFT_1 }, { "SOFT2", Canvas.KEY_SOFT_2 },
 	};

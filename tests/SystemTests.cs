@@ -220,9 +220,7 @@ public class SystemTests
 	// デバッグウィンドウ (キー 0) を開き、カーソルを key で n 行動かして選ぶ (2 枚目の行は 11 から)
 	private static void DebugItem(Runner runner, string key, int n)
 	{
-		bririlin.unity.ui.Canvas.GetInstance().KeyClick(1);
-		runner.Frame();
-		runner.Wait(1);
+		Start.Press(runner, "0");
 		Assert.Equal(99, GameForm.ModeForm);
 		Assert.Contains("ﾃﾞﾊﾞｯｸﾞｳｨﾝﾄﾞｳ", runner.Screen());
 		Start.Press(runner, key, n);
