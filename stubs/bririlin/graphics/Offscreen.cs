@@ -13,13 +13,9 @@ namespace bririlin.unity.graphics
 		private RenderMethod render_;
 		private RenderMethod renderStatics_;
 		private GetLayoutMethod layout_;
-		private int depth_;
 		private Image image_;
 		private readonly Graphics graphics_ = new Graphics();
 		private bool rendering_;
-		private float staticsX_;
-		private float staticsY_;
-		private float staticsZ_;
 
 		public static Offscreen CreateOffscreen(RenderMethod render, RenderMethod renderStatics, GetLayoutMethod layout, int depth)
 		{
@@ -27,7 +23,6 @@ namespace bririlin.unity.graphics
 			ofs.render_ = render;
 			ofs.renderStatics_ = renderStatics;
 			ofs.layout_ = layout;
-			ofs.depth_ = depth;
 			ofs.Layout();
 			return ofs;
 		}
@@ -87,9 +82,6 @@ namespace bririlin.unity.graphics
 
 		public void SetStaticsTransform(float x, float y, float z)
 		{
-			staticsX_ = x;
-			staticsY_ = y;
-			staticsZ_ = z;
 		}
 
 		public void RenderStatics()

@@ -10,7 +10,6 @@ namespace bririlin.unity.io
 
 		private static readonly object lock_ = new object();
 		private static string[] resourceFiles_;
-		private static object listener_;
 
 		private readonly int id_;
 
@@ -100,7 +99,6 @@ namespace bririlin.unity.io
 
 		public static void SetListener(object listener)
 		{
-			listener_ = listener;
 		}
 
 		// PlayerPrefs に置かれた古いデータをファイルへ移す。この版のレコードは最初からファイルなので何もしない

@@ -1,20 +1,14 @@
 // Stand-in for the bririlin framework's TouchOption (the maker's library, not served): the settings of a
-// touch area built by chained calls: arguments (a row height, or a scroll list {count, visible, value type}),
-// extended value, margins (left, right, top, bottom), flags, and drag divisions.
+// touch area built by chained calls. Only the margins (left, right, top, bottom) widen the area here; the
+// arguments, extended values, flags and drag divisions go nowhere.
 namespace bririlin.unity.surface
 {
 	public class TouchOption
 	{
-		public int[] args_ = new int[0];
-		public int extendValue_;
 		public int marginLeft_;
 		public int marginRight_;
 		public int marginTop_;
 		public int marginBottom_;
-		public int flag_;
-		public bool drag_;
-		public int divX_;
-		public int divY_;
 
 		public static TouchOption Create()
 		{
@@ -23,37 +17,27 @@ namespace bririlin.unity.surface
 
 		public static TouchOption Create(int arg)
 		{
-			return Create(new int[] { arg });
+			return new TouchOption();
 		}
 
 		public static TouchOption Create(int[] args)
 		{
-			TouchOption o = new TouchOption();
-			o.args_ = args;
-			return o;
+			return new TouchOption();
 		}
 
-		// ドラッグで値を変える: divX, divY = 横・縦の刻み数
 		public static TouchOption Drag(int divX, int divY)
 		{
-			TouchOption o = new TouchOption();
-			o.drag_ = true;
-			o.divX_ = divX;
-			o.divY_ = divY;
-			return o;
+			return new TouchOption();
 		}
 
 		// (x, y, width, height) の範囲をドラッグする (スライダー)
 		public static TouchOption Drag(int x, int y, int width, int height, int divX, int divY)
 		{
-			TouchOption o = Drag(divX, divY);
-			o.args_ = new int[] { x, y, width, height };
-			return o;
+			return new TouchOption();
 		}
 
 		public TouchOption ExtendValues(int value)
 		{
-			extendValue_ = value;
 			return this;
 		}
 
@@ -68,7 +52,6 @@ namespace bririlin.unity.surface
 
 		public TouchOption Flag(int flag)
 		{
-			flag_ |= flag;
 			return this;
 		}
 	}

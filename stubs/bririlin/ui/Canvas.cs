@@ -36,7 +36,6 @@ namespace bririlin.unity.ui
 
 		private string softLabelL_ = string.Empty;
 		private string softLabelR_ = string.Empty;
-		private int background_;
 		private bool linearFilter_;
 		internal kfw.panel.MainPanel panel_;
 
@@ -196,7 +195,6 @@ namespace bririlin.unity.ui
 
 		public void SetBackground(int color)
 		{
-			background_ = color;
 		}
 
 		public void SetLinearFilterEnable(bool enable)

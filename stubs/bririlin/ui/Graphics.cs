@@ -1,7 +1,6 @@
-// Stand-in for the bririlin framework's Graphics (renderer not rebuilt): nothing is painted. Each call is
-// recorded for the frame, and the text of DrawString/DrawStringBold is kept with its position (origin
-// included) so that a host can print the screen. Drawing an Offscreen's image runs its render method, and
-// the text drawn there is added at its place on the screen.
+// Stand-in for the bririlin framework's Graphics (renderer not rebuilt): nothing is painted. The text of
+// DrawString/DrawStringBold is kept with its position (origin included) so that a host can print the screen.
+// Drawing an Offscreen's image runs its render method, and the text drawn there is added at its place on the screen.
 using System.Collections.Generic;
 using bririlin.unity.util;
 
@@ -23,9 +22,6 @@ namespace bririlin.unity.ui
 			}
 		}
 
-		private static bool autoTextLayout_;
-
-		private readonly List<string> calls_ = new List<string>();
 		private readonly List<Text> texts_ = new List<Text>();
 		private readonly MeshManager meshManager_ = new MeshManager();
 		private int color_ = GetColorOfRGB(0, 0, 0);
@@ -41,31 +37,19 @@ namespace bririlin.unity.ui
 
 		public static void SetAutoTextLayout(bool enable)
 		{
-			autoTextLayout_ = enable;
 		}
 
 		// 1フレーム分の記録を消す (描画の始め)
 		public void Clear()
 		{
-			calls_.Clear();
 			texts_.Clear();
 			originX_ = 0;
 			originY_ = 0;
 		}
 
-		public List<string> GetCalls()
-		{
-			return calls_;
-		}
-
 		public List<Text> GetTexts()
 		{
 			return texts_;
-		}
-
-		private void Record(string call)
-		{
-			calls_.Add(call);
 		}
 
 		public void SetColor(int color)
@@ -116,12 +100,10 @@ namespace bririlin.unity.ui
 
 		public void SetClip(float x, float y, float width, float height)
 		{
-			Record("SetClip " + x + "," + y + "," + width + "," + height);
 		}
 
 		public void ClearClip()
 		{
-			Record("ClearClip");
 		}
 
 		public void SetFlipMode()
@@ -131,22 +113,18 @@ namespace bririlin.unity.ui
 
 		public void SetFlipMode(int mode)
 		{
-			Record("SetFlipMode " + mode);
 		}
 
 		public void SetRenderMode()
 		{
-			Record("SetRenderMode");
 		}
 
 		public void SetRenderMode(int mode, int alpha)
 		{
-			Record("SetRenderMode " + mode + "," + alpha);
 		}
 
 		public void SetRenderMode(int mode, int src, int dst)
 		{
-			Record("SetRenderMode " + mode + "," + src + "," + dst);
 		}
 
 		public bool IsLinearFilter()
@@ -166,29 +144,24 @@ namespace bririlin.unity.ui
 
 		public void FillRect(float x, float y, float width, float height)
 		{
-			Record("FillRect " + (originX_ + x) + "," + (originY_ + y) + "," + width + "," + height);
 		}
 
 		public void DrawRect(float x, float y, float width, float height)
 		{
-			Record("DrawRect " + (originX_ + x) + "," + (originY_ + y) + "," + width + "," + height);
 		}
 
 		public void DrawLine(float x1, float y1, float x2, float y2, float width)
 		{
-			Record("DrawLine " + (originX_ + x1) + "," + (originY_ + y1) + "," + (originX_ + x2) + "," + (originY_ + y2));
 		}
 
 		public void DrawImage(Image img, float x, float y, float sx, float sy, float width, float height)
 		{
 			Paint(img, x, y, sx, sy, 1f, 1f);
-			Record("DrawImage " + img + " " + (originX_ + x) + "," + (originY_ + y) + " " + sx + "," + sy + "," + width + "," + height);
 		}
 
 		public void DrawScaledImage(Image img, float x, float y, float width, float height, float sx, float sy, float swidth, float sheight)
 		{
 			Paint(img, x, y, sx, sy, (swidth != 0) ? width / swidth : 1f, (sheight != 0) ? height / sheight : 1f);
-			Record("DrawScaledImage " + img + " " + (originX_ + x) + "," + (originY_ + y) + "," + width + "," + height + " " + sx + "," + sy + "," + swidth + "," + sheight);
 		}
 
 		// Offscreen の画像なら描く前に中身を描かせ、そこに書かれた文字列を画面の位置に移して加える
@@ -247,7 +220,6 @@ namespace bririlin.unity.ui
 			t.y = originY_ + (int)y;
 			t.color = color;
 			texts_.Add(t);
-			Record("DrawString " + t);
 		}
 	}
 }

@@ -19,8 +19,6 @@ namespace bririlin.unity.ui
 		public Seb[] seb = new Seb[0];
 		public Sound[] sound = new Sound[0];
 
-		private int recordNameBits_;
-
 		// 7つの引数はフレームワークの読み込み用の指定 (コードはすべて null を渡す; ここでは使わない)
 		public ResourceManager(object arg0, object arg1, object arg2, object arg3, object arg4, object arg5, object arg6)
 		{
@@ -28,7 +26,6 @@ namespace bririlin.unity.ui
 
 		public ResourceManager SetRecordNameBits(int bits)
 		{
-			recordNameBits_ = bits;
 			return this;
 		}
 
