@@ -32,14 +32,20 @@ public class CraftTests
 		return GameForm.KougeiPointIndex[1];
 	}
 
-	// メニュー → 経済 → 工芸品
-	private static void CraftList(Runner runner)
+	// メニュー → 経済 (19) → item 番目 (0: 工芸品、2: 横丁図鑑)
+	private static void Economy(Runner runner, int item)
 	{
 		Start.Press(runner, "SOFT2");
 		Start.Press(runner, "DOWN", 2);
 		Start.Press(runner, "SELECT");
 		Assert.Equal(19, GameForm.ModeForm);
+		Start.Press(runner, "DOWN", item);
 		Start.Press(runner, "SELECT");
+	}
+
+	private static void CraftList(Runner runner)
+	{
+		Economy(runner, 0);
 	}
 
 	// 工芸品の一覧で先頭の品 → 職人を選ぶ → 研究ポイント 20 で挑戦 → 結果を読んで閉じる
@@ -163,11 +169,7 @@ public class CraftTests
 	{
 		Runner runner = Town(false);
 		GameForm.SenmonEnabled[GameForm.SenmonPointIndex[15]] = 1;
-		Start.Press(runner, "SOFT2");
-		Start.Press(runner, "DOWN", 2);
-		Start.Press(runner, "SELECT");
-		Start.Press(runner, "DOWN", 2);
-		Start.Press(runner, "SELECT");
+		Economy(runner, 2);
 		runner.Wait(2);
 
 		Assert.Equal(21, GameForm.ModeForm);
@@ -178,11 +180,7 @@ public class CraftTests
 	public void DistrictGuideIsEmptyBeforeAnyDistrict()
 	{
 		Runner runner = Town(false);
-		Start.Press(runner, "SOFT2");
-		Start.Press(runner, "DOWN", 2);
-		Start.Press(runner, "SELECT");
-		Start.Press(runner, "DOWN", 2);
-		Start.Press(runner, "SELECT");
+		Economy(runner, 2);
 		runner.Wait(5);
 
 		Assert.Contains("見れる図鑑がありません", runner.Screen());
