@@ -16,7 +16,7 @@ public class BuildTests
 		}
 	}
 
-	// メニュー → 建築 → 建築メニュー (ModeForm 1) で name の枠へ動く
+	// メニュー → 建築 → 建築メニュー (ModeForm 1) で name のタブ (環境・生活・施設) を押し、name の枠へ動く
 	private static void BuildMenu(Runner runner, string name)
 	{
 		Start.Press(runner, "SOFT2");
@@ -24,6 +24,7 @@ public class BuildTests
 		EndTalk(runner);
 		Assert.Equal(1, GameForm.ModeForm);
 		runner.Wait(1);
+		Start.BuildTab(runner, name);
 		int t = Enumerable.Range(0, GameForm.ListMax).Single(i => GameForm.KentikuName[GameForm.List[i]] == name);
 		Start.Press(runner, "DOWN", t / 2);
 		Start.Press(runner, "RIGHT", t % 2);
@@ -162,11 +163,12 @@ public class BuildTests
 		Assert.Equal(1, GameForm.MapIndex[10][13]);
 	}
 
+	// 建物は1マスで壊せる (田んぼなどの耕地も。壊せないのはお城と予定地)
 	[Fact]
 	public void BuildingIsDemolishedByItsTile()
 	{
 		Runner runner = Start.InTown();
-		Pick(runner, "長屋", 10, 10);
+		Pick(runner, "田んぼ", 10, 10);
 		Start.Press(runner, "SELECT");
 		Pass(runner, () => GameForm.ModeForm == 0);
 		Start.Press(runner, "SOFT2");

@@ -20,6 +20,7 @@ public class CraftTests
 		if (artisan)
 		{
 			GameForm.HumanJobIndex[0] = 1;
+			GameForm.ZyuminJobLevel[GameForm.HumanZyumin[0]][1] = 1;
 		}
 		runner.Wait(2);
 		Start.Settle(runner);
@@ -139,8 +140,9 @@ public class CraftTests
 		Start.Press(runner, "SELECT");
 		Assert.Equal(28, GameForm.ModeForm);
 		Assert.Equal(shikin - fee, GameForm.Shikin);
-		int used = GameForm.KougeiUseHanbai != 0 || GameForm.KougeiUseKokudaka != 0 ? 1 : 0;
-		Assert.Equal(3 - used, GameForm.KougeiHave[k]);
+		// 住民の財布が上限 (販売の上限 12両 の 4倍) より少ないので、財布が増える
+		Assert.True(GameForm.KougeiUseHanbai > 0);
+		Assert.Equal(2, GameForm.KougeiHave[k]);
 		runner.Wait(100);
 		Start.Press(runner, "SELECT");
 		Assert.Equal(22, GameForm.ModeForm);

@@ -115,12 +115,35 @@ public class EventTests
 		Assert.Equal(25, GameForm.ModeForm);
 		runner.Wait(20);
 		Assert.Contains("全国ランキング 60位でした!!", runner.Screen());
+		Assert.Contains("貴重な建物『料亭』", string.Join("", GameForm.KaiwaLine));	// 74位以内: 料亭を 2軒まで建てられる
 		long shikin = GameForm.Shikin;
 		CloseEventScreen(runner);
 
 		Assert.Equal(60, GameForm.TownRank[0]);
 		Assert.Equal(shikin + 500 + (100 - 60) * 20, GameForm.Shikin);
 		Assert.Equal(0, GameForm.ModeForm);
+		int ryotei = GameForm.KentikuPointIndex[79];
+		Assert.Equal(3, GameForm.KentikuEnabled[ryotei]);
+		Assert.Equal(2, GameForm.KentikuBillMax[ryotei]);
+	}
+
+	// 80位以内になると、かわら版 (週の判定) でご褒美の建物 (記念の灯籠) が建てられるようになる
+	[Fact]
+	public void RankNewsGivesTheCommemorativeBuilding()
+	{
+		Runner runner = Start.InTown();
+		GameForm.TownRank[0] = 60;	// 前提: ランキング 60位
+		int reward = GameForm.KentikuPointIndex[139];
+		for (int i = 0; i < 3000 && GameForm.NewsTalk[30] == 0; i++)
+		{
+			if (GameForm.ModeForm != 0)
+			{
+				Start.Press(runner, "SELECT");
+			}
+			runner.Frame();
+		}
+		Assert.Equal(3, GameForm.KentikuEnabled[reward]);
+		Assert.Contains("記念の灯籠が追加されました!!", runner.Screen() + GameForm.MessageText);
 	}
 
 	// ランキング: 5,000石に届かなければ100位の外で、褒美はない
@@ -144,10 +167,17 @@ public class EventTests
 	}
 
 	// 年度末: 2年目の4月1週に年度が締まり (イベント7)、年貢の画面 (29) で納めると資金に入る
+	// 年貢は住民ごとに、家の石高と職業Lv (CallHumanKokudaka) に家の種類の割合 (長屋は 40%) を掛けたもの
 	[Fact]
 	public void YearEndCollectsTheAnnualTax()
 	{
 		Runner runner = Start.InTown();
+		Build(runner, 38, 2);
+		int expected = 0;
+		for (int h = 0; h < 2; h++)
+		{
+			expected += GameForm.CallHumanKokudaka(h) * 40 / 100;
+		}
 		GameForm.TimeDay = 59;	// 1年 3月 4週の終わり
 		GameForm.TimeHour = GameForm.TimeDayWidth - 10;
 
@@ -160,6 +190,8 @@ public class EventTests
 		Assert.Equal(GameForm.TownKokudaka, GameForm.TownKakoKokudaka[0]);
 		long shikin = GameForm.Shikin;
 		long nengu = GameForm.NenguTotal;
+		Assert.True(nengu > 0);
+		Assert.Equal(expected, nengu);
 
 		Start.Press(runner, "SOFT2");	// 納める
 		Assert.Equal(shikin + nengu, GameForm.Shikin);
@@ -313,9 +345,10 @@ public class EventTests
 		int y = GameForm.PointY - 3;
 		for (int i = 0; i < n; i++)
 		{
-			GameForm.IzyuZyuminIndex = -1;
+			GameForm.IzyuZyuminIndex = point == 38 ? 1 + i : -1;	// 長屋には与作、お花 ... (農民)
 			Assert.True(GameForm.SimKentiku(point, x - n + 2 * i, y, 0, 1, 0) >= 0);
 		}
+		GameForm.IzyuZyuminIndex = -1;
 		runner.Wait(2);
 		Start.Settle(runner);
 	}

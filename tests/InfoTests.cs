@@ -81,7 +81,7 @@ public class InfoTests
 	{
 		Info(runner, 2);
 		Assert.Contains("蕎麦屋", runner.Screen());
-		Start.Press(runner, "DOWN");	// お城の予定地の次
+		Start.Press(runner, "DOWN", Enumerable.Range(0, GameForm.ListMax).First(i => GameForm.KentikuName[GameForm.List[i]] == "蕎麦屋"));
 		Start.Press(runner, "SELECT");
 		Start.Press(runner, "SELECT");
 		runner.Wait(60);
@@ -166,8 +166,8 @@ public class InfoTests
 		Runner runner = Town();
 		Info(runner, 3);
 
-		Assert.Equal(4, GameForm.SyusiList.Sum(p => p[0][0]));
-		Assert.Contains("(148,290) 4両", runner.Screen());
+		Assert.Equal(40, GameForm.SyusiList.Sum(p => p[0][0]));	// 入居: 長屋の石高 10 の 4倍
+		Assert.Contains("(148,290) 40両", runner.Screen());
 		Start.Press(runner, "RIGHT");
 		Assert.Contains("収支情報(月間) 2/3", runner.Screen());
 	}

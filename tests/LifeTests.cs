@@ -25,19 +25,24 @@ public class LifeTests
 		}
 	}
 
+	// メニュー → 研究 → name を選ぶ
+	private static void Research(Runner runner, string name)
+	{
+		Start.Press(runner, "SOFT2");
+		Start.Press(runner, "DOWN");
+		Start.Press(runner, "SELECT");
+		Assert.Equal(3, GameForm.ModeForm);
+		Start.Press(runner, "DOWN", Enumerable.Range(0, GameForm.ListMax).First(i => GameForm.KentikuName[GameForm.List[i]] == name));
+		Start.Press(runner, "SELECT");
+	}
+
 	[Fact]
 	public void ResearchMakesTheBuildingBuildable()
 	{
 		Runner runner = Start.InTown();
 		Live(runner, 60);	// 週の 20% で研究できる建物が見つかる
-		GameForm.KenkyuPoint[0] = 50;	// 前提: 研究ポイント (住民の集まりで貯まるまでは長い)
-		// メニュー → 研究 → 2番目 (魚屋)
-		Start.Press(runner, "SOFT2");
-		Start.Press(runner, "DOWN");
-		Start.Press(runner, "SELECT");
-		Assert.Equal(3, GameForm.ModeForm);
-		Start.Press(runner, "DOWN");
-		Start.Press(runner, "SELECT");
+		GameForm.KenkyuPoint[3] = 50;	// 前提: 研究ポイント (住民の集まりで貯まるまでは長い)
+		Research(runner, "魚屋");
 		Assert.Equal(26, GameForm.ModeForm);
 		int k = GameForm.KentikuIndex;
 		Assert.Equal("魚屋", GameForm.KentikuName[k]);
@@ -45,7 +50,7 @@ public class LifeTests
 		Start.Press(runner, "SELECT");
 
 		Assert.Equal(0, GameForm.ModeForm);
-		Assert.Equal(30, GameForm.KenkyuPoint[0]);
+		Assert.Equal(30, GameForm.KenkyuPoint[3]);	// 魚屋 (分類 3) は「学問」
 		Assert.Equal(shikin - 300, GameForm.Shikin);
 		Assert.True(GameForm.KentikuTimeKenkyu[k] > 0);
 		Assert.Equal(2, GameForm.KentikuEnabled[k]);
@@ -65,6 +70,7 @@ public class LifeTests
 		Start.Press(runner, "SOFT2");
 		Start.Press(runner, "SELECT");
 		Live(runner, 100, () => GameForm.ModeForm == 1);
+		Start.BuildTab(runner, "入居募集");
 		int idx = Enumerable.Range(0, GameForm.ListMax).First(i => GameForm.KentikuPoint[GameForm.List[i]] == 47);
 		Start.Press(runner, "DOWN", idx / 2);
 		Start.Press(runner, "RIGHT", idx % 2);
@@ -89,12 +95,25 @@ public class LifeTests
 		Assert.Equal("長屋", GameForm.KentikuName[GameForm.BillKentiku[home]]);
 		int human = GameForm.HumanIndex;
 		Assert.Equal(home, GameForm.HumanHome[human]);
-		string name = GameForm.ZyuminName[GameForm.HumanZyumin[human]];
-		Assert.Contains(name + "さんが入居", runner.Screen());
+		Assert.Equal(0, GameForm.HumanZyumin[human]);	// 最初はニューゲームで決めた領主 (殿)
+		Assert.Contains("殿さんが入居", runner.Screen());
 		Assert.Contains("住民数が 1人になりました", runner.Screen());
 		long shikin = GameForm.Shikin;
 		Start.Press(runner, "SELECT");
 		Assert.Equal(shikin + GameForm.CallBillKokudaka(home) * 4, GameForm.Shikin);
+	}
+
+	// 2年目 (TimeDay 45) からの入居は、まだ商人がいなければ商人
+	[Fact]
+	public void MerchantMovesInFromTheSecondYear()
+	{
+		Runner runner = Start.InTown();
+		GameForm.ZyuminEnabled[0] = 3;	// 前提: 領主はもう入居した
+		GameForm.TimeDay = 45;
+		BuildSign(runner);
+
+		Live(runner, 1500, () => GameForm.ModeForm == 25 && GameForm.EventActionMode == 1);
+		Assert.Equal(2, GameForm.HumanJobIndex[GameForm.HumanIndex]);
 	}
 
 	[Fact]
@@ -102,14 +121,10 @@ public class LifeTests
 	{
 		Runner runner = Start.InTown();
 		Live(runner, 60);
-		Start.Press(runner, "SOFT2");
-		Start.Press(runner, "DOWN");
-		Start.Press(runner, "SELECT");
-		Start.Press(runner, "DOWN");
-		Start.Press(runner, "SELECT");
+		Research(runner, "魚屋");
 
 		Assert.Equal(3, GameForm.ModeForm);
-		Assert.Equal(0, GameForm.KenkyuNoIndex);	// 「食」が足りない
+		Assert.Equal(3, GameForm.KenkyuNoIndex);	// 「学問」が足りない
 		Assert.Equal(2000, GameForm.Shikin);
 		Assert.Equal(0, GameForm.KentikuTimeKenkyu[GameForm.KentikuIndex]);
 	}
@@ -236,6 +251,31 @@ public class LifeTests
 		Assert.Equal(1, GameForm.KentikuRaikyaku[GameForm.BillKentiku[b[1]]]);
 	}
 
+	// 農民は財布が空でも田んぼで働いて給金を得る (耕地に代金はない)。経験を積むと職業Lv 5 (極めた) まで上がる
+	[Fact]
+	public void FarmerWorksTheFieldWithAnEmptyPurseUpToTheLastLevel()
+	{
+		Runner runner = Start.InTown();
+		Street(runner, (38, 3, 0), (21, -3, 0));
+		GameForm.HumanChokin[0] = 0;
+		GameForm.ZyuminJobLevel[GameForm.HumanZyumin[0]][0] = 4;	// 前提: Lv 4 で次の段階まであと 1回
+		GameForm.HumanJobKeiken[0] = (short)(GameForm.JobLevelKeiken[0][3] - 1);
+		Live(runner, 3000, () => GameForm.HumanChokin[0] > 0);
+		Assert.Equal(5, GameForm.ZyuminJobLevel[GameForm.HumanZyumin[0]][0]);
+	}
+
+	// お店が並ぶと横丁ができ、その番号 (食べ物横丁は 15) で数えられる
+	[Fact]
+	public void ShopsSideBySideFormTheFoodDistrict()
+	{
+		Runner runner = Start.InTown();
+		Street(runner, (27, -3, 0), (28, -2, 0), (32, -1, 0));
+		GameForm.SenmonMode = 1;	// 工事が終わったときと同じ: 週の処理で横丁を探し直す
+		Live(runner, 600, () => GameForm.SenmonPointList[15] > 0);
+		Assert.Equal(1, GameForm.EventCall[200 + 15]);
+		Assert.Contains("『食べ物横丁』が初誕生しました!!", runner.Screen() + GameForm.MessageText);
+	}
+
 	[Fact]
 	public void HouseIsRebuiltWhenTheResidentHasSaved()
 	{
@@ -253,8 +293,9 @@ public class LifeTests
 	public void ArtisanDevisesACraftAtTheWholesaler()
 	{
 		Runner runner = Start.InTown();
-		Street(runner, (38, 3, 0), (44, -3, 0));
-		GameForm.HumanJobIndex[0] = 1;	// 前提: 職人 (転職は住民情報の受け持ち)
+		Street(runner, (38, 3, 0), (50, -3, 0));
+		GameForm.HumanJobIndex[0] = 1;	// 前提: 職人 (転職は住民情報の受け持ち: 職業Lv 1 から)
+		GameForm.ZyuminJobLevel[GameForm.HumanZyumin[0]][1] = 1;
 		GameForm.KenkyuPoint[0] = 120;	// 前提: 研究ポイント
 		int k = GameForm.KougeiPointIndex[6];
 		Live(runner, 3000, () => GameForm.KougeiEnabled[k] == 2);
@@ -272,10 +313,10 @@ public class LifeTests
 	}
 
 	[Fact]
-	public void MeetingAtTheShrineGivesResearchPoints()
+	public void MeetingAtTheTeahouseGivesResearchPoints()
 	{
 		Runner runner = Start.InTown();
-		int[] b = Street(runner, (38, 3, 0), (38, 1, 0), (54, -3, 2));
+		int[] b = Street(runner, (38, 3, 0), (38, 1, 0), (34, -3, 2));
 		Live(runner, 8000, () => GameForm.KenkyuPoint.Sum() > 0);
 		int meet = System.Array.FindIndex(GameForm.MeetEnabled, m => m > 0);
 		Assert.True(meet >= 0);

@@ -82,6 +82,15 @@ internal static class Start
 		Assert.Equal(0, form.GameForm.ModeForm);
 	}
 
+	// 建築メニューで name のタブ (0 環境・1 生活・2 施設) を押す
+	public static void BuildTab(Runner runner, string name)
+	{
+		int tab = form.GameForm.KentikuFormX[Array.IndexOf(form.GameForm.KentikuName, name)];
+		var c = System.Linq.Enumerable.Single(surface.GameView.GetInstance().touches_, t => t.id == 3 && t.value == (0x50000 | tab));
+		runner.Tap(c.x + c.width / 2, c.y + c.height / 2);
+		Assert.Equal(tab, form.GameForm.FormX);
+	}
+
 	// キーを押して離す (続けて押すと押しっぱなしと見なされるので、1回ずつ離す)
 	public static void Press(Runner runner, string key, int n = 1)
 	{

@@ -237,9 +237,9 @@ public class SystemTests
 			// 住民の確認 (97): 左右で住民を送る
 			DebugItem(runner, "DOWN", 10);
 			Assert.Equal(97, GameForm.ModeForm);
-			Assert.Contains("住民の確認 1/26", runner.Screen());
+			Assert.Contains("住民の確認 1/" + GameForm.ZyuminMax, runner.Screen());
 			Start.Press(runner, "RIGHT");
-			Assert.Contains("住民の確認 2/26", runner.Screen());
+			Assert.Contains("住民の確認 2/" + GameForm.ZyuminMax, runner.Screen());
 			Start.Press(runner, "SOFT2");
 			Assert.Equal(0, GameForm.ModeForm);
 

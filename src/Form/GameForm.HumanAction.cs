@@ -70,7 +70,7 @@ public partial class GameForm : MyFormBase {
                     lv = ZyuminJobLevel[HumanZyumin[a]][HumanJobIndex[a]];
                     HumanChokin[a] += 5 + lv * 3;
                     HumanJobKeiken[a]++;
-                    if (lv < 4 && HumanJobKeiken[a] >= JobLevelKeiken[HumanJobIndex[a]][lv]) {
+                    if (lv < 5 && HumanJobKeiken[a] >= JobLevelKeiken[HumanJobIndex[a]][lv - 1]) {
                         ZyuminJobLevel[HumanZyumin[a]][HumanJobIndex[a]]++;
                         HumanJobKeiken[a] = 0;
                         AddMessage(0, 0, LT("<0>の職業Lvが上がりました", LT(ZyuminName[HumanZyumin[a]])));
