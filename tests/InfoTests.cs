@@ -146,7 +146,7 @@ public class InfoTests
 	}
 
 	[Fact]
-	public void YearlyTrendOpensFromTheKokudakaDetail()
+	public void YearlyTrendPagesThroughItsFifteenYearsBothWays()
 	{
 		Runner runner = Town();
 		Info(runner, 1);
@@ -156,8 +156,14 @@ public class InfoTests
 		Assert.Contains("年間推移", runner.Screen());
 		Assert.Contains("現在の総石高", runner.Screen());
 		Start.Press(runner, "LEFT");
-
 		Assert.Contains("去年の総石高", runner.Screen());
+		Start.Press(runner, "LEFT", 13);
+		Assert.Contains("15年前の総石高", runner.Screen());
+		Start.Press(runner, "LEFT");
+		Assert.Contains("現在の総石高", runner.Screen());
+		Start.Press(runner, "RIGHT");
+
+		Assert.Contains("15年前の総石高", runner.Screen());
 	}
 
 	[Fact]
