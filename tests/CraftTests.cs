@@ -77,6 +77,7 @@ public class CraftTests
 		Assert.Equal(1, GameForm.KougeiLevel[k]);
 		Assert.Equal(3, GameForm.KougeiHave[k]);
 		Assert.Equal(30, GameForm.KenkyuPoint[0]);
+		Assert.Equal("1個", GameForm.MessageText);	// 作った工芸品の数
 	}
 
 	// 2回目からは判定あり: 成功ならレベルとパワー、失敗なら問屋が買い取る (初めての失敗で EventCall[14])

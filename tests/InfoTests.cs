@@ -112,6 +112,8 @@ public class InfoTests
 
 		Assert.Equal("その 1", GameForm.BillName[GameForm.BillIndex]);
 		Assert.Equal(11, GameForm.ModeForm);
+		int k = GameForm.BillKentiku[GameForm.BillIndex];
+		Assert.Contains(") " + (GameForm.KentikuLvUpRaikyaku[k][0] - GameForm.KentikuRaikyaku[k]) + "人", runner.Screen());	// 次のLvまで あと
 	}
 
 	[Fact]
@@ -119,6 +121,8 @@ public class InfoTests
 	{
 		Runner runner = Town();
 		Info(runner, 1);
+		Assert.Contains("(88,184) 1人", runner.Screen());	// 農民の数
+		Assert.Contains("(208,260) 0", runner.Screen());	// 工芸品の数
 		Start.Press(runner, "DOWN");
 		Start.Press(runner, "SELECT");
 		Assert.Equal(3, GameForm.FormPageNow);

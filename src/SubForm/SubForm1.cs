@@ -226,7 +226,7 @@ namespace form
 							}
 							if ((GameForm.KougeiLevel[GameForm.KougeiIndex] == 1))
 							{
-								GameForm.AddMessage(0, 0, LT("", (long)count_));
+								GameForm.AddMessage(0, 0, LT("<0>個", (long)count_));
 							}
 							else
 							{

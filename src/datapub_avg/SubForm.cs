@@ -314,7 +314,7 @@ if(GameForm.ModeForm == 29){
 	}
 	g.SetColor(30,30,30);
 	g.DrawString("収入額",210,70,4);
-	g.DrawString(MyFormBase.LT("",(long)(j)),28,198);
+	g.DrawString(MyFormBase.LT("<0>人",(long)(j)),28,198);
 	g.DrawString(MyFormBase.YEN(GameForm.NenguTotal),212,198,4);
 }
 

@@ -498,7 +498,7 @@ namespace form
 							}
 							_fpobj.t = (_fpobj.t + 1);
 						}
-						g.DrawString(MyFormBase.LT("", val2), 208f, 173f, 4);
+						g.DrawString(MyFormBase.LT("<0>", val2), 208f, 173f, 4);
 						g.SetColor(30, 30, 30);
 						_fpobj.t = 0;
 						while (_fpobj.t < 5) {
@@ -518,7 +518,7 @@ namespace form
 								g.SetColor(60, 100, 200);
 								g.DrawString(GameForm.JobName[_fpobj.t], 28f, (float)(90 + 19 * (1 + _fpobj.t) - TYPE_SAVE_MENU));
 								g.SetColor(30, 30, 30);
-								g.DrawString(MyFormBase.LT("", val2), 88f, (float)(90 + 19 * (1 + _fpobj.t) - TYPE_SAVE_MENU), 4);
+								g.DrawString(MyFormBase.LT("<0>人", val2), 88f, (float)(90 + 19 * (1 + _fpobj.t) - TYPE_SAVE_MENU), 4);
 							}
 							_fpobj.t = (_fpobj.t + 1);
 						}

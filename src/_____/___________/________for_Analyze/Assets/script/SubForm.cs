@@ -1355,7 +1355,7 @@ if ( GameForm.ModeForm==TYPE_TEST2 ){
 				}
 				g.DrawString(
 					LF(",-12"),
-					LT("", work),
+					LT("<0>人", work),
 					208+langOffset,172
 					,4
 				);
