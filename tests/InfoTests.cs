@@ -112,6 +112,8 @@ public class InfoTests
 
 		Assert.Equal("その 1", GameForm.BillName[GameForm.BillIndex]);
 		Assert.Equal(11, GameForm.ModeForm);
+		int k = GameForm.BillKentiku[GameForm.BillIndex];
+		Assert.Contains(") " + (GameForm.KentikuLvUpRaikyaku[k][0] - GameForm.KentikuRaikyaku[k]) + "人", runner.Screen());	// 次のLvまで あと
 	}
 
 	[Fact]
@@ -119,6 +121,8 @@ public class InfoTests
 	{
 		Runner runner = Town();
 		Info(runner, 1);
+		Assert.Contains("(88,184) 1人", runner.Screen());	// 農民の数
+		Assert.Contains("(208,260) 0", runner.Screen());	// 工芸品の数
 		Start.Press(runner, "DOWN");
 		Start.Press(runner, "SELECT");
 		Assert.Equal(3, GameForm.FormPageNow);
@@ -146,7 +150,7 @@ public class InfoTests
 	}
 
 	[Fact]
-	public void YearlyTrendOpensFromTheKokudakaDetail()
+	public void YearlyTrendPagesThroughItsFifteenYearsBothWays()
 	{
 		Runner runner = Town();
 		Info(runner, 1);
@@ -156,8 +160,14 @@ public class InfoTests
 		Assert.Contains("年間推移", runner.Screen());
 		Assert.Contains("現在の総石高", runner.Screen());
 		Start.Press(runner, "LEFT");
-
 		Assert.Contains("去年の総石高", runner.Screen());
+		Start.Press(runner, "LEFT", 13);
+		Assert.Contains("15年前の総石高", runner.Screen());
+		Start.Press(runner, "LEFT");
+		Assert.Contains("現在の総石高", runner.Screen());
+		Start.Press(runner, "RIGHT");
+
+		Assert.Contains("15年前の総石高", runner.Screen());
 	}
 
 	[Fact]
