@@ -1,4 +1,5 @@
 // 標準入力のコマンド (key NAME [N] / tap X Y / wait N / screen / quit) でゲームを動かす.
+// フレームのあとにフォームが1つも残っていなければ終わる (フレームワークのアプリケーションと同じ).
 public static class Program
 {
 	public static void Main()
@@ -28,6 +29,10 @@ public static class Program
 				System.Console.Write(runner.Screen());
 				break;
 			case "quit":
+				return;
+			}
+			if (runner.Ended)
+			{
 				return;
 			}
 		}

@@ -15,6 +15,12 @@ public class Runner
 		{ "SELECT", Canvas.KEY_OK }, { "OK", Canvas.KEY_OK }, { "SOFT1", Canvas.KEY_SOFT_1 }, { "SOFT2", Canvas.KEY_SOFT_2 },
 	};
 
+	// フォームが1つも残っていない: プログラムは終わった (RemoveAllForms)
+	public bool Ended
+	{
+		get { return FormManager.GetInstance().GetFormsNum() == 0; }
+	}
+
 	public void Start()
 	{
 		new main.Main();

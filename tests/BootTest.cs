@@ -13,7 +13,7 @@ public class BootTest
 		try
 		{
 			Runner runner = Start.Fresh();
-			Start.Until(runner, () => FormManager.GetInstance().GetFormsNum() == 0);
+			Start.Until(runner, () => runner.Ended);
 		}
 		finally
 		{

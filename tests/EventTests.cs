@@ -192,7 +192,7 @@ public class EventTests
 			Console.SetOut(stdout);
 		}
 
-		Assert.Equal(0, FormManager.GetInstance().GetFormsNum());
+		Assert.True(runner.Ended);
 		Assert.Contains("OpenBrowser: market://details?id=", output.ToString());
 	}
 

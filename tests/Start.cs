@@ -37,7 +37,7 @@ internal static class Start
 	public static Runner AtTitle()
 	{
 		Runner runner = Fresh();
-		Until(runner, () => FormManager.GetInstance().GetFormsNum() == 0);
+		Until(runner, () => runner.Ended);
 		main.AppData.GetInstance().sysSave_.ints[4] = 8;
 		main.AppData.GetInstance().SaveSystem();
 		runner = Again();

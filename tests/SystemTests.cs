@@ -71,7 +71,7 @@ public class SystemTests
 		Assert.Contains("ゲームを終了します", runner.Screen());
 		Start.Press(runner, "LEFT");		// いいえ → はい
 		Start.Press(runner, "SELECT");
-		Assert.Equal(0, FormManager.GetInstance().GetFormsNum());
+		Assert.True(runner.Ended);
 	}
 
 	[Fact]
