@@ -1,4 +1,4 @@
-// 標準入力のコマンド (key NAME [N] / tap X Y / wait N / screen / quit) でゲームを動かす.
+// 標準入力のコマンド (key NAME [N] / tap X Y / type [TEXT] / wait N / screen / quit) でゲームを動かす.
 // フレームのあとにフォームが1つも残っていなければ終わる (フレームワークのアプリケーションと同じ).
 public static class Program
 {
@@ -21,6 +21,9 @@ public static class Program
 				break;
 			case "tap":
 				runner.Tap(int.Parse(w[1]), int.Parse(w[2]));
+				break;
+			case "type":
+				runner.Type(line.TrimStart().Substring(4).Trim());
 				break;
 			case "wait":
 				runner.Wait(int.Parse(w[1]));

@@ -1,4 +1,4 @@
-// Unity の代わり: main.Main を起動し、フレームを回し、キーとタッチを渡し、画面の文字を返す.
+// Unity の代わり: main.Main を起動し、フレームを回し、キーとタッチ、名前入力を渡し、画面の文字を返す.
 using System.Collections.Generic;
 using System.Text;
 using bririlin.unity.surface;
@@ -62,6 +62,12 @@ public class Runner
 			view.firstTouch_ = null;
 		}
 		Frame();
+	}
+
+	// 開いている名前入力パネルに文字を打ち込む (決定キーで確定)
+	public void Type(string text)
+	{
+		kfw.panel.MainPanel.Type(text);
 	}
 
 	public void Wait(int n)

@@ -95,7 +95,7 @@ public class InfoTests
 	{
 		Runner runner = Town();
 		BuildingScreen(runner);
-		kfw.panel.MainPanel.Type("そば処");
+		runner.Type("そば処");
 		Start.Press(runner, "SELECT");
 
 		Assert.Equal("そば処", GameForm.BillName[GameForm.BillIndex]);
@@ -107,7 +107,7 @@ public class InfoTests
 	{
 		Runner runner = Town();
 		BuildingScreen(runner);
-		kfw.panel.MainPanel.Type("そば処");
+		runner.Type("そば処");
 		Start.Press(runner, "SOFT2");
 
 		Assert.Equal("その 1", GameForm.BillName[GameForm.BillIndex]);

@@ -1,6 +1,7 @@
 // Stand-in for kfw's MainPanel (the maker's name-entry panel, not served): a modal text panel over the
-// canvas. While it is open the keys go to it: OK enters the text (the initial text or what Type put in, cut
-// to the maximum length), a soft key cancels (null). The handler gets the result, as the panel would when it closes.
+// canvas. Show prints its title and text. While it is open the keys go to it: OK enters the text (the initial
+// text or what Type put in, the host's type command, cut to the maximum length), a soft key cancels (null).
+// The handler gets the result, as the panel would when it closes.
 namespace kfw.panel
 {
 	public class MainPanel
@@ -25,6 +26,7 @@ namespace kfw.panel
 			canvas_ = canvas;
 			handler_ = handler;
 			canvas_.panel_ = this;
+			System.Console.WriteLine("MainPanel: " + title_ + ": " + text_);
 		}
 
 		// 開いているパネルに文字を打ち込む (画面のキーボードの代わり)
