@@ -1,4 +1,5 @@
-// 標準入力のコマンド (key NAME [N] / tap X Y / type [TEXT] / wait N / screen / quit) でゲームを動かす.
+// 標準入力のコマンド (key NAME [N] / tap X Y / type [TEXT] / button NAME / answer YES|CANCEL / wait N / screen / quit)
+// でゲームを動かす.
 // フレームのあとにフォームが1つも残っていなければ終わる (フレームワークのアプリケーションと同じ).
 public static class Program
 {
@@ -24,6 +25,12 @@ public static class Program
 				break;
 			case "type":
 				runner.Type(line.TrimStart().Substring(4).Trim());
+				break;
+			case "button":
+				runner.Button(w[1]);
+				break;
+			case "answer":
+				runner.Answer(w[1]);
 				break;
 			case "wait":
 				runner.Wait(int.Parse(w[1]));

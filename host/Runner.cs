@@ -1,4 +1,4 @@
-// Unity の代わり: main.Main を起動し、フレームを回し、キーとタッチ、名前入力を渡し、画面の文字を返す.
+// Unity の代わり: main.Main を起動し、フレームを回し、キーとタッチ、名前入力、配信元のボタン、ダイアログの答えを渡し、画面の文字を返す.
 using System.Collections.Generic;
 using System.Text;
 using bririlin.unity.surface;
@@ -13,6 +13,13 @@ public class Runner
 		{ "0", 1 << 0 }, { "4", 1 << 4 }, { "5", 1 << 5 }, { "6", 1 << 6 }, { "#", 1 << 11 },
 		{ "LEFT", Canvas.KEY_LEFT }, { "UP", Canvas.KEY_UP }, { "RIGHT", Canvas.KEY_RIGHT }, { "DOWN", Canvas.KEY_DOWN },
 		{ "SELECT", Canvas.KEY_OK }, { "OK", Canvas.KEY_OK }, { "SOFT1", Canvas.KEY_SOFT_1 }, { "SOFT2", Canvas.KEY_SOFT_2 },
+	};
+
+	// 配信元がゲームの画面に重ねるボタンと、押すとフォームに送るタッチの値
+	// (REMOVEAD = タイトルの「広告を外す」, SITE = ゲーム中の自社サイト)
+	public static readonly Dictionary<string, int> BUTTONS = new Dictionary<string, int>
+	{
+		{ "REMOVEAD", 0x1e0000 }, { "SITE", 28 << 16 },
 	};
 
 	// フォームが1つも残っていない: プログラムは終わった (RemoveAllForms)
@@ -68,6 +75,20 @@ public class Runner
 	public void Type(string text)
 	{
 		kfw.panel.MainPanel.Type(text);
+	}
+
+	// 配信元のボタンを押す: その値のタッチを一番上のフォームへ
+	public void Button(string name)
+	{
+		TouchComponent button = new TouchComponent(3, 0, 0, 1, 1, BUTTONS[name], null);
+		FormManager.GetInstance().OnTouchEvent(new TouchEvent(TouchEvent.TYPE_CLICK, 0, 0, 0, 0, button));
+		Frame();
+	}
+
+	// 次のボタンつきダイアログの答え: YES = 最初のボタン, CANCEL = 取消
+	public void Answer(string name)
+	{
+		Dialog.answer_ = (name == "YES") ? Dialog.BUTTON_YES : Dialog.BUTTON_CANCEL;
 	}
 
 	public void Wait(int n)

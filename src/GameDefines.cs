@@ -23,8 +23,8 @@ public static class GameDefines
 	/*購入確認をもう一度送るか*/
 	public static bool SENDPACKAGAIN = true;
 
-	/*SDKのログインが終わったか*/
-	public static bool USERLOGINISFINISH = false;
+	/*SDKのログインが終わったか(SDKのログインの知らせ)*/
+	public static bool USERLOGINISFINISH { get { return bririlin.unity.util.ThirdPartyPlatform.IsLogin; } }
 	/*SDKがスクリプトの使用を通知したか*/
 	public static bool sdkHasTellUseMScript = false;
 	/*終了時にSDKを呼ぶか*/

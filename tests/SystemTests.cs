@@ -169,38 +169,18 @@ public class SystemTests
 		Assert.Contains("大江戸", runner.Screen());
 	}
 
-	// タイトルの「広告を外す」: フォームが受ける値 1966080 (0x1e0000) のタッチ
-	private static void TapRemoveAds(Runner runner)
-	{
-		bririlin.unity.surface.TouchComponent button = new bririlin.unity.surface.TouchComponent(3, 0, 0, 1, 1, 0x1e0000, null);
-		FormManager.GetInstance().OnTouchEvent(new bririlin.unity.surface.TouchEvent(bririlin.unity.surface.TouchEvent.TYPE_CLICK, 0, 0, 0, 0, button));
-		runner.Frame();
-	}
-
-	[Fact]
-	public void RemoveAdsWaitsOnTheConnectingScreenUntilSignedIn()
-	{
-		Runner runner = Start.AtTitle();
-		TapRemoveAds(runner);
-		runner.Wait(5);
-		Assert.Equal(1, GameDefines.ISGONEXT);
-		Assert.Contains("通信中", runner.Screen());
-	}
-
+	// タイトルの「広告を外す」: サインインして価格を見せ、「前往购买」で注文する (注文はいつも失敗する)
 	[Fact]
 	public void RemoveAdsPurchaseFailsAndEndsOnTheFailureDialog()
 	{
 		Runner runner = Start.AtTitle();
-		// SDK のサインインが終わり、配信元のサーバーから価格が届いた (テストが SDK の代わりに)
-		GameDefines.USERLOGINISFINISH = true;
-		Assets.MonkeyScript.MonkeyGameLog.OfflineGamePrice = "6.00";
 		System.IO.StringWriter log = new System.IO.StringWriter();
 		System.IO.TextWriter console = Console.Out;
 		Console.SetOut(log);
 		try
 		{
-			bririlin.unity.ui.Dialog.answer_ = bririlin.unity.ui.Dialog.BUTTON_YES;	// 「前往购买」
-			TapRemoveAds(runner);
+			runner.Answer("YES");
+			runner.Button("REMOVEAD");
 			runner.Wait(5);
 		}
 		finally
@@ -215,6 +195,26 @@ public class SystemTests
 		Assert.False(GameDefines.PaySuccess_removeAD);
 		Assert.True(GameDefines.ADMOB_ENABLE);
 		Assert.Equal(0, main.AppData.GetInstance().sysSave_.ints[main.AppData.SYSSAVEI_CLOSEAD]);
+	}
+
+	// ゲーム中の自社サイトのボタン (メニューの上で): 自社サイトを開く
+	[Fact]
+	public void OwnSiteButtonOpensTheSite()
+	{
+		Runner runner = Start.InTown();
+		Start.Press(runner, "SOFT2");
+		System.IO.StringWriter log = new System.IO.StringWriter();
+		System.IO.TextWriter console = Console.Out;
+		Console.SetOut(log);
+		try
+		{
+			runner.Button("SITE");
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		Assert.Contains(GameDefines.ButtonsURL_SeltSite + "\n", log.ToString());
 	}
 
 	// デバッグウィンドウ (キー 0) を開き、カーソルを key で n 行動かして選ぶ (2 枚目の行は 11 から)

@@ -1,4 +1,5 @@
-// Stand-in for the publisher SDK's ThirdPartyPlatform (sign-in and channel ids, not served here): plain sign-in, no SDK login.
+// Stand-in for the publisher SDK's ThirdPartyPlatform (sign-in and channel ids, not served here): plain sign-in, no SDK login;
+// AtlanticLogin signs in at once, as the SDK's callback would report it (IsLogin, read as GameDefines.USERLOGINISFINISH).
 namespace bririlin.unity.util
 {
 	public class ThirdPartyPlatform
@@ -10,9 +11,13 @@ namespace bririlin.unity.util
 		// SDK のログイン画面は使わない
 		public static bool useSDKLogin = false;
 
-		// ログインサーバーはないので何もしない
+		// ログインが終わったか (SDK のログインの知らせ)
+		public static bool IsLogin = false;
+
+		// ログインサーバーはないので、すぐにログインが終わったと知らせる
 		public static void AtlanticLogin()
 		{
+			IsLogin = true;
 		}
 	}
 }

@@ -1,7 +1,7 @@
 // Stand-in for the bririlin framework's Dialog (a native modal dialog; the maker's library, not served):
 // there is no one to answer it here, so Show prints it and answers at once: OK for a dialog without
-// buttons set, otherwise cancel (no purchase or other choice is ever made for the player), unless a test
-// has set the player's answer for the next dialog with buttons (answer_).
+// buttons set, otherwise cancel (no purchase or other choice is ever made for the player), unless the player
+// has given the answer for the next dialog with buttons (answer_: the host's answer command).
 namespace bririlin.unity.ui
 {
 	public class Dialog
@@ -11,7 +11,7 @@ namespace bririlin.unity.ui
 		public const int BUTTON_CANCEL = 2;
 		public const int BUTTON_YES = 4;
 
-		// テストが選ぶ、次のボタンつきダイアログの答え (0 なら取消). 1回で消える
+		// プレイヤーが選ぶ、次のボタンつきダイアログの答え (0 なら取消). 1回で消える
 		public static int answer_ = 0;
 
 		private readonly int type_;
