@@ -193,7 +193,7 @@ public class EventTests
 		}
 
 		Assert.True(runner.Ended);
-		Assert.Contains("OpenBrowser: market://details?id=", output.ToString());
+		Assert.Contains("OpenBrowser: market://details?id=jp.bririlin.ooedo\n", output.ToString());
 	}
 
 	// エンディング: 15年が過ぎた4月1週 (イベント11)、クリアポイントの2ページ (30) のあとクリアの記録が残る

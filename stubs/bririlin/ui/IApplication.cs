@@ -1,6 +1,6 @@
 // Stand-in for the bririlin framework's IApplication (the maker's library, not served): the running
 // application. The start (main.Main) derives from it and registers itself with SetCurrentApp.
-// Screen size and orientation are plain values (no device here); the properties are fixed.
+// Screen size and orientation are plain values (no device here); the properties are fixed; the package name is the Lite build's.
 using System.Collections.Generic;
 
 namespace bririlin.unity.ui
@@ -66,9 +66,10 @@ namespace bririlin.unity.ui
 			return width_ > height_;
 		}
 
+		// Lite 版の名前: 正式版の名前に1文字足したもの (コードは最後の1文字を除いて正式版の名前にする)
 		public string GetPackageName()
 		{
-			return "jp.bririlin." + bririlin.common.cfg.Config.APPLI_NAME;
+			return "jp.bririlin." + bririlin.common.cfg.Config.APPLI_NAME + "l";
 		}
 	}
 }
