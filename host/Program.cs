@@ -1,4 +1,6 @@
-// 標準入力のコマンド (key NAME [N] / tap X Y / wait N / screen / quit) でゲームを動かす.
+// 標準入力のコマンド (key NAME [N] / tap X Y / type [TEXT] / button NAME / answer YES|CANCEL / wait N / screen / quit)
+// でゲームを動かす.
+// フレームのあとにフォームが1つも残っていなければ終わる (フレームワークのアプリケーションと同じ).
 public static class Program
 {
 	public static void Main()
@@ -21,6 +23,15 @@ public static class Program
 			case "tap":
 				runner.Tap(int.Parse(w[1]), int.Parse(w[2]));
 				break;
+			case "type":
+				runner.Type(line.TrimStart().Substring(4).Trim());
+				break;
+			case "button":
+				runner.Button(w[1]);
+				break;
+			case "answer":
+				runner.Answer(w[1]);
+				break;
 			case "wait":
 				runner.Wait(int.Parse(w[1]));
 				break;
@@ -28,6 +39,10 @@ public static class Program
 				System.Console.Write(runner.Screen());
 				break;
 			case "quit":
+				return;
+			}
+			if (runner.Ended)
+			{
 				return;
 			}
 		}
