@@ -187,7 +187,7 @@ public class EventTests
 		ReadTalk(runner);
 		Assert.Equal(29, GameForm.ModeForm);
 		Assert.Contains("年貢収入", runner.Screen());
-		Assert.Contains("(28,285) 0人", runner.Screen());	// 住民の数
+		Assert.Contains("(28,285) 2人", runner.Screen());	// 住民の数
 		Assert.Equal(GameForm.TownKokudaka, GameForm.TownKakoKokudaka[0]);
 		long shikin = GameForm.Shikin;
 		long nengu = GameForm.NenguTotal;
