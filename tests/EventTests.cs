@@ -191,7 +191,7 @@ public class EventTests
 		Assert.Equal(GameForm.TownKokudaka, GameForm.TownKakoKokudaka[0]);
 		long shikin = GameForm.Shikin;
 		long nengu = GameForm.NenguTotal;
-		Assert.True(nengu > 0);
+		Assert.True(expected > 0);
 		Assert.Equal(expected, nengu);
 
 		Start.Press(runner, "SOFT2");	// 納める

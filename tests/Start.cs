@@ -2,6 +2,7 @@
 // 起動のたびにゲームとスタンドインの static なフィールドを起動前の値に戻してから main.Main を起動する.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Xunit;
 
@@ -86,7 +87,7 @@ internal static class Start
 	public static void BuildTab(Runner runner, string name)
 	{
 		int tab = form.GameForm.KentikuFormX[Array.IndexOf(form.GameForm.KentikuName, name)];
-		var c = System.Linq.Enumerable.Single(surface.GameView.GetInstance().touches_, t => t.id == 3 && t.value == (0x50000 | tab));
+		bririlin.unity.surface.TouchComponent c = surface.GameView.GetInstance().touches_.Single(t => t.id == 3 && t.value == (0x50000 | tab));
 		runner.Tap(c.x + c.width / 2, c.y + c.height / 2);
 		Assert.Equal(tab, form.GameForm.FormX);
 	}
