@@ -148,6 +148,7 @@ public class BuildTests
 		Assert.Equal(4 * 20, cost);
 		Assert.Equal(shikin - cost, GameForm.Shikin);
 		Assert.All(new[] { 10, 11, 12, 13 }, y => Assert.Equal(1, GameForm.MapIndex[10][y]));
+		Assert.Equal(60, GameForm.MapData[10][10]);	// 町の道 (121) の絵
 
 		Start.Press(runner, "SOFT2");
 		shikin = GameForm.Shikin;

@@ -312,30 +312,30 @@ public class EventTests
 		Assert.Equal(1, GameForm.TownStar);
 	}
 
-	// 埋蔵金 (イベント 8,3): 出来上がった畑が5つあれば、週の判定の 1/3 で蔵から千両箱 (500両)
+	// 埋蔵金 (イベント 8,3): 出来上がった畑 (49) が4つあれば、週の判定の 1/2 で畑からツボ (250両)
 	[Fact]
-	public void FiveFieldsTurnUpTheTreasure()
+	public void FourFieldsTurnUpTheTreasure()
 	{
 		Runner runner = Start.InTown();
-		Build(runner, 35, 5);	// 畑 5つ
+		Build(runner, 49, 4);	// 畑 4つ
 
-		for (int week = 0; week < 40 && GameForm.EventCall[19] == 0; week++)
+		for (int week = 0; week < 40 && GameForm.EventCall[22] == 0; week++)
 		{
 			RunUntilEvent(runner);
-			if (GameForm.EventCall[19] == 0)
+			if (GameForm.EventCall[22] == 0)
 			{
 				Start.Settle(runner);
 			}
 		}
-		Assert.Equal(1, GameForm.EventCall[19]);
+		Assert.Equal(1, GameForm.EventCall[22]);
 		Assert.Equal(25, GameForm.ModeForm);
 		runner.Wait(20);
-		Assert.Contains("千両箱が発見されました!!", runner.Screen());
-		Assert.Equal(500, GameForm.EventNextShikin);
+		Assert.Contains("古いツボが発見されました!!", runner.Screen());
+		Assert.Equal(250, GameForm.EventNextShikin);
 		long shikin = GameForm.Shikin;
 		CloseEventScreen(runner);
 
-		Assert.Equal(shikin + 500, GameForm.Shikin);
+		Assert.Equal(shikin + 250, GameForm.Shikin);
 		Assert.Equal(0, GameForm.ModeForm);
 	}
 

@@ -161,13 +161,15 @@ public class InfoTests
 		Assert.Contains("現在の総石高", runner.Screen());
 		Start.Press(runner, "LEFT");
 		Assert.Contains("去年の総石高", runner.Screen());
-		Start.Press(runner, "LEFT", 13);
-		Assert.Contains("15年前の総石高", runner.Screen());
+		Start.Press(runner, "LEFT");
+		Assert.Contains("2年前の総石高", runner.Screen());
+		Start.Press(runner, "LEFT", 12);
+		Assert.Contains("14年前の総石高", runner.Screen());
 		Start.Press(runner, "LEFT");
 		Assert.Contains("現在の総石高", runner.Screen());
 		Start.Press(runner, "RIGHT");
 
-		Assert.Contains("15年前の総石高", runner.Screen());
+		Assert.Contains("14年前の総石高", runner.Screen());
 	}
 
 	[Fact]

@@ -144,7 +144,7 @@ public class LifeTests
 		GameForm.IzyuZyuminIndex = -1;
 		for (int i = x - 3; i <= x + 3; i++)
 		{
-			GameForm.SimMyRoad(i, y + 1, 0, 0);
+			GameForm.SimMyRoad(i, y + 1, 1, 0);	// 町の道 (121)
 		}
 		runner.Wait(2);
 		return bills.Select(b => (int)GameForm.MapData[x + b.dx][y + b.dy]).ToArray();
@@ -153,7 +153,7 @@ public class LifeTests
 	// 旅籠 (と通りの建物 more) のある町に旅行会社の一行が泊まりに来る (週の 20% の時刻に 3分の1)
 	private static int Travellers(Runner runner, params (int point, int dx, int dy)[] more)
 	{
-		int inn = Street(runner, more.Prepend((71, 3, 0)).ToArray())[0];
+		int inn = Street(runner, more.Prepend((41, 3, 0)).ToArray())[0];
 		Live(runner, 4000, () => GameForm.GyoretuEnabled[0] > 0 && GameForm.ModeForm == 14);
 		runner.Wait(20);
 		int leader = GameForm.GyoretuHuman[0][0];
@@ -269,11 +269,12 @@ public class LifeTests
 	public void ShopsSideBySideFormTheFoodDistrict()
 	{
 		Runner runner = Start.InTown();
-		Street(runner, (27, -3, 0), (28, -2, 0), (32, -1, 0));
+		Street(runner, (27, -3, 0), (28, -2, 0), (40, -1, 0));	// 蕎麦屋・団子屋・八百屋
 		GameForm.SenmonMode = 1;	// 工事が終わったときと同じ: 週の処理で横丁を探し直す
 		Live(runner, 600, () => GameForm.SenmonPointList[15] > 0);
 		Assert.Equal(1, GameForm.EventCall[200 + 15]);
 		Assert.Contains("『食べ物横丁』が初誕生しました!!", runner.Screen() + GameForm.MessageText);
+		Assert.Equal(1, GameForm.SenmonPointList.Count(n => n > 0));	// ほかの横丁にはならない
 	}
 
 	[Fact]

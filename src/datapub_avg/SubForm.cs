@@ -620,7 +620,7 @@ if(GameForm.ModeForm == 32){
 		g.DrawString("去年の総石高",68,70);
 	}
 	else{
-		g.DrawString(MyFormBase.LT("<0>年前の総石高",(long)((GameForm.StatusX+1))),68,70);
+		g.DrawString(MyFormBase.LT("<0>年前の総石高",(long)((GameForm.StatusX))),68,70);
 	}
 	g.SetColor(30,30,255);
 	g.FillRect(52,204,3,3);
