@@ -178,6 +178,8 @@ public class LifeTests
 		Start.Press(runner, "SELECT");
 		Start.Press(runner, "DOWN");
 		Start.Press(runner, "SELECT");
+		Assert.Contains("旅人の情報が見れます", string.Join("", GameForm.KaiwaLine));
+		Assert.DoesNotContain("旅人の宿", string.Join("", GameForm.KaiwaLine));	// 宿 (41) が建っている
 		Live(runner, 100, () => GameForm.ModeForm == 33);
 		runner.Wait(1);
 		Assert.Contains("旅行会社", runner.Screen());
