@@ -47,6 +47,20 @@ public class SystemTests
 	}
 
 	[Fact]
+	public void UpAndSelectAtOnceOnTheMenusTopOpensTheSystemMenu()
+	{
+		Runner runner = Start.InTown();
+		Start.Press(runner, "SOFT2");
+		Assert.Equal(0, GameForm.MenuSubY);
+
+		bririlin.unity.ui.Canvas.GetInstance().SetKeypadState(bririlin.unity.ui.Canvas.KEY_UP | bririlin.unity.ui.Canvas.KEY_OK);
+		runner.Frame();
+
+		Assert.Equal(4, GameForm.MenuSubY);	// 一番上から上へ回って最後の「ｼｽﾃﾑ」
+		Assert.Equal(6, GameForm.ModeForm);
+	}
+
+	[Fact]
 	public void HowToPlayTurnsItsPages()
 	{
 		Runner runner = Start.InTown();

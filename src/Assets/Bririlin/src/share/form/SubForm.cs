@@ -71,6 +71,8 @@ namespace form
 			if(GameForm.ModeMenu==1&&GameForm.ModeForm==0)
 			{	if(canvas_.CheckKeyRepeat(Canvas.KEY_UP)) GameForm.MenuSubY--;
 				if(canvas_.CheckKeyRepeat(Canvas.KEY_DOWN)) GameForm.MenuSubY++;
+				if(GameForm.MenuSubY<0) GameForm.MenuSubY=4;
+				if(GameForm.MenuSubY>4) GameForm.MenuSubY=0;
 				if(canvas_.CheckKeyPulse(Canvas.KEY_B)){GameForm.ModeMenu=0;GameForm.KeyPress=0;}
 				if(apdat_.IsPushSoftLabel(TYPE_TEST2))
 				{	Canvas.OpenBrowser(GameDefines.URL_SITE);
@@ -124,8 +126,6 @@ namespace form
 					if(GameForm.MenuSubY==4)
 					{	GameForm.ModeForm=6;
 				}	}
-				if(GameForm.MenuSubY<0) GameForm.MenuSubY=4;
-				if(GameForm.MenuSubY>4) GameForm.MenuSubY=0;
 				return true;
 			}
 			if(GameForm.MainMode==99)
