@@ -284,7 +284,7 @@ namespace form
 				errorFunc_ = 20300;
 				if (CameraX < -((MapMaxY - 2) * 30 - 30) - GameWidth / 2)
 				{
-					CameraX = (-((MapMaxY - 2) * 30 - 30 - GameWidth / 2));
+					CameraX = (-((MapMaxY - 2) * 30 - 30) - GameWidth / 2);
 				}
 				if (CameraX > (MapMaxX - 2) * 30 + 30 - 2 - GameWidth / 2)
 				{
@@ -885,7 +885,7 @@ namespace form
 													}
 													for (a = 0; a <= KentikuX - KentikuX2; a++)
 													{
-														SimFence(KentikuX - a, KentikuY, PointerIndex - 90, 0);
+														SimFence(KentikuX - a, KentikuY, 0, 0);
 													}
 												}
 												SenmonMode = 1;
