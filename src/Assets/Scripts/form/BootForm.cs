@@ -128,6 +128,7 @@ namespace form
 			Graphics.SetAutoTextLayout(true);
 			loop_ = 0;
 			bowWait_ = 0;
+			loadMax_ = 1;
 			if (apdat_.sysSave_.ints[main.AppData.SYSSAVEI_CLOSEAD] == 0)
 			{
 				main.AppData.m_IsPaySuccess_removeAD = (XInt)0;
