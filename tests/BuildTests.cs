@@ -118,6 +118,20 @@ public class BuildTests
 	}
 
 	[Fact]
+	public void TappingTheScrollBarKeepsTheChosenBuilding()
+	{
+		Runner runner = Start.InTown();
+		BuildMenu(runner, "長屋");	// 2段目の右
+		Assert.Equal((1, 1), (GameForm.StatusX, GameForm.StatusY));
+
+		bririlin.unity.surface.TouchComponent bar = surface.GameView.GetInstance().touches_.Single(t => t.id == 14);
+		runner.Tap(bar.x + bar.width / 2, bar.y + bar.height / 2);
+
+		Assert.Equal((1, 1), (GameForm.StatusX, GameForm.StatusY));
+		Assert.Contains("長屋", runner.Screen());
+	}
+
+	[Fact]
 	public void BuildingOnAnOccupiedTileIsRefused()
 	{
 		Runner runner = Start.InTown();

@@ -564,7 +564,7 @@ namespace form
                 g.FillRect(num3 + (num9 * 2) + 13, ((num4 - 24) + 0x2e + 2) + ((GameForm.FormPageNow * ((num10 * 3) + TYPE_TEST2)) / (GameForm.FormPageMax + 1)), 3f, ((num10 * 3) + TYPE_TEST2) / (GameForm.FormPageMax + 1));
                 g.SetColor(0xd3, 0x56, 0);
                 g.FillRect((num3 + (num9 * 2)) + 13 + 1, (((num4 - 24) + 0x2e + 2) + ((GameForm.FormPageNow * ((num10 * 3) + TYPE_TEST2)) / (GameForm.FormPageMax + 1))) + 1, 1f, ((num10 * 3) + TYPE_TEST2) / (GameForm.FormPageMax + 1) - 2);
-                if ((GameForm.StatusY == ((select_ - (scrollValue_ * 2)) / 2)) || (GameForm.FormPageNow != scrollValue_))
+                if ((GameForm.StatusY != ((select_ - (scrollValue_ * 2)) / 2)) || (GameForm.StatusX != ((select_ - (scrollValue_ * 2)) % 2)) || (GameForm.FormPageNow != scrollValue_))
                 {
                     scrollValue_ = GameForm.FormPageNow;
                     select_ = ((GameForm.StatusY * 2) + (scrollValue_ * 2)) + GameForm.StatusX;
