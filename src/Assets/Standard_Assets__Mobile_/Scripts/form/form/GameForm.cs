@@ -403,7 +403,7 @@ public partial class GameForm : MyFormBase
 				g.DrawImage(imgBody[TBody],
 					x + (int) BodyFace[TMode][0] + BodyX + DebugBodyX,
 					y + (int) BodyFace[TMode][1] + BodyY + DebugBodyY,
-					(int) BodyFace[TMode][2], (int) BodyFace[TMode][3],
+					(int) BodyFace[TMode][2], 48 - (int) BodyFace[TMode][3],
 					(int) BodyFace[TMode][4], (int) BodyFace[TMode][5]);
 				g.SetFlipMode(0);
 			}
