@@ -360,8 +360,9 @@ namespace form
 				GameForm.SoundBGM = SoundMainBGM();
 				TSound = GameForm.SoundBGM;
 			}
-			else
+			if (TIndex == 0)
 			{
+				GameForm.SoundBGM = TSound;
 				GameForm.apdat_.PlayBgm(GameForm.SoundBGM);
 			}
 			if (TIndex == 1)
