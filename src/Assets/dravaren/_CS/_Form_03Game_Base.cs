@@ -385,8 +385,10 @@ namespace form
 
 			//時間リセット
 			HumanActionTime[t] = 0;
-			HumanX[t] = (short)(BillPointX[((int)HumanHome[((int)t)])] * 60 * 10 + 300);
-			HumanY[t] = (short)(BillPointY[((int)HumanHome[((int)t)])] * 60 * 10 + 300);
+			if (HumanHome[t] >= 0) {
+				HumanX[t] = (short)(BillPointX[((int)HumanHome[((int)t)])] * 60 * 10 + 300);
+				HumanY[t] = (short)(BillPointY[((int)HumanHome[((int)t)])] * 60 * 10 + 300);
+			}
 
 			//歩行経路計算
 			HumanLastPX[t] = 0;
