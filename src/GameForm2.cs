@@ -90,7 +90,7 @@ namespace form
 			
 			for( i = 0 ; i < KougeiMax ; i++)
 			{
-				if( KougeiEnabled [i] > 0 )
+				if( KougeiEnabled [i] > 0 && THumanIndex >= 0 )
 				{
 					for (j = 0; j < 4 ; j++)
 					{
