@@ -90,6 +90,7 @@ namespace form {
                                             -GameForm.CameraY + GameForm.HumanPX[i][j] * 30 / 14 / 100 + GameForm.HumanPY[i][j] * 30 / 14 / 100 + GameForm.TakasaY(i), 1
                                         );
                                     }
+                                    if (GameForm.HumanPMax[i] >= 2) {
                                     g.SetColor(0, 255, 0);
                                     g.DrawLine(
                                         -GameForm.CameraX + GameForm.HumanX[i] * 60 / 14 / 100 - GameForm.HumanY[i] * 60 / 14 / 100 + 30,
@@ -97,6 +98,7 @@ namespace form {
                                         -GameForm.CameraX + GameForm.HumanPX[i][GameForm.HumanPMax[i] - 2] * 60 / 14 / 100 - GameForm.HumanPY[i][GameForm.HumanPMax[i] - 2] * 60 / 14 / 100 + 30,
                                         -GameForm.CameraY + GameForm.HumanPX[i][GameForm.HumanPMax[i] - 2] * 30 / 14 / 100 + GameForm.HumanPY[i][GameForm.HumanPMax[i] - 2] * 30 / 14 / 100 + GameForm.TakasaY(i), 1
                                     );
+                                    }
                                     g.SetColor(255, 0, 0);
                                     g.DrawLine(
                                         -GameForm.CameraX + GameForm.HumanX[i] * 60 / 14 / 100 - GameForm.HumanY[i] * 60 / 14 / 100 + 30,
