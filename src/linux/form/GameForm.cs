@@ -217,7 +217,7 @@ namespace form
 							}
 							g.SetColor(60, 100, 200);
 							g.DrawString("石高", 173 * hei, 219 + 6);
-							DrawYen(g, (int)(230 * hei), 219 + 7, CallHumanKokudaka(TList[0]), 0, 1, 3);
+							DrawYen(g, (int)(230 * hei), 219 + 7, TListMax > 0 ? CallHumanKokudaka(TList[0]) : 0, 0, 1, 3);
 						} else {
 							j = 0;
 							if (PointerObjec >= 0 && ObjecSyurui[PointerObjec] == 0 && HumanGyoretu[(int)ObjecHuman[PointerObjec]] >= 0) {
