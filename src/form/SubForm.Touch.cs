@@ -222,7 +222,7 @@ namespace form
                     {
                         if (touchBuildDrag_)
                         {
-                            canvas_.KeyClick(0x100000);
+                            canvas_.KeyClick(bririlin.unity.ui.Canvas.KEY_OK);
                         }
                         else
                         {

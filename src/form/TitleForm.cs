@@ -422,15 +422,15 @@ namespace form
 			{
 				if (GameForm.TitleMenuTime < 200 && GameForm.ModeForm == 0)
 				{
-					if (canvas_.CheckKeyRepeat(131072))
+					if (canvas_.CheckKeyRepeat(bririlin.unity.ui.Canvas.KEY_UP))
 					{
 						GameForm.StatusY--;
 					}
-					if (canvas_.CheckKeyRepeat(524288))
+					if (canvas_.CheckKeyRepeat(bririlin.unity.ui.Canvas.KEY_DOWN))
 					{
 						GameForm.StatusY++;
 					}
-					if (canvas_.CheckKeyPulse(1048576))
+					if (canvas_.CheckKeyPulse(bririlin.unity.ui.Canvas.KEY_OK))
 					{
 						if (GameForm.StatusY == 0)
 						{
@@ -460,32 +460,32 @@ namespace form
 				}
 				if (GameForm.TitleBririlinX < 200)
 				{
-					if (canvas_.CheckKeyState(262144))
+					if (canvas_.CheckKeyState(bririlin.unity.ui.Canvas.KEY_RIGHT))
 					{
 						GameForm.TitleMenuTime = 260;
 					}
-					if (canvas_.CheckKeyState(65536))
+					if (canvas_.CheckKeyState(bririlin.unity.ui.Canvas.KEY_LEFT))
 					{
 						GameForm.TitleMenuTime = 260;
 					}
 				}
 				if (GameForm.TitleFukuyokaMode[0] >= 2)
 				{
-					if (canvas_.CheckKeyState(262144))
+					if (canvas_.CheckKeyState(bririlin.unity.ui.Canvas.KEY_RIGHT))
 					{
 						GameForm.TitleFukuyokaMode[0] = 3;
 					}
-					if (canvas_.CheckKeyState(65536))
+					if (canvas_.CheckKeyState(bririlin.unity.ui.Canvas.KEY_LEFT))
 					{
 						GameForm.TitleFukuyokaMode[0] = 4;
 					}
 				}
-				if (canvas_.CheckKeyPulse(2097152))
+				if (canvas_.CheckKeyPulse(bririlin.unity.ui.Canvas.KEY_SOFT_1))
 				{
 					bririlin.unity.ui.Canvas.OpenBrowser(GameDefines.URL_SITE);
 					return true;
 				}
-				if (canvas_.CheckKeyState(131072) || canvas_.CheckKeyState(524288) || canvas_.CheckKeyState(1048576))
+				if (canvas_.CheckKeyState(bririlin.unity.ui.Canvas.KEY_UP) || canvas_.CheckKeyState(bririlin.unity.ui.Canvas.KEY_DOWN) || canvas_.CheckKeyState(bririlin.unity.ui.Canvas.KEY_OK))
 				{
 					GameForm.TitleMenuTime = 0;
 				}
@@ -503,19 +503,19 @@ namespace form
 				errorFunc_ = 4400;
 				apdat_.resCom_.seb[1].Frame();
 				int num6 = 2;
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(bririlin.unity.ui.Canvas.KEY_LEFT))
 				{
 					selectSave_ = (selectSave_ - 1 + num6) % num6;
 				}
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(bririlin.unity.ui.Canvas.KEY_RIGHT))
 				{
 					selectSave_ = (selectSave_ + 1 + num6) % num6;
 				}
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(bririlin.unity.ui.Canvas.KEY_UP))
 				{
 					selectSaveType_ = (selectSaveType_ - 1 + 2) % 2;
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(bririlin.unity.ui.Canvas.KEY_DOWN))
 				{
 					selectSaveType_ = (selectSaveType_ + 1 + 2) % 2;
 				}
@@ -554,7 +554,7 @@ namespace form
 					return false;
 				}
 				errorFunc_ = 4500;
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(bririlin.unity.ui.Canvas.KEY_OK))
 				{
 					if (apdat_.sysSave_.ints[((selectSaveType_ == 0) ? 8 : 6) + selectSave_] != -1)
 					{
