@@ -116,10 +116,10 @@ namespace form
                         ((num4 + 5) + (0x1a * i)) + 1,
                         16f,
                         16f,
-                        TITLE_HEIGHT * i,
+                        16 * i,
                         0x36,
-                        TITLE_HEIGHT,
-                        TITLE_HEIGHT);
+                        16,
+                        16);
                     if (GameForm.MenuSubY == i)
                     {
                         g.SetColor(0xf2, 0xf1, 0xef);
@@ -128,10 +128,10 @@ namespace form
                     {
                         g.SetColor(60, 40, 10);
                     }
-                    g.DrawString(LF("11,+14,,2"), strArray[i], (float)(((((num3 + 5) + 0x17) - 0x12) + 6) + 13 + 10), (float)((((num4 - 0x19) + 0x2a) + 1) + (0x1a * i) - TYPE_SAVE_MENU + 3));
+                    g.DrawString(LF("11,+14,,2"), strArray[i], (float)(((((num3 + 5) + 0x17) - 0x12) + 6) + 13 + 10), (float)((((num4 - 0x19) + 0x2a) + 1) + (0x1a * i) - 12 + 3));
                     if (GameForm.MenuNew[i] == 1)
                     {
-                        g.DrawImage(GameForm.imgMain, (float)((num3 + 0x17) - 0x12) - 3, (float)(((num4 - 0x19) + 0x2a) + (0x1a * i)) - TYPE_TEST2, 0x49, 0x9d, 0x13, 10);
+                        g.DrawImage(GameForm.imgMain, (float)((num3 + 0x17) - 0x12) - 3, (float)(((num4 - 0x19) + 0x2a) + (0x1a * i)) - 11, 0x49, 0x9d, 0x13, 10);
                     }
                 }
             }
@@ -156,8 +156,8 @@ namespace form
                     g.DrawScaledImage(GameForm.imgInterface0, (num7 + 9), num8, 151f, 20f, 0, 0x1a, 240, 20);
                     g.DrawImage(GameForm.imgDataIcon, (float)(((num7 + 9) + 6)), (float)((num8 + 3)), 0x27, 0x49, 15, 15);
                     g.SetColor(30, 30, 30);
-                    g.DrawString(LT("<0>研究", LT(GameForm.KentikuName[num6])), (float)(((num7 + 9) + 0x1c)), (float)(((num8 + TITLE_HEIGHT) - TYPE_SAVE_MENU) + 1));
-                    g.DrawString((GameForm.KentikuTimeKenkyu[num6] * 100) / GameForm.KentikuMaxKenkyu + "%", (float)(((num7 + 0xa2) - 10)), (float)(((num8 + TITLE_HEIGHT) - TYPE_SAVE_MENU) + 1), 4);
+                    g.DrawString(LT("<0>研究", LT(GameForm.KentikuName[num6])), (float)((num7 + 9) + 0x1c), (float)(((num8 + 16) - 12) + 1));
+                    g.DrawString((GameForm.KentikuTimeKenkyu[num6] * 100) / GameForm.KentikuMaxKenkyu + "%", (float)((num7 + 0xa2) - 10), (float)(((num8 + 16) - 12) + 1), 4);
                 }
                 g.DrawScaledImage(
                     GameForm.imgInterface0,
@@ -170,17 +170,17 @@ namespace form
                     0xf0,
                     (0x15 * GameForm.MenuTime[0]) / 3);
                 g.SetColor(0x3c, 100, 200);
-                g.DrawString("総石高", (float)(view_.GetSideSoftWidth() + 10), (float)((((view_.GetGameHeight() - 4) + 1) - TYPE_SAVE_MENU)));
+                g.DrawString("総石高", (float)(view_.GetSideSoftWidth() + 10), (float)(((view_.GetGameHeight() - 4) + 1) - 12));
                 GameForm.DrawYen(g, ((view_.GetSideSoftWidth() + 10) + 0x30) + (!Jp() ? 20 : 0), (view_.GetGameHeight() - 4) - 10, GameForm.TownKokudaka, 0, 0, 3);
                 g.SetColor(0x3c, 100, 200);
-                g.DrawString("全国ﾗﾝｷﾝｸﾞ", (float)((view_.GetGameWidth() - view_.GetSideSoftWidth()) - 100), (float)((((view_.GetGameHeight() - 4) + 1) - TYPE_SAVE_MENU)));
+                g.DrawString("全国ﾗﾝｷﾝｸﾞ", (float)((view_.GetGameWidth() - view_.GetSideSoftWidth()) - 100), (float)(((view_.GetGameHeight() - 4) + 1) - 12));
                 if (GameForm.TownRank[0] <= 100)
                 {
-                    g.DrawString(LT("<0>位", (long)GameForm.TownRank[0]), (float)((view_.GetGameWidth() - view_.GetSideSoftWidth()) - 10), (float)((((view_.GetGameHeight() - 4) + 1) - TYPE_SAVE_MENU)), 4);
+                    g.DrawString(LT("<0>位", (long)GameForm.TownRank[0]), (float)((view_.GetGameWidth() - view_.GetSideSoftWidth()) - 10), (float)(((view_.GetGameHeight() - 4) + 1) - 12), 4);
                 }
                 else
                 {
-                    g.DrawString(LT("--位"), (float)((view_.GetGameWidth() - view_.GetSideSoftWidth()) - 10), (float)((((view_.GetGameHeight() - 4) + 1) - TYPE_SAVE_MENU)), 4);
+                    g.DrawString(LT("--位"), (float)((view_.GetGameWidth() - view_.GetSideSoftWidth()) - 10), (float)(((view_.GetGameHeight() - 4) + 1) - 12), 4);
                 }
                 if (GameForm.ModeForm == 0)
                 {
@@ -189,9 +189,9 @@ namespace form
                     g.DrawImage(GameForm.imgInterface0, (float)num3, (float)num4, 0, 110, 0x9f, 0x2b);
                     for (i = 0; i < 4; i++)
                     {
-                        g.DrawImage(GameForm.imgDataIcon, (float)((num3 + 6) + ((i % 2) * 0x4e)), (float)((num4 + 4) + ((i / 2) * 0x15)), TITLE_HEIGHT * i, 0x11, TITLE_HEIGHT, 15);
+                        g.DrawImage(GameForm.imgDataIcon, (float)((num3 + 6) + ((i % 2) * 0x4e)), (float)((num4 + 4) + ((i / 2) * 0x15)), 16 * i, 0x11, 16, 15);
                         g.SetColor(0x33, 0x1a, 0x59);
-                        g.DrawString(LF("11,-1,+1"), GameForm.KenkyuName[i], (float)((num3 + 0x19) + ((i % 2) * 0x4e)), (float)(((num4 + 0x11) + ((i / 2) * 0x15)) - TYPE_SAVE_MENU));
+                        g.DrawString(LF("11,-1,+1"), GameForm.KenkyuName[i], (float)((num3 + 0x19) + ((i % 2) * 0x4e)), (float)(((num4 + 0x11) + ((i / 2) * 0x15)) - 12));
                         GameForm.DrawYen(g, (num3 + 0x4a) + ((i % 2) * 0x4e), ((num4 + 0x11) + ((i / 2) * 0x15)) - 10, GameForm.KenkyuPoint[i], 0, 1, 1);
                     }
                 }
@@ -212,7 +212,7 @@ namespace form
                         (num4 + 8) + (0x1a * GameForm.MenuSubY),
                         0x42,
                         0,
-                        TITLE_HEIGHT,
+                        16,
                         10);
                 }
                 g.SetOrigin(originX, originY);
@@ -293,13 +293,13 @@ namespace form
                     {
                         GameView.AddTouch(
                             g,
-                            TYPE_TEST2,
+                            11,
                             (num3 + 5) + ((num9 + 5) * (i % 2)) - 1,
                             (((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) - 1,
                             num9 + 2,
                             num10 + 2,
                             0x20000 | ((scrollValue_ * 2) + i),
-                            TouchOption.Create(TITLE_HEIGHT).Margin(0, 0, 0, 0));
+                            TouchOption.Create(16).Margin(0, 0, 0, 0));
                         g.SetClip(
                             (num3 + 5) + ((num9 + 5) * (i % 2)),
                             ((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2)),
@@ -317,12 +317,12 @@ namespace form
                                 GameForm.DrawBillSample(
                                     g,
                                     (((num3 + 5) + ((num9 + 5) * (i % 2))) + 2) - GameForm.KentikuZX[(int)GameForm.KentikuPointIndex[0x18]],
-                                    ((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + TYPE_SAVE_MENU + 8) - GameForm.KentikuZY[(int)GameForm.KentikuPointIndex[0x18]],
+                                    ((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + 12 + 8) - GameForm.KentikuZY[(int)GameForm.KentikuPointIndex[0x18]],
                                     (int)GameForm.KentikuPointIndex[0x18]);
                                 g.DrawImage(
                                     GameForm.imgMain,
                                     (((num3 + 5) + ((num9 + 5) * (i % 2))) + 8),
-                                    ((((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + TYPE_SAVE_MENU) + 15) + 3),
+                                    ((((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + 12) + 15) + 3),
                                     0,
                                     0x46,
                                     0x2b,
@@ -333,7 +333,7 @@ namespace form
                                 GameForm.DrawBillSample(
                                     g,
                                     (((num3 + 5) + ((num9 + 5) * (i % 2))) + 2) - GameForm.KentikuZX[GameForm.List[(GameForm.FormPageNow * 2) + i]],
-                                    ((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + TYPE_SAVE_MENU + 8) - GameForm.KentikuZY[GameForm.List[(GameForm.FormPageNow * 2) + i]],
+                                    ((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + 12 + 8) - GameForm.KentikuZY[GameForm.List[(GameForm.FormPageNow * 2) + i]],
                                     GameForm.List[(GameForm.FormPageNow * 2) + i]);
                             }
                         }
@@ -406,7 +406,7 @@ namespace form
                         else
                         {
                             g.SetColor(0x15, 0x1a, 0x3b);
-                            g.DrawString(GameForm.KentikuName[GameForm.List[(GameForm.FormPageNow * 2) + i]], (float)(((num3 + 6) + ((num9 + 5) * (i % 2))) + 6), (float)((((((num4 - 24) + 0x30) + ((num10 + 4) * (i / 2))) + 30) - TYPE_SAVE_MENU)));
+                            g.DrawString(GameForm.KentikuName[GameForm.List[(GameForm.FormPageNow * 2) + i]], (float)(((num3 + 6) + ((num9 + 5) * (i % 2))) + 6), (float)(((((num4 - 24) + 0x30) + ((num10 + 4) * (i / 2))) + 30) - 12));
                         }
                         if (GameForm.KentikuBillMax[GameForm.List[(GameForm.FormPageNow * 2) + i]] >= 0)
                         {
@@ -437,7 +437,7 @@ namespace form
                                 0 + (0x17 * ((GameForm.KeyAnimeT / 15) % 2)),
                                 10,
                                 0x17,
-                                TYPE_SAVE_MENU);
+                                12);
                         }
                         g.ClearClip();
                     }
@@ -445,7 +445,7 @@ namespace form
                     {
                         GameView.AddTouch(
                             g,
-                            TYPE_TEST2,
+                            11,
                             (num3 + 5) + ((num9 + 5) * (i % 2)),
                             ((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2)),
                             num9,
@@ -487,20 +487,20 @@ namespace form
                 {
                     g.SetColor(0xf2, 0xf1, 0xef);
                 }
-                g.DrawString(LF("11,,+1"), "環境", (float)(num3 + 13), (float)(((num4 - 24) + 41) - TYPE_SAVE_MENU));
+                g.DrawString(LF("11,,+1"), "環境", (float)(num3 + 13), (float)(((num4 - 24) + 41) - 12));
                 g.SetColor(0x3d, 40, 10);
                 if (GameForm.FormX == 1)
                 {
                     g.SetColor(0xf2, 0xf1, 0xef);
                 }
-                g.DrawString(LF("11,,+1"), "生活", (float)((num3 + 13) + 0x30), (float)(((num4 - 24) + 41) - TYPE_SAVE_MENU));
+                g.DrawString(LF("11,,+1"), "生活", (float)((num3 + 13) + 0x30), (float)(((num4 - 24) + 41) - 12));
                 g.SetColor(0x3d, 40, 10);
                 if (GameForm.FormX == 2)
                 {
                     g.SetColor(0xf2, 0xf1, 0xef);
                 }
-                g.DrawString(LF("11,,+1"), "施設", (float)((num3 + 13) + 0x60), (float)(((num4 - 24) + 41) - TYPE_SAVE_MENU));
-                GameView.AddTouch(g, 0x12, (num3 - 1) - ((loopCounter_ % 0x14) / 5), num4 + 10, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT, TouchOption.Create().Margin(0x14, 5, 0x14, 5));
+                g.DrawString(LF("11,,+1"), "施設", (float)((num3 + 13) + 0x60), (float)(((num4 - 24) + 41) - 12));
+                GameView.AddTouch(g, 0x12, (num3 - 1) - ((loopCounter_ % 0x14) / 5), num4 + 10, apdat_.resCom_.seb[0], 3, 16, TouchOption.Create().Margin(0x14, 5, 0x14, 5));
                 GameView.AddTouch(g, 0x12, ((num3 - 1) + 0x93) + ((loopCounter_ % 0x14) / 5), num4 + 10, apdat_.resCom_.seb[0], 1, 0x12, TouchOption.Create().Margin(5, 20, 0x14, 5));
                 originX = g.GetOriginX();
                 originY = g.GetOriginY();
@@ -523,7 +523,7 @@ namespace form
                         g.DrawString(
                             GameForm.KentikuName[GameForm.List[((GameForm.FormPageNow * 2) + (GameForm.StatusY * 2)) + GameForm.StatusX]],
                             (float)((view_.GetSideSoftWidth() + 6) + 0x15),
-                            (float)((((view_.GetGameHeight() - 0x11) + 13) - TYPE_SAVE_MENU)));
+                            (float)(((view_.GetGameHeight() - 0x11) + 13) - 12));
                         g.DrawImage(
                             GameForm.imgMain,
                             (float)(view_.GetSideSoftWidth() + 8),
@@ -538,14 +538,14 @@ namespace form
                         g.DrawString(
                             GameForm.KentikuName[GameForm.List[((GameForm.FormPageNow * 2) + (GameForm.StatusY * 2)) + GameForm.StatusX]],
                             (float)((view_.GetSideSoftWidth() + 8) + 4),
-                            (float)((((view_.GetGameHeight() - 0x11) + 13) - TYPE_SAVE_MENU)));
+                            (float)(((view_.GetGameHeight() - 0x11) + 13) - 12));
                     }
                     if (GameForm.KentikuHiyou_(GameForm.List[((GameForm.FormPageNow * 2) + (GameForm.StatusY * 2)) + GameForm.StatusX]) > 0)
                     {
                         g.DrawString(
                             YEN("両", (long)GameForm.KentikuHiyou_(GameForm.List[((GameForm.FormPageNow * 2) + (GameForm.StatusY * 2)) + GameForm.StatusX])),
                             (float)((view_.GetGameWidth() - view_.GetSideSoftWidth()) - 8 - 4),
-                            (float)((((view_.GetGameHeight() - 0x11) + 13) - TYPE_SAVE_MENU)),
+                            (float)(((view_.GetGameHeight() - 0x11) + 13) - 12),
                             4);
                     }
                 }
@@ -558,12 +558,12 @@ namespace form
                 g.FillRect((num3 + (num9 * 2)) + 13 + 3, (num4 - 24) + 0x2e + 1, 1f, (num10 * 3) + 13);
                 g.SetColor(0x24, 0x12, 0);
                 g.FillRect(num3 + (num9 * 2) + 13, (num4 - 24) + 0x2e + 2, 3f, 1f);
-                g.FillRect((num3 + (num9 * 2)) + 13 + 1, (num4 - 24) + 0x2e + 2, 1f, (num10 * 3) + TYPE_TEST2);
-                g.FillRect(num3 + (num9 * 2) + 13, ((num4 - 24) + 0x2e) + 1 + ((num10 * 3) + TYPE_TEST2), 3f, 1f);
+                g.FillRect((num3 + (num9 * 2)) + 13 + 1, (num4 - 24) + 0x2e + 2, 1f, (num10 * 3) + 11);
+                g.FillRect(num3 + (num9 * 2) + 13, ((num4 - 24) + 0x2e) + 1 + ((num10 * 3) + 11), 3f, 1f);
                 g.SetColor(150, 0x47, 0);
-                g.FillRect(num3 + (num9 * 2) + 13, ((num4 - 24) + 0x2e + 2) + ((GameForm.FormPageNow * ((num10 * 3) + TYPE_TEST2)) / (GameForm.FormPageMax + 1)), 3f, ((num10 * 3) + TYPE_TEST2) / (GameForm.FormPageMax + 1));
+                g.FillRect(num3 + (num9 * 2) + 13, ((num4 - 24) + 0x2e + 2) + ((GameForm.FormPageNow * ((num10 * 3) + 11)) / (GameForm.FormPageMax + 1)), 3f, ((num10 * 3) + 11) / (GameForm.FormPageMax + 1));
                 g.SetColor(0xd3, 0x56, 0);
-                g.FillRect((num3 + (num9 * 2)) + 13 + 1, (((num4 - 24) + 0x2e + 2) + ((GameForm.FormPageNow * ((num10 * 3) + TYPE_TEST2)) / (GameForm.FormPageMax + 1))) + 1, 1f, ((num10 * 3) + TYPE_TEST2) / (GameForm.FormPageMax + 1) - 2);
+                g.FillRect((num3 + (num9 * 2)) + 13 + 1, (((num4 - 24) + 0x2e + 2) + ((GameForm.FormPageNow * ((num10 * 3) + 11)) / (GameForm.FormPageMax + 1))) + 1, 1f, ((num10 * 3) + 11) / (GameForm.FormPageMax + 1) - 2);
                 if ((GameForm.StatusY != ((select_ - (scrollValue_ * 2)) / 2)) || (GameForm.StatusX != ((select_ - (scrollValue_ * 2)) % 2)) || (GameForm.FormPageNow != scrollValue_))
                 {
                     scrollValue_ = GameForm.FormPageNow;
@@ -583,10 +583,10 @@ namespace form
                     g.DrawImage(
                         GameForm.imgMain,
                         ((num3 + 2) + 40) + (0x2d * GameForm.FormX) + ((GameForm.KeyAnimeT / 5) % 3),
-                        ((num4 + 20) - 24) + TYPE_SAVE_MENU,
+                        ((num4 + 20) - 24) + 12,
                         0x42,
                         0,
-                        TITLE_HEIGHT,
+                        16,
                         10);
                 }
                 else
@@ -597,15 +597,15 @@ namespace form
                         ((num4 + 80) - 24) + ((num10 + 4) * GameForm.StatusY),
                         0x42,
                         0,
-                        TITLE_HEIGHT,
+                        16,
                         10);
                 }
             }
             if (GameForm.ModeForm == 3)
             {
-                GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("めやす箱") + " " + (GameForm.FormX + 1) + "/2");
+                GameForm.DrawWindow(g, 220, 170, 11, LT("めやす箱") + " " + (GameForm.FormX + 1) + "/2");
                 GameForm.DrawBox(g, 0x11, 0x55, 0xdb, 0xc3);
-                GameView.AddTouch(g, 1, 0x18 - ((GameForm.KeyAnimeT / 4) % 3), 0x35, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                GameView.AddTouch(g, 1, 0x18 - ((GameForm.KeyAnimeT / 4) % 3), 0x35, apdat_.resCom_.seb[0], 3, 16);
                 GameView.AddTouch(g, 1, 0xd6 + ((GameForm.KeyAnimeT / 4) % 3), 0x35, apdat_.resCom_.seb[0], 1, 0x12);
                 if ((GameForm.StatusY != (select_ - scrollValue_)) || (GameForm.FormY != scrollValue_))
                 {
@@ -614,7 +614,7 @@ namespace form
                 }
                 GameView.AddTouch(
                     g,
-                    TYPE_SAVE_MENU,
+                    12,
                     220,
                     0x56,
                     3,
@@ -632,7 +632,7 @@ namespace form
                     g.DrawString(LF("11,-2,+1"), "必要ﾎﾟｲﾝﾄ", 28f, 70f);
                     for (i = 0; i < 4; i++)
                     {
-                        g.DrawImage(GameForm.imgDataIcon, (110 + (i * 0x1c)), 0x45, TITLE_HEIGHT * i, 0x11, TITLE_HEIGHT, 15);
+                        g.DrawImage(GameForm.imgDataIcon, (110 + (i * 0x1c)), 0x45, 16 * i, 0x11, 16, 15);
                     }
                 }
                 if (GameForm.KenkyuNoTime > 0)
@@ -648,19 +648,19 @@ namespace form
                     if (GameForm.KentikuTimeKenkyu[GameForm.List[GameForm.FormY + GameForm.StatusY]] > 0)
                     {
                         g.SetColor(30, 30, 0xff);
-                        g.DrawString("現在研究を進めています", 120f, 210 + num3 - TYPE_SAVE_MENU, 2);
+                        g.DrawString("現在研究を進めています", 120f, 210 + num3 - 12, 2);
                     }
                     else if (GameForm.KenkyuNoIndex < 4)
                     {
-                        g.DrawString(LT("<0>ポイントが足りません", GameForm.KenkyuName[GameForm.KenkyuNoIndex]), 112f, 210 + num3 - TYPE_SAVE_MENU, 2);
+                        g.DrawString(LT("<0>ポイントが足りません", GameForm.KenkyuName[GameForm.KenkyuNoIndex]), 112f, 210 + num3 - 12, 2);
                     }
                     else if (GameForm.KenkyuNoIndex == 4)
                     {
-                        g.DrawString("研究資金が足りません", 112f, 210 + num3 - TYPE_SAVE_MENU, 2);
+                        g.DrawString("研究資金が足りません", 112f, 210 + num3 - 12, 2);
                     }
                     else if (GameForm.KenkyuNoIndex == 5)
                     {
-                        g.DrawString("既に研究中です", 112f, 210 + num3 - TYPE_SAVE_MENU, 2);
+                        g.DrawString("既に研究中です", 112f, 210 + num3 - 12, 2);
                     }
                     g.ClearClip();
                     g.DrawImage(GameForm.imgDataIcon, 192f, 186f, 0, 0x3b, 15, 0x1b);
@@ -712,19 +712,19 @@ namespace form
                     }
                 }
                 g.SetColor(0xff, 0xb1, 0x9f);
-                g.FillRect(24f, ((106 + (TITLE_HEIGHT * GameForm.StatusY)) - 13), 189f, 14f);
-                g.DrawImage(GameForm.imgMain, 0xd5 - ((GameForm.KeyAnimeT / 5) % 3), ((106 + (TITLE_HEIGHT * GameForm.StatusY)) - 13) + 2, 0x42, 0, TITLE_HEIGHT, 10);
+                g.FillRect(24f, ((106 + (16 * GameForm.StatusY)) - 13), 189f, 14f);
+                g.DrawImage(GameForm.imgMain, 0xd5 - ((GameForm.KeyAnimeT / 5) % 3), ((106 + (16 * GameForm.StatusY)) - 13) + 2, 0x42, 0, 16, 10);
                 for (i = 0; i < 6; i++)
                 {
                     if ((GameForm.FormY + i) < GameForm.ListMax)
                     {
                         GameView.AddTouch(
                             g,
-                            TYPE_TEST2,
+                            11,
                             0x18,
-                            ((106 + (TITLE_HEIGHT * i)) - 13) - 1,
+                            ((106 + (16 * i)) - 13) - 1,
                             0xbd,
-                            TITLE_HEIGHT,
+                            16,
                             0x20000 | (scrollValue_ + i),
                             TouchOption.Create().Margin(20, 20, 0, 0));
                         int num6 = -1;
@@ -751,7 +751,7 @@ namespace form
                         {
                             g.SetColor(0xff, 30, 30);
                         }
-                        g.DrawString(LF("11,-2,+1"), GameForm.KentikuName[GameForm.List[GameForm.FormY + i]], 28f, (float)(((106 + (TITLE_HEIGHT * i)) - TYPE_SAVE_MENU)));
+                        g.DrawString(LF("11,-2,+1"), GameForm.KentikuName[GameForm.List[GameForm.FormY + i]], 28f, (float)((106 + (16 * i)) - 12));
                         if (GameForm.FormX == 0)
                         {
                             if (GameForm.KentikuTimeKenkyu[GameForm.List[GameForm.FormY + i]] > 0)
@@ -762,7 +762,7 @@ namespace form
                             {
                                 g.SetColor(30, 30, 30);
                             }
-                            g.DrawString(LF("11,,+1"), LT("Lv.<0>", (long)GameForm.KentikuLevel[GameForm.List[GameForm.FormY + i]]), 120f, (float)(((106 + (TITLE_HEIGHT * i)) - TYPE_SAVE_MENU)));
+                            g.DrawString(LF("11,,+1"), LT("Lv.<0>", (long)GameForm.KentikuLevel[GameForm.List[GameForm.FormY + i]]), 120f, (float)((106 + (16 * i)) - 12));
                             if (GameForm.KentikuTimeKenkyu[GameForm.List[GameForm.FormY + i]] > 0)
                             {
                                 g.SetColor(30, 30, 0xff);
@@ -770,7 +770,7 @@ namespace form
                                     LF("11,,+1"),
                                     LT("研究中 <0>%", (long)((GameForm.KentikuTimeKenkyu[GameForm.List[GameForm.FormY + i]] * 100) / GameForm.KentikuMaxKenkyu)),
                                     210f,
-                                    (float)(((106 + (TITLE_HEIGHT * i)) - TYPE_SAVE_MENU)),
+                                    (float)((106 + (16 * i)) - 12),
                                     4);
                             }
                             else
@@ -780,7 +780,7 @@ namespace form
                                     LF("11,,+1"),
                                     YEN("両", (long)GameForm.KenkyuCost(0, GameForm.List[GameForm.FormY + i], 4)),
                                     210f,
-                                    (float)(((106 + (TITLE_HEIGHT * i)) - TYPE_SAVE_MENU)),
+                                    (float)((106 + (16 * i)) - 12),
                                     4);
                             }
                         }
@@ -795,7 +795,7 @@ namespace form
                                         GameForm.DrawYen(
                                             g,
                                             (128 + (num3 * 0x1c)) - 2,
-                                            (106 + (TITLE_HEIGHT * i)) - TYPE_TEST2,
+                                            (106 + (16 * i)) - 11,
                                             GameForm.KenkyuCost(0, GameForm.List[GameForm.FormY + i], num3),
                                             0,
                                             1);
@@ -805,7 +805,7 @@ namespace form
                                         GameForm.DrawYen(
                                             g,
                                             (128 + (num3 * 0x1c)) - 2,
-                                            (106 + (TITLE_HEIGHT * i)) - TYPE_TEST2,
+                                            (106 + (16 * i)) - 11,
                                             GameForm.KenkyuCost(0, GameForm.List[GameForm.FormY + i], num3),
                                             0,
                                             1,

@@ -451,9 +451,9 @@ namespace form
                 WX = (state.gameWidth / 2) + (GameForm.MapMaxY * 4) - (((GameForm.MapMaxX * 4) + (GameForm.MapMaxY * 4)) / 2) - 2;
                 TMapY = (owner.view_.GetGameHeight() / 2) - 60;
                 G2.SetColor(6, 150, 0xff);
-                G2.FillRect((float)0, (float)0x16, state.gameWidth, (owner.view_.GetGameHeight() - 40) - TITLE_HEIGHT);
+                G2.FillRect((float)0, (float)0x16, state.gameWidth, (owner.view_.GetGameHeight() - 40) - 16);
                 G2.SetColor(0xa1, 0xd3, 0xee);
-                G2.FillRect((float)8, (float)30, state.gameWidth - TITLE_HEIGHT, (owner.view_.GetGameHeight() - 30) - 48);
+                G2.FillRect((float)8, (float)30, state.gameWidth - 16, (owner.view_.GetGameHeight() - 30) - 48);
                 G2.SetClip((float)10, (float)0x20, state.gameWidth - 20, owner.view_.GetGameHeight() - 50);
                 state.t = 0;
                 while (state.t < ((owner.view_.GetGameHeight() - 82) / 2))
@@ -474,37 +474,37 @@ namespace form
                             state.t2 = GameForm.MapTakasa[state.x1][state.y1] / 20 * 2;
                             if (GameForm.MapIndex[state.x1][state.y1] == 0)
                             {
-                                G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, 1, 0x20, TYPE_TEST2, 9);
+                                G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, 1, 0x20, 11, 9);
                             }
                             else if (GameForm.MapIndex[state.x1][state.y1] == 1)
                             {
-                                G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, 0x22, 0x20, TYPE_TEST2, 9);
+                                G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, 0x22, 0x20, 11, 9);
                             }
                             else if (GameForm.MapIndex[state.x1][state.y1] == 2)
                             {
-                                G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, 0x17, 0x20, TYPE_TEST2, 9);
+                                G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, 0x17, 0x20, 11, 9);
                             }
                             else if (GameForm.MapIndex[state.x1][state.y1] == 3)
                             {
                                 if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.MapData[state.x1][state.y1]]] == 5)
                                 {
-                                    G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, TYPE_SAVE_MENU, 0x20, TYPE_TEST2, 9);
+                                    G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, 12, 0x20, 11, 9);
                                 }
                                 else if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.MapData[state.x1][state.y1]]] == 1)
                                 {
-                                    G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, 0x2d, 0x20, TYPE_TEST2, 9);
+                                    G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, 0x2d, 0x20, 11, 9);
                                 }
                                 else if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.MapData[state.x1][state.y1]]] == 8)
                                 {
-                                    G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, 0x38, 0x20, TYPE_TEST2, 9);
+                                    G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, 0x38, 0x20, 11, 9);
                                 }
                                 else if (GameForm.KentikuMode[GameForm.BillKentiku[GameForm.MapData[state.x1][state.y1]]] == 6)
                                 {
-                                    G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, TYPE_SAVE_MENU, 0x20, TYPE_TEST2, 9);
+                                    G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, 12, 0x20, 11, 9);
                                 }
                                 else
                                 {
-                                    G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, 0x43, 0x20, TYPE_TEST2, 9);
+                                    G2.DrawImage(GameForm.imgDataIcon, (WX - 4) + (state.x1 * 4) - (state.y1 * 4), (TMapY + (state.x1 * 2)) + (state.y1 * 2) - state.t2 - 1, 0x43, 0x20, 11, 9);
                                 }
                             }
                         }
