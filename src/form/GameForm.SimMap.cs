@@ -224,19 +224,19 @@ namespace form
 			int SimMyRoad_result = 0;
 			int i;
 			int j;
-			int a = PINCH_SACLE_PADDING + TIndex * 20;
+			int a = 40 + TIndex * 20;
 			if (TX >= 2 && TY >= 2 && TX < MapMaxX - 2 && TY < MapMaxY - 2)
 			{
 				if (TMode == 0 || TMode == 2)
 				{
 					if (MapIndex[TX][TY] == 0 || MapIndex[TX][TY] == 1)
 					{
-						if (MapData[TX][TY] / 20 != (PINCH_SACLE_PADDING + TIndex * 20) / 20 && (int)(MapTakasa[TX][TY]) % 20 <= 4)
+						if (MapData[TX][TY] / 20 != (40 + TIndex * 20) / 20 && (int)(MapTakasa[TX][TY]) % 20 <= 4)
 						{
 							if (TMode == 0)
 							{
 								MapIndex[TX][TY] = 1;
-								MapData[TX][TY] = (short)(PINCH_SACLE_PADDING + TIndex * 20);
+								MapData[TX][TY] = (short)(40 + TIndex * 20);
 							}
 							SimMyRoad_result = 1;
 						}
@@ -246,7 +246,7 @@ namespace form
 				{
 					if (MapIndex[TX][TY] == 1)
 					{
-						if (MapData[TX][TY] < 20 || MapData[TX][TY] >= PINCH_SACLE_PADDING)
+						if (MapData[TX][TY] < 20 || MapData[TX][TY] >= 40)
 						{
 							a = MapData[TX][TY];
 							TIndex = MapData[TX][TY] / 20 - 2;
@@ -268,11 +268,11 @@ namespace form
 								{
 									if (MapSame(TX + i, TY + j + 1, 1, a) == 1)
 									{
-										MapData[TX + i][TY + j] = (short)(PINCH_SACLE_PADDING + TIndex * 20);
+										MapData[TX + i][TY + j] = (short)(40 + TIndex * 20);
 									}
 									if (MapSame(TX + i, TY + j - 1, 1, a) == 1)
 									{
-										MapData[TX + i][TY + j] = (short)(PINCH_SACLE_PADDING + TIndex * 20);
+										MapData[TX + i][TY + j] = (short)(40 + TIndex * 20);
 									}
 									if (MapSame(TX + i + 1, TY + j, 1, a) == 1)
 									{
@@ -356,19 +356,19 @@ namespace form
 				TakasaY_result -= 15 * ((int)(MapTakasa[HumanX[a] / 600][HumanY[a] / 600]) / 20);
 				if ((int)(MapTakasa[HumanX[a] / 600][HumanY[a] / 600]) % 20 == 1)
 				{
-					TakasaY_result -= (600 - (int)(HumanY[a]) % 600) / PINCH_SACLE_PADDING;
+					TakasaY_result -= (600 - (int)(HumanY[a]) % 600) / 40;
 				}
 				else if ((int)(MapTakasa[HumanX[a] / 600][HumanY[a] / 600]) % 20 == 2)
 				{
-					TakasaY_result -= (600 - (int)(HumanX[a]) % 600) / PINCH_SACLE_PADDING;
+					TakasaY_result -= (600 - (int)(HumanX[a]) % 600) / 40;
 				}
 				else if ((int)(MapTakasa[HumanX[a] / 600][HumanY[a] / 600]) % 20 == 3)
 				{
-					TakasaY_result -= (int)(HumanY[a]) % 600 / PINCH_SACLE_PADDING;
+					TakasaY_result -= (int)(HumanY[a]) % 600 / 40;
 				}
 				else if ((int)(MapTakasa[HumanX[a] / 600][HumanY[a] / 600]) % 20 == 4)
 				{
-					TakasaY_result -= (int)(HumanX[a]) % 600 / PINCH_SACLE_PADDING;
+					TakasaY_result -= (int)(HumanX[a]) % 600 / 40;
 				}
 			}
 			return TakasaY_result;
