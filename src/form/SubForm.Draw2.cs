@@ -18,7 +18,7 @@ namespace form
             int i;
             int rest;
             int num3;
-            int num4;
+            int panelY;
             Font typeFont = g.GetFont(null);
             g.ClearClip();
             int originX = g.GetOriginX();
@@ -28,15 +28,15 @@ namespace form
             TSubMenuY = 0;
             if (GameForm.ModeMenu == 1)
             {
-                string[] strArray = new string[] { "建築", "行政", "経済", "情報", "ｼｽﾃﾑ" };
+                string[] menuLabels = new string[] { "建築", "行政", "経済", "情報", "ｼｽﾃﾑ" };
                 GameForm.MenuTime[0]++;
                 if (GameForm.MenuTime[0] > 3)
                 {
                     GameForm.MenuTime[0] = 3;
                 }
                 num3 = 6;
-                num4 = 0x1c;
-                int num5 = 180 - 0x32;
+                panelY = 0x1c;
+                int menuScale = 180 - 0x32;
                 g.DrawScaledImage(
                     GameForm.imgInterface2,
                     0f,
@@ -49,29 +49,29 @@ namespace form
                     0xeb);
                 canvas_.SetLinearFilterEnable(false);
                 GameView.AddTouch(4, 0x16, TouchOption.Create(2));
-                for (i = 0; i < strArray.Length; i++)
+                for (i = 0; i < menuLabels.Length; i++)
                 {
-                    GameView.AddTouch(g, 8, (num3 + 1), (num4 + (0x1a * i)), ((0x40 * num5) / 100), 0x1b, (0xc0000 | i));
+                    GameView.AddTouch(g, 8, (num3 + 1), (panelY + (0x1a * i)), ((0x40 * menuScale) / 100), 0x1b, (0xc0000 | i));
                     if (i == 0)
                     {
                         g.DrawScaledImage(
                             GameForm.imgInterface0,
                             (num3 + 1),
-                            (num4 + 1) + (0x1a * i),
-                            (((0x40 * num5) / 100) * GameForm.MenuTime[0]) / 3,
+                            (panelY + 1) + (0x1a * i),
+                            (((0x40 * menuScale) / 100) * GameForm.MenuTime[0]) / 3,
                             27f,
                             0xb0,
                             0x41 + ((i == GameForm.MenuSubY) ? 0x19 : 0),
                             (0x40 * GameForm.MenuTime[0]) / 3,
                             0x18);
                     }
-                    else if (i == (strArray.Length - 1))
+                    else if (i == (menuLabels.Length - 1))
                     {
                         g.DrawScaledImage(
                             GameForm.imgInterface0,
                             (num3 + 1),
-                            (num4 + 1) + (0x1a * i),
-                            (((0x40 * num5) / 100) * GameForm.MenuTime[0]) / 3,
+                            (panelY + 1) + (0x1a * i),
+                            (((0x40 * menuScale) / 100) * GameForm.MenuTime[0]) / 3,
                             27f,
                             0xb0,
                             0x43 + ((i == GameForm.MenuSubY) ? 0x19 : 0),
@@ -83,8 +83,8 @@ namespace form
                         g.DrawScaledImage(
                             GameForm.imgInterface0,
                             (num3 + 1),
-                            (num4 + 1) + (0x1a * i),
-                            (((0x40 * num5) / 100) * GameForm.MenuTime[0]) / 3,
+                            (panelY + 1) + (0x1a * i),
+                            (((0x40 * menuScale) / 100) * GameForm.MenuTime[0]) / 3,
                             26f,
                             0xb0,
                             0x43 + ((i == GameForm.MenuSubY) ? 0x19 : 0),
@@ -96,8 +96,8 @@ namespace form
                         g.DrawScaledImage(
                             GameForm.imgInterface0,
                             (num3 + 1),
-                            num4 + (0x1a * i),
-                            (((0x40 * num5) / 100) * GameForm.MenuTime[0]) / 3,
+                            panelY + (0x1a * i),
+                            (((0x40 * menuScale) / 100) * GameForm.MenuTime[0]) / 3,
                             1f,
                             0x25,
                             0x59,
@@ -105,15 +105,15 @@ namespace form
                             1);
                     }
                 }
-                TSubMenuX = (num3 + ((0x40 * num5) / 100)) - 1;
-                TSubMenuY = (num4 + (0x1a * GameForm.MenuSubY)) - 1;
+                TSubMenuX = (num3 + ((0x40 * menuScale) / 100)) - 1;
+                TSubMenuY = (panelY + (0x1a * GameForm.MenuSubY)) - 1;
                 canvas_.SetLinearFilterEnable((apdat_.save_.ints[3] == 1));
-                for (i = 0; i < strArray.Length; i++)
+                for (i = 0; i < menuLabels.Length; i++)
                 {
                     g.DrawScaledImage(
                         GameForm.imgMain,
                         (num3 + 4) + 3,
-                        ((num4 + 5) + (0x1a * i)) + 1,
+                        ((panelY + 5) + (0x1a * i)) + 1,
                         16f,
                         16f,
                         16 * i,
@@ -128,10 +128,10 @@ namespace form
                     {
                         g.SetColor(60, 40, 10);
                     }
-                    g.DrawString(LF("11,+14,,2"), strArray[i], (float)(((((num3 + 5) + 0x17) - 0x12) + 6) + 13 + 10), (float)((((num4 - 0x19) + 0x2a) + 1) + (0x1a * i) - 12 + 3));
+                    g.DrawString(LF("11,+14,,2"), menuLabels[i], (float)(((((num3 + 5) + 0x17) - 0x12) + 6) + 13 + 10), (float)((((panelY - 0x19) + 0x2a) + 1) + (0x1a * i) - 12 + 3));
                     if (GameForm.MenuNew[i] == 1)
                     {
-                        g.DrawImage(GameForm.imgMain, (float)((num3 + 0x17) - 0x12) - 3, (float)(((num4 - 0x19) + 0x2a) + (0x1a * i)) - 11, 0x49, 0x9d, 0x13, 10);
+                        g.DrawImage(GameForm.imgMain, (float)((num3 + 0x17) - 0x12) - 3, (float)(((panelY - 0x19) + 0x2a) + (0x1a * i)) - 11, 0x49, 0x9d, 0x13, 10);
                     }
                 }
             }
@@ -141,23 +141,23 @@ namespace form
                 originX = g.GetOriginX();
                 originY = g.GetOriginY();
                 g.SetOrigin(0, 0);
-                int num6 = -1;
+                int researching = -1;
                 for (i = 0; i < GameForm.KentikuMax; i++)
                 {
                     if (GameForm.KentikuTimeKenkyu[i] > 0)
                     {
-                        num6 = i;
+                        researching = i;
                     }
                 }
-                if (num6 > 0)
+                if (researching > 0)
                 {
-                    int num7 = ((view_.GetGameWidth() - 240) - view_.GetSideSoftWidth()) + 80;
-                    int num8 = 60;
-                    g.DrawScaledImage(GameForm.imgInterface0, (num7 + 9), num8, 151f, 20f, 0, 0x1a, 240, 20);
-                    g.DrawImage(GameForm.imgDataIcon, (float)(((num7 + 9) + 6)), (float)((num8 + 3)), 0x27, 0x49, 15, 15);
+                    int bannerX = ((view_.GetGameWidth() - 240) - view_.GetSideSoftWidth()) + 80;
+                    int bannerY = 60;
+                    g.DrawScaledImage(GameForm.imgInterface0, (bannerX + 9), bannerY, 151f, 20f, 0, 0x1a, 240, 20);
+                    g.DrawImage(GameForm.imgDataIcon, (float)((bannerX + 9) + 6), (float)(bannerY + 3), 0x27, 0x49, 15, 15);
                     g.SetColor(30, 30, 30);
-                    g.DrawString(LT("<0>研究", LT(GameForm.KentikuName[num6])), (float)((num7 + 9) + 0x1c), (float)(((num8 + 16) - 12) + 1));
-                    g.DrawString((GameForm.KentikuTimeKenkyu[num6] * 100) / GameForm.KentikuMaxKenkyu + "%", (float)((num7 + 0xa2) - 10), (float)(((num8 + 16) - 12) + 1), 4);
+                    g.DrawString(LT("<0>研究", LT(GameForm.KentikuName[researching])), (float)((bannerX + 9) + 0x1c), (float)(((bannerY + 16) - 12) + 1));
+                    g.DrawString((GameForm.KentikuTimeKenkyu[researching] * 100) / GameForm.KentikuMaxKenkyu + "%", (float)((bannerX + 0xa2) - 10), (float)(((bannerY + 16) - 12) + 1), 4);
                 }
                 g.DrawScaledImage(
                     GameForm.imgInterface0,
@@ -185,14 +185,14 @@ namespace form
                 if (GameForm.ModeForm == 0)
                 {
                     num3 = ((view_.GetGameWidth() - 240) - view_.GetSideSoftWidth()) + 0x4e;
-                    num4 = (view_.GetGameHeight() - 240) + 0xad;
-                    g.DrawImage(GameForm.imgInterface0, (float)num3, (float)num4, 0, 110, 0x9f, 0x2b);
+                    panelY = (view_.GetGameHeight() - 240) + 0xad;
+                    g.DrawImage(GameForm.imgInterface0, (float)num3, (float)panelY, 0, 110, 0x9f, 0x2b);
                     for (i = 0; i < 4; i++)
                     {
-                        g.DrawImage(GameForm.imgDataIcon, (float)((num3 + 6) + ((i % 2) * 0x4e)), (float)((num4 + 4) + ((i / 2) * 0x15)), 16 * i, 0x11, 16, 15);
+                        g.DrawImage(GameForm.imgDataIcon, (float)((num3 + 6) + ((i % 2) * 0x4e)), (float)((panelY + 4) + ((i / 2) * 0x15)), 16 * i, 0x11, 16, 15);
                         g.SetColor(0x33, 0x1a, 0x59);
-                        g.DrawString(LF("11,-1,+1"), GameForm.KenkyuName[i], (float)((num3 + 0x19) + ((i % 2) * 0x4e)), (float)(((num4 + 0x11) + ((i / 2) * 0x15)) - 12));
-                        GameForm.DrawYen(g, (num3 + 0x4a) + ((i % 2) * 0x4e), ((num4 + 0x11) + ((i / 2) * 0x15)) - 10, GameForm.KenkyuPoint[i], 0, 1, 1);
+                        g.DrawString(LF("11,-1,+1"), GameForm.KenkyuName[i], (float)((num3 + 0x19) + ((i % 2) * 0x4e)), (float)(((panelY + 0x11) + ((i / 2) * 0x15)) - 12));
+                        GameForm.DrawYen(g, (num3 + 0x4a) + ((i % 2) * 0x4e), ((panelY + 0x11) + ((i / 2) * 0x15)) - 10, GameForm.KenkyuPoint[i], 0, 1, 1);
                     }
                 }
                 g.SetOrigin(originX, originY);
@@ -203,13 +203,13 @@ namespace form
                 originY = g.GetOriginY();
                 g.SetOrigin(0, 0);
                 num3 = 8;
-                num4 = 0x1c;
+                panelY = 0x1c;
                 if (GameForm.ModeForm == 0)
                 {
                     g.DrawImage(
                         GameForm.imgMain,
                         ((num3 + 3) + 40) + (GameForm.KeyAnimeT / 6) % 2 + 29,
-                        (num4 + 8) + (0x1a * GameForm.MenuSubY),
+                        (panelY + 8) + (0x1a * GameForm.MenuSubY),
                         0x42,
                         0,
                         16,
@@ -221,9 +221,9 @@ namespace form
             if (GameForm.ModeForm == 1)
             {
                 num3 = 50;
-                num4 = 0x1d;
-                int num9 = 0x40;
-                int num10 = 0x30;
+                panelY = 0x1d;
+                int cellWidth = 0x40;
+                int cellHeight = 0x30;
                 GameForm.MenuTime[1]++;
                 if (GameForm.MenuTime[1] > 3)
                 {
@@ -244,7 +244,7 @@ namespace form
                 }
                 for (i = 0; i < 6; i++)
                 {
-                    int num11 = 180;
+                    int alpha = 180;
                     if (i == ((GameForm.StatusY * 2) + GameForm.StatusX))
                     {
                         g.SetColor(Graphics.GetColorOfRGB(0x80, 0xe8, 0xff));
@@ -253,58 +253,58 @@ namespace form
                     {
                         g.SetColor(Graphics.GetColorOfRGB(0xf7, 0xf7, 0xf7));
                     }
-                    g.SetRenderMode(1, num11, 0xff - num11);
+                    g.SetRenderMode(1, alpha, 0xff - alpha);
                     g.FillRect(
-                        (num3 + 3) + ((num9 + 5) * (i % 2)),
-                        (((num4 - 24) + 0x2e) + 1) + ((num10 + 4) * (i / 2)),
-                        ((num9 + 4) * GameForm.MenuTime[1]) / 3,
-                        ((num10 + 3) * GameForm.MenuTime[1]) / 3);
+                        (num3 + 3) + ((cellWidth + 5) * (i % 2)),
+                        (((panelY - 24) + 0x2e) + 1) + ((cellHeight + 4) * (i / 2)),
+                        ((cellWidth + 4) * GameForm.MenuTime[1]) / 3,
+                        ((cellHeight + 3) * GameForm.MenuTime[1]) / 3);
                     g.SetRenderMode(0, 0xff, 0);
                     g.SetColor(0xac, 0xb1, 0x19);
                     g.DrawRect(
-                        (num3 + 2) + ((num9 + 5) * (i % 2)),
-                        ((num4 - 24) + 0x2e) + ((num10 + 4) * (i / 2)),
-                        ((num9 + 5) * GameForm.MenuTime[1]) / 3,
-                        ((num10 + 4) * GameForm.MenuTime[1]) / 3);
+                        (num3 + 2) + ((cellWidth + 5) * (i % 2)),
+                        ((panelY - 24) + 0x2e) + ((cellHeight + 4) * (i / 2)),
+                        ((cellWidth + 5) * GameForm.MenuTime[1]) / 3,
+                        ((cellHeight + 4) * GameForm.MenuTime[1]) / 3);
                     g.SetColor(0x3d, 0x4e, 0x2a);
                     if ((i / 2) < 2)
                     {
                         g.DrawRect(
-                            (num3 + 3) + ((num9 + 5) * (i % 2)),
-                            ((num4 - 24) + 0x2f) + ((num10 + 4) * (i / 2)),
-                            ((num9 + 3) * GameForm.MenuTime[1]) / 3,
-                            ((num10 + 2) * GameForm.MenuTime[1]) / 3);
+                            (num3 + 3) + ((cellWidth + 5) * (i % 2)),
+                            ((panelY - 24) + 0x2f) + ((cellHeight + 4) * (i / 2)),
+                            ((cellWidth + 3) * GameForm.MenuTime[1]) / 3,
+                            ((cellHeight + 2) * GameForm.MenuTime[1]) / 3);
                     }
                     else
                     {
                         g.DrawRect(
-                            (num3 + 3) + ((num9 + 5) * (i % 2)),
-                            ((num4 - 24) + 0x2f) + ((num10 + 4) * (i / 2)),
-                            ((num9 + 3) * GameForm.MenuTime[1]) / 3,
-                            ((num10 + 3) * GameForm.MenuTime[1]) / 3);
+                            (num3 + 3) + ((cellWidth + 5) * (i % 2)),
+                            ((panelY - 24) + 0x2f) + ((cellHeight + 4) * (i / 2)),
+                            ((cellWidth + 3) * GameForm.MenuTime[1]) / 3,
+                            ((cellHeight + 3) * GameForm.MenuTime[1]) / 3);
                     }
                     g.SetColor(0x6a, 0x87, 0x49);
                     g.DrawRect(
-                        (num3 + 4) + ((num9 + 5) * (i % 2)),
-                        ((num4 - 24) + 0x30) + ((num10 + 4) * (i / 2)),
-                        ((num9 + 1) * GameForm.MenuTime[1]) / 3,
-                        ((num10 + 1) * GameForm.MenuTime[1]) / 3);
+                        (num3 + 4) + ((cellWidth + 5) * (i % 2)),
+                        ((panelY - 24) + 0x30) + ((cellHeight + 4) * (i / 2)),
+                        ((cellWidth + 1) * GameForm.MenuTime[1]) / 3,
+                        ((cellHeight + 1) * GameForm.MenuTime[1]) / 3);
                     if (GameForm.ListMax > ((GameForm.FormPageNow * 2) + i))
                     {
                         GameView.AddTouch(
                             g,
                             11,
-                            (num3 + 5) + ((num9 + 5) * (i % 2)) - 1,
-                            (((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) - 1,
-                            num9 + 2,
-                            num10 + 2,
+                            (num3 + 5) + ((cellWidth + 5) * (i % 2)) - 1,
+                            (((panelY - 24) + 0x31) + ((cellHeight + 4) * (i / 2))) - 1,
+                            cellWidth + 2,
+                            cellHeight + 2,
                             0x20000 | ((scrollValue_ * 2) + i),
                             TouchOption.Create(16).Margin(0, 0, 0, 0));
                         g.SetClip(
-                            (num3 + 5) + ((num9 + 5) * (i % 2)),
-                            ((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2)),
-                            (num9 * GameForm.MenuTime[1]) / 3,
-                            (num10 * GameForm.MenuTime[1]) / 3);
+                            (num3 + 5) + ((cellWidth + 5) * (i % 2)),
+                            ((panelY - 24) + 0x31) + ((cellHeight + 4) * (i / 2)),
+                            (cellWidth * GameForm.MenuTime[1]) / 3,
+                            (cellHeight * GameForm.MenuTime[1]) / 3);
                         if ((((((GameForm.KentikuGraph[GameForm.List[(GameForm.FormPageNow * 2) + i]] >= 0) ||
                             (GameForm.KentikuGraph[GameForm.List[(GameForm.FormPageNow * 2) + i]] == -5)) ||
                             ((GameForm.KentikuGraph[GameForm.List[(GameForm.FormPageNow * 2) + i]] == -6) ||
@@ -316,13 +316,13 @@ namespace form
                             {
                                 GameForm.DrawBillSample(
                                     g,
-                                    (((num3 + 5) + ((num9 + 5) * (i % 2))) + 2) - GameForm.KentikuZX[(int)GameForm.KentikuPointIndex[0x18]],
-                                    ((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + 12 + 8) - GameForm.KentikuZY[(int)GameForm.KentikuPointIndex[0x18]],
+                                    (((num3 + 5) + ((cellWidth + 5) * (i % 2))) + 2) - GameForm.KentikuZX[(int)GameForm.KentikuPointIndex[0x18]],
+                                    ((((panelY - 24) + 0x31) + ((cellHeight + 4) * (i / 2))) + 12 + 8) - GameForm.KentikuZY[(int)GameForm.KentikuPointIndex[0x18]],
                                     (int)GameForm.KentikuPointIndex[0x18]);
                                 g.DrawImage(
                                     GameForm.imgMain,
-                                    (((num3 + 5) + ((num9 + 5) * (i % 2))) + 8),
-                                    ((((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + 12) + 15) + 3),
+                                    (((num3 + 5) + ((cellWidth + 5) * (i % 2))) + 8),
+                                    ((((((panelY - 24) + 0x31) + ((cellHeight + 4) * (i / 2))) + 12) + 15) + 3),
                                     0,
                                     0x46,
                                     0x2b,
@@ -332,8 +332,8 @@ namespace form
                             {
                                 GameForm.DrawBillSample(
                                     g,
-                                    (((num3 + 5) + ((num9 + 5) * (i % 2))) + 2) - GameForm.KentikuZX[GameForm.List[(GameForm.FormPageNow * 2) + i]],
-                                    ((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + 12 + 8) - GameForm.KentikuZY[GameForm.List[(GameForm.FormPageNow * 2) + i]],
+                                    (((num3 + 5) + ((cellWidth + 5) * (i % 2))) + 2) - GameForm.KentikuZX[GameForm.List[(GameForm.FormPageNow * 2) + i]],
+                                    ((((panelY - 24) + 0x31) + ((cellHeight + 4) * (i / 2))) + 12 + 8) - GameForm.KentikuZY[GameForm.List[(GameForm.FormPageNow * 2) + i]],
                                     GameForm.List[(GameForm.FormPageNow * 2) + i]);
                             }
                         }
@@ -341,8 +341,8 @@ namespace form
                         {
                             g.DrawImage(
                                 GameForm.imgRoad[0],
-                                (float)((num3 + 7) + ((num9 + 5) * (i % 2))),
-                                (float)((((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + 0x30) - 2) - 30),
+                                (float)((num3 + 7) + ((cellWidth + 5) * (i % 2))),
+                                (float)((((((panelY - 24) + 0x31) + ((cellHeight + 4) * (i / 2))) + 0x30) - 2) - 30),
                                 60,
                                 0x3a,
                                 60,
@@ -352,8 +352,8 @@ namespace form
                         {
                             g.DrawImage(
                                 GameForm.imgRoad[1],
-                                (float)((num3 + 7) + ((num9 + 5) * (i % 2))),
-                                (float)((((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + 0x30) - 2) - 30),
+                                (float)((num3 + 7) + ((cellWidth + 5) * (i % 2))),
+                                (float)((((((panelY - 24) + 0x31) + ((cellHeight + 4) * (i / 2))) + 0x30) - 2) - 30),
                                 60,
                                 0,
                                 60,
@@ -363,8 +363,8 @@ namespace form
                         {
                             g.DrawImage(
                                 GameForm.imgSeason,
-                                (float)((num3 + 7) + ((num9 + 5) * (i % 2))),
-                                (float)((((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + 0x30) - 2) - GameForm.KentikuHY[GameForm.List[(GameForm.FormPageNow * 2) + i]]),
+                                (float)((num3 + 7) + ((cellWidth + 5) * (i % 2))),
+                                (float)((((((panelY - 24) + 0x31) + ((cellHeight + 4) * (i / 2))) + 0x30) - 2) - GameForm.KentikuHY[GameForm.List[(GameForm.FormPageNow * 2) + i]]),
                                 (int)GameForm.KentikuShort[GameForm.List[(GameForm.FormPageNow * 2) + i]][0],
                                 (int)GameForm.KentikuShort[GameForm.List[(GameForm.FormPageNow * 2) + i]][1],
                                 GameForm.KentikuHX[GameForm.List[(GameForm.FormPageNow * 2) + i]],
@@ -374,8 +374,8 @@ namespace form
                         {
                             g.DrawImage(
                                 GameForm.imgBill[13],
-                                (float)((num3 + 7) + ((num9 + 5) * (i % 2))),
-                                (float)((((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + 0x30) - 2) - GameForm.KentikuHY[GameForm.List[(GameForm.FormPageNow * 2) + i]]),
+                                (float)((num3 + 7) + ((cellWidth + 5) * (i % 2))),
+                                (float)((((((panelY - 24) + 0x31) + ((cellHeight + 4) * (i / 2))) + 0x30) - 2) - GameForm.KentikuHY[GameForm.List[(GameForm.FormPageNow * 2) + i]]),
                                 (int)GameForm.KentikuShort[GameForm.List[(GameForm.FormPageNow * 2) + i]][0],
                                 (int)GameForm.KentikuShort[GameForm.List[(GameForm.FormPageNow * 2) + i]][1],
                                 GameForm.KentikuHX[GameForm.List[(GameForm.FormPageNow * 2) + i]],
@@ -385,8 +385,8 @@ namespace form
                         {
                             g.DrawImage(
                                 GameForm.imgSeasonB,
-                                (float)((num3 + 7) + ((num9 + 5) * (i % 2))),
-                                (float)((((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + 0x30) - 2) - GameForm.KentikuHY[GameForm.List[(GameForm.FormPageNow * 2) + i]]),
+                                (float)((num3 + 7) + ((cellWidth + 5) * (i % 2))),
+                                (float)((((((panelY - 24) + 0x31) + ((cellHeight + 4) * (i / 2))) + 0x30) - 2) - GameForm.KentikuHY[GameForm.List[(GameForm.FormPageNow * 2) + i]]),
                                 (int)GameForm.KentikuShort[GameForm.List[(GameForm.FormPageNow * 2) + i]][0],
                                 (int)GameForm.KentikuShort[GameForm.List[(GameForm.FormPageNow * 2) + i]][1],
                                 GameForm.KentikuHX[GameForm.List[(GameForm.FormPageNow * 2) + i]],
@@ -396,8 +396,8 @@ namespace form
                         {
                             g.DrawImage(
                                 GameForm.imgBill[30],
-                                (float)((num3 + 7) + ((num9 + 5) * (i % 2))),
-                                (float)(((((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + 0x30) - 2) - 30) - 8),
+                                (float)((num3 + 7) + ((cellWidth + 5) * (i % 2))),
+                                (float)(((((((panelY - 24) + 0x31) + ((cellHeight + 4) * (i / 2))) + 0x30) - 2) - 30) - 8),
                                 180,
                                 0,
                                 60,
@@ -406,23 +406,23 @@ namespace form
                         else
                         {
                             g.SetColor(0x15, 0x1a, 0x3b);
-                            g.DrawString(GameForm.KentikuName[GameForm.List[(GameForm.FormPageNow * 2) + i]], (float)(((num3 + 6) + ((num9 + 5) * (i % 2))) + 6), (float)(((((num4 - 24) + 0x30) + ((num10 + 4) * (i / 2))) + 30) - 12));
+                            g.DrawString(GameForm.KentikuName[GameForm.List[(GameForm.FormPageNow * 2) + i]], (float)(((num3 + 6) + ((cellWidth + 5) * (i % 2))) + 6), (float)(((((panelY - 24) + 0x30) + ((cellHeight + 4) * (i / 2))) + 30) - 12));
                         }
                         if (GameForm.KentikuBillMax[GameForm.List[(GameForm.FormPageNow * 2) + i]] >= 0)
                         {
                             rest = GameForm.KentikuBillMax[GameForm.List[(GameForm.FormPageNow * 2) + i]] - GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[(GameForm.FormPageNow * 2) + i]]];
                             g.DrawImage(
                                 GameForm.imgNum,
-                                (float)(((((num3 + 7) + ((num9 + 5) * (i % 2))) + 59) - 4) - 20),
-                                (float)((((((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + 5) + 30) + 4) - 2)),
+                                (float)(((((num3 + 7) + ((cellWidth + 5) * (i % 2))) + 59) - 4) - 20),
+                                (float)(((((((panelY - 24) + 0x31) + ((cellHeight + 4) * (i / 2))) + 5) + 30) + 4) - 2),
                                 0x6c,
                                 0,
                                 9,
                                 10);
                             GameForm.DrawYen(
                                 g,
-                                ((num3 + 7) + ((num9 + 5) * (i % 2))) + 59,
-                                ((((((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2))) + 5) + 30) + 4) - 2,
+                                ((num3 + 7) + ((cellWidth + 5) * (i % 2))) + 59,
+                                ((((((panelY - 24) + 0x31) + ((cellHeight + 4) * (i / 2))) + 5) + 30) + 4) - 2,
                                 rest,
                                 0,
                                 1,
@@ -432,8 +432,8 @@ namespace form
                         {
                             g.DrawImage(
                                 GameForm.imgMain,
-                                ((num3 + 6) + ((num9 + 5) * (i % 2))) + 2,
-                                (num4 + ((num10 + 4) * (i / 2))) + 0x1a,
+                                ((num3 + 6) + ((cellWidth + 5) * (i % 2))) + 2,
+                                (panelY + ((cellHeight + 4) * (i / 2))) + 0x1a,
                                 0 + (0x17 * ((GameForm.KeyAnimeT / 15) % 2)),
                                 10,
                                 0x17,
@@ -446,10 +446,10 @@ namespace form
                         GameView.AddTouch(
                             g,
                             11,
-                            (num3 + 5) + ((num9 + 5) * (i % 2)),
-                            ((num4 - 24) + 0x31) + ((num10 + 4) * (i / 2)),
-                            num9,
-                            num10,
+                            (num3 + 5) + ((cellWidth + 5) * (i % 2)),
+                            ((panelY - 24) + 0x31) + ((cellHeight + 4) * (i / 2)),
+                            cellWidth,
+                            cellHeight,
                             0x20000 | ((scrollValue_ * 2) + i),
                             TouchOption.Create().Margin(0, 0, 0, 0));
                     }
@@ -457,51 +457,51 @@ namespace form
                 g.SetColor(0x3e, 0x53, 0x2a);
                 g.DrawRect(
                     num3 - 1,
-                    num4 + 0x16,
-                    (((num9 * 2) + 0x13) + 1) * GameForm.MenuTime[0] / 3,
-                    (((((num10 + 4) * 3) + 24) - 22) + 1) * GameForm.MenuTime[0] / 3);
+                    panelY + 0x16,
+                    (((cellWidth * 2) + 0x13) + 1) * GameForm.MenuTime[0] / 3,
+                    (((((cellHeight + 4) * 3) + 24) - 22) + 1) * GameForm.MenuTime[0] / 3);
                 g.SetColor(0xac, 0xb1, 0x19);
                 g.DrawRect(
                     num3 + 1,
-                    (num4 + 1) + 1,
-                    (((num9 * 2) + 0x12) - 2) * GameForm.MenuTime[0] / 3,
-                    (((((num10 + 4) * 3) + 0x18) - 2) * GameForm.MenuTime[0]) / 3 - 1);
+                    (panelY + 1) + 1,
+                    (((cellWidth * 2) + 0x12) - 2) * GameForm.MenuTime[0] / 3,
+                    (((((cellHeight + 4) * 3) + 0x18) - 2) * GameForm.MenuTime[0]) / 3 - 1);
                 g.SetColor(0xaf, 0x8b, 30);
                 g.DrawRect(
                     num3,
-                    num4 + 1,
-                    ((num9 * 2) + 0x12) * GameForm.MenuTime[0] / 3,
-                    ((((num10 + 4) * 3) + 0x18) * GameForm.MenuTime[0]) / 3 - 1);
+                    panelY + 1,
+                    ((cellWidth * 2) + 0x12) * GameForm.MenuTime[0] / 3,
+                    ((((cellHeight + 4) * 3) + 0x18) * GameForm.MenuTime[0]) / 3 - 1);
                 g.SetColor(0x85, 0x67, 0x16);
-                g.FillRect(num3, num4 + 1, 1f, (((((num10 + 4) * 3) + 0x18) + 1) - 2) * GameForm.MenuTime[0] / 3);
-                g.DrawImage(GameForm.imgInterface0, (float)(num3 - 1), (float)num4, 0, 0x41, 0x95, 0x17);
-                g.DrawImage(GameForm.imgInterface0, (float)((num3 - 1) + 4), (float)(num4 + 2), 0x34, 0x43, 0x2c, 0x13);
-                g.DrawImage(GameForm.imgInterface0, (float)((num3 - 1) + 0x62), (float)num4, 50, 0x41, 0x33, 0x17);
-                g.DrawImage(GameForm.imgInterface0, (float)(((num3 + 4) + (0x30 * GameForm.FormX)) - 1), (float)(num4 + 2), 4, 0x43, 0x2c, 0x13);
+                g.FillRect(num3, panelY + 1, 1f, (((((cellHeight + 4) * 3) + 0x18) + 1) - 2) * GameForm.MenuTime[0] / 3);
+                g.DrawImage(GameForm.imgInterface0, (float)(num3 - 1), (float)panelY, 0, 0x41, 0x95, 0x17);
+                g.DrawImage(GameForm.imgInterface0, (float)((num3 - 1) + 4), (float)(panelY + 2), 0x34, 0x43, 0x2c, 0x13);
+                g.DrawImage(GameForm.imgInterface0, (float)((num3 - 1) + 0x62), (float)panelY, 50, 0x41, 0x33, 0x17);
+                g.DrawImage(GameForm.imgInterface0, (float)(((num3 + 4) + (0x30 * GameForm.FormX)) - 1), (float)(panelY + 2), 4, 0x43, 0x2c, 0x13);
                 for (i = 0; i < 3; i++)
                 {
-                    GameView.AddTouch(g, 3, (num3 + 1) + (0x31 * i), num4 + 1, 0x31, 20, 0x50000 | i, TouchOption.Create().Margin(2, 2, 30, 0));
+                    GameView.AddTouch(g, 3, (num3 + 1) + (0x31 * i), panelY + 1, 0x31, 20, 0x50000 | i, TouchOption.Create().Margin(2, 2, 30, 0));
                 }
                 g.SetColor(0x3d, 40, 10);
                 if (GameForm.FormX == 0)
                 {
                     g.SetColor(0xf2, 0xf1, 0xef);
                 }
-                g.DrawString(LF("11,,+1"), "環境", (float)(num3 + 13), (float)(((num4 - 24) + 41) - 12));
+                g.DrawString(LF("11,,+1"), "環境", (float)(num3 + 13), (float)(((panelY - 24) + 41) - 12));
                 g.SetColor(0x3d, 40, 10);
                 if (GameForm.FormX == 1)
                 {
                     g.SetColor(0xf2, 0xf1, 0xef);
                 }
-                g.DrawString(LF("11,,+1"), "生活", (float)((num3 + 13) + 0x30), (float)(((num4 - 24) + 41) - 12));
+                g.DrawString(LF("11,,+1"), "生活", (float)((num3 + 13) + 0x30), (float)(((panelY - 24) + 41) - 12));
                 g.SetColor(0x3d, 40, 10);
                 if (GameForm.FormX == 2)
                 {
                     g.SetColor(0xf2, 0xf1, 0xef);
                 }
-                g.DrawString(LF("11,,+1"), "施設", (float)((num3 + 13) + 0x60), (float)(((num4 - 24) + 41) - 12));
-                GameView.AddTouch(g, 0x12, (num3 - 1) - ((loopCounter_ % 0x14) / 5), num4 + 10, apdat_.resCom_.seb[0], 3, 16, TouchOption.Create().Margin(0x14, 5, 0x14, 5));
-                GameView.AddTouch(g, 0x12, ((num3 - 1) + 0x93) + ((loopCounter_ % 0x14) / 5), num4 + 10, apdat_.resCom_.seb[0], 1, 0x12, TouchOption.Create().Margin(5, 20, 0x14, 5));
+                g.DrawString(LF("11,,+1"), "施設", (float)((num3 + 13) + 0x60), (float)(((panelY - 24) + 41) - 12));
+                GameView.AddTouch(g, 0x12, (num3 - 1) - ((loopCounter_ % 0x14) / 5), panelY + 10, apdat_.resCom_.seb[0], 3, 16, TouchOption.Create().Margin(0x14, 5, 0x14, 5));
+                GameView.AddTouch(g, 0x12, ((num3 - 1) + 0x93) + ((loopCounter_ % 0x14) / 5), panelY + 10, apdat_.resCom_.seb[0], 1, 0x12, TouchOption.Create().Margin(5, 20, 0x14, 5));
                 originX = g.GetOriginX();
                 originY = g.GetOriginY();
                 g.SetOrigin(0, 0);
@@ -551,19 +551,19 @@ namespace form
                 }
                 g.SetOrigin(originX, originY);
                 g.SetColor(0xac, 0xb1, 0x19);
-                g.FillRect(num3 + (num9 * 2) + 13, (num4 - 24) + 0x2e + 1, 5f, (num10 * 3) + 13);
+                g.FillRect(num3 + (cellWidth * 2) + 13, (panelY - 24) + 0x2e + 1, 5f, (cellHeight * 3) + 13);
                 g.SetColor(0x79, 0x4e, 0);
-                g.FillRect(num3 + (num9 * 2) + 13, (num4 - 24) + 0x2e + 1, 4f, (num10 * 3) + 13);
+                g.FillRect(num3 + (cellWidth * 2) + 13, (panelY - 24) + 0x2e + 1, 4f, (cellHeight * 3) + 13);
                 g.SetColor(2, 4, 0);
-                g.FillRect((num3 + (num9 * 2)) + 13 + 3, (num4 - 24) + 0x2e + 1, 1f, (num10 * 3) + 13);
+                g.FillRect((num3 + (cellWidth * 2)) + 13 + 3, (panelY - 24) + 0x2e + 1, 1f, (cellHeight * 3) + 13);
                 g.SetColor(0x24, 0x12, 0);
-                g.FillRect(num3 + (num9 * 2) + 13, (num4 - 24) + 0x2e + 2, 3f, 1f);
-                g.FillRect((num3 + (num9 * 2)) + 13 + 1, (num4 - 24) + 0x2e + 2, 1f, (num10 * 3) + 11);
-                g.FillRect(num3 + (num9 * 2) + 13, ((num4 - 24) + 0x2e) + 1 + ((num10 * 3) + 11), 3f, 1f);
+                g.FillRect(num3 + (cellWidth * 2) + 13, (panelY - 24) + 0x2e + 2, 3f, 1f);
+                g.FillRect((num3 + (cellWidth * 2)) + 13 + 1, (panelY - 24) + 0x2e + 2, 1f, (cellHeight * 3) + 11);
+                g.FillRect(num3 + (cellWidth * 2) + 13, ((panelY - 24) + 0x2e) + 1 + ((cellHeight * 3) + 11), 3f, 1f);
                 g.SetColor(150, 0x47, 0);
-                g.FillRect(num3 + (num9 * 2) + 13, ((num4 - 24) + 0x2e + 2) + ((GameForm.FormPageNow * ((num10 * 3) + 11)) / (GameForm.FormPageMax + 1)), 3f, ((num10 * 3) + 11) / (GameForm.FormPageMax + 1));
+                g.FillRect(num3 + (cellWidth * 2) + 13, ((panelY - 24) + 0x2e + 2) + ((GameForm.FormPageNow * ((cellHeight * 3) + 11)) / (GameForm.FormPageMax + 1)), 3f, ((cellHeight * 3) + 11) / (GameForm.FormPageMax + 1));
                 g.SetColor(0xd3, 0x56, 0);
-                g.FillRect((num3 + (num9 * 2)) + 13 + 1, (((num4 - 24) + 0x2e + 2) + ((GameForm.FormPageNow * ((num10 * 3) + 11)) / (GameForm.FormPageMax + 1))) + 1, 1f, ((num10 * 3) + 11) / (GameForm.FormPageMax + 1) - 2);
+                g.FillRect((num3 + (cellWidth * 2)) + 13 + 1, (((panelY - 24) + 0x2e + 2) + ((GameForm.FormPageNow * ((cellHeight * 3) + 11)) / (GameForm.FormPageMax + 1))) + 1, 1f, ((cellHeight * 3) + 11) / (GameForm.FormPageMax + 1) - 2);
                 if ((GameForm.StatusY != ((select_ - (scrollValue_ * 2)) / 2)) || (GameForm.StatusX != ((select_ - (scrollValue_ * 2)) % 2)) || (GameForm.FormPageNow != scrollValue_))
                 {
                     scrollValue_ = GameForm.FormPageNow;
@@ -572,10 +572,10 @@ namespace form
                 GameView.AddTouch(
                     g,
                     14,
-                    num3 + (num9 * 2) + 13,
-                    (num4 - 24) + 0x2e + 1,
+                    num3 + (cellWidth * 2) + 13,
+                    (panelY - 24) + 0x2e + 1,
                     5,
-                    (num10 * 3) + 13,
+                    (cellHeight * 3) + 13,
                     0x40000,
                     TouchOption.Create(new int[] { GameForm.FormPageMax + 3, 3, 0x20000 }).Flag(2));
                 if (GameForm.FormY == 0)
@@ -583,7 +583,7 @@ namespace form
                     g.DrawImage(
                         GameForm.imgMain,
                         ((num3 + 2) + 40) + (0x2d * GameForm.FormX) + ((GameForm.KeyAnimeT / 5) % 3),
-                        ((num4 + 20) - 24) + 12,
+                        ((panelY + 20) - 24) + 12,
                         0x42,
                         0,
                         16,
@@ -594,7 +594,7 @@ namespace form
                     g.DrawImage(
                         GameForm.imgMain,
                         (((num3 - 64) + 122) + (0x41 * GameForm.StatusX)) + ((GameForm.KeyAnimeT / 5) % 3),
-                        ((num4 + 80) - 24) + ((num10 + 4) * GameForm.StatusY),
+                        ((panelY + 80) - 24) + ((cellHeight + 4) * GameForm.StatusY),
                         0x42,
                         0,
                         16,
@@ -669,16 +669,16 @@ namespace form
                 {
                     if (GameForm.FormY + GameForm.StatusY < GameForm.ListMax)
                     {
-                        int num6 = -1;
+                        int lacking = -1;
                         if (GameForm.Shikin < GameForm.KenkyuCost(0, GameForm.List[GameForm.FormY + GameForm.StatusY], 4))
                         {
-                            num6 = 4;
+                            lacking = 4;
                         }
                         for (i = 0; i < 4; i++)
                         {
                             if (GameForm.KenkyuPoint[i] < GameForm.KenkyuCost(0, GameForm.List[GameForm.FormY + GameForm.StatusY], i))
                             {
-                                num6 = i;
+                                lacking = i;
                             }
                         }
                         if (GameForm.KentikuTimeKenkyu[GameForm.List[GameForm.FormY + GameForm.StatusY]] > 0)
@@ -686,12 +686,12 @@ namespace form
                             g.SetColor(30, 30, 0xff);
                             g.DrawString("現在研究を進めています", 120f, 198f, 2);
                         }
-                        else if ((num6 >= 0) && (num6 <= 3))
+                        else if ((lacking >= 0) && (lacking <= 3))
                         {
                             g.SetColor(0xff, 30, 30);
                             g.DrawString("研究ポイントが不足", 120f, 198f, 2);
                         }
-                        else if (num6 == 4)
+                        else if (lacking == 4)
                         {
                             g.SetColor(0xff, 30, 30);
                             g.DrawString("研究資金が足りません", 120f, 198f, 2);
@@ -727,23 +727,23 @@ namespace form
                             16,
                             0x20000 | (scrollValue_ + i),
                             TouchOption.Create().Margin(20, 20, 0, 0));
-                        int num6 = -1;
+                        int lacking = -1;
                         for (num3 = 0; num3 < 4; num3++)
                         {
                             if (GameForm.KenkyuPoint[num3] < GameForm.KenkyuCost(0, GameForm.List[GameForm.FormY + i], num3))
                             {
-                                num6 = num3;
+                                lacking = num3;
                             }
                         }
                         if (GameForm.Shikin < GameForm.KenkyuCost(0, GameForm.List[GameForm.FormY + i], 4))
                         {
-                            num6 = 4;
+                            lacking = 4;
                         }
                         if (GameForm.KentikuTimeKenkyu[GameForm.List[GameForm.FormY + i]] > 0)
                         {
                             g.SetColor(30, 30, 0xff);
                         }
-                        else if (num6 < 0)
+                        else if (lacking < 0)
                         {
                             g.SetColor(30, 30, 30);
                         }
