@@ -140,12 +140,12 @@ namespace form
 			canvas_.SetLinearFilterEnable((app_.GetWidth() <= 480) ? true : (!(app_.GetHeight() > 480)));
 			if (Config.TRIAL_VERSION && GameDefines.ADMOB_ENABLE)
 			{
-				int num = app_.GetOrientation();
+				int orientation = app_.GetOrientation();
 				if (app_.GetWidth() > app_.GetHeight())
 				{
-					num = (num + 1) % 4;
+					orientation = (orientation + 1) % 4;
 				}
-				apdat_.sysSave_.ints[12] = num;
+				apdat_.sysSave_.ints[12] = orientation;
 			}
 			GameForm.TownName = MyFormBase.LT(GameForm.TownName) + "\b";
 			GameForm.ZyuminNewName[0] = MyFormBase.LT(GameForm.ZyuminNewName[0]) + "\b";
@@ -181,7 +181,7 @@ namespace form
 					}
 				}
 			}
-			int[] array = new int[]
+			int[] faces = new int[]
 			{
 				0,
 				41,
@@ -211,15 +211,15 @@ namespace form
 							GameForm.TitleHumanX[i] = -30 + GameForm.Rndm(60) / 2 * 2;
 						}
 						GameForm.TitleHumanY[i] = 185 + GameForm.Rndm(12);
-						int[] array3 = new int[array.Length];
+						int[] faceCount = new int[faces.Length];
 						GameForm.TListMax = 0;
-						for (int j = 0; j < array.Length; j++)
+						for (int j = 0; j < faces.Length; j++)
 						{
 							for (int k = 0; k < GameForm.TitleHumanMax; k++)
 							{
-								array3[GameForm.TitleHumanFace[k]]++;
+								faceCount[GameForm.TitleHumanFace[k]]++;
 							}
-							if (array3[j] == 0)
+							if (faceCount[j] == 0)
 							{
 								GameForm.TList[GameForm.TListMax++] = j;
 							}
@@ -317,20 +317,20 @@ namespace form
 						{
 							GameForm.TitleItemIndex[k] = 2;
 						}
-						int num4 = 7;
+						int badItemOdds = 7;
 						if (GameForm.TitleFukuyokaGet[0] >= 20)
 						{
-							num4 = 2;
+							badItemOdds = 2;
 						}
 						else if (GameForm.TitleFukuyokaGet[0] >= 12)
 						{
-							num4 = 4;
+							badItemOdds = 4;
 						}
 						else
 						{
-							num4 = 6;
+							badItemOdds = 6;
 						}
-						if (GameForm.Rndm(num4) == 0)
+						if (GameForm.Rndm(badItemOdds) == 0)
 						{
 							GameForm.TitleItemIndex[k] = 1;
 						}
@@ -502,14 +502,14 @@ namespace form
 			{
 				errorFunc_ = 4400;
 				apdat_.resCom_.seb[1].Frame();
-				int num6 = 2;
+				int slotCount = 2;
 				if (canvas_.CheckKeyRepeat(bririlin.unity.ui.Canvas.KEY_LEFT))
 				{
-					selectSave_ = (selectSave_ - 1 + num6) % num6;
+					selectSave_ = (selectSave_ - 1 + slotCount) % slotCount;
 				}
 				if (canvas_.CheckKeyRepeat(bririlin.unity.ui.Canvas.KEY_RIGHT))
 				{
-					selectSave_ = (selectSave_ + 1 + num6) % num6;
+					selectSave_ = (selectSave_ + 1 + slotCount) % slotCount;
 				}
 				if (canvas_.CheckKeyRepeat(bririlin.unity.ui.Canvas.KEY_UP))
 				{
@@ -666,7 +666,7 @@ namespace form
 		{
 			base.Draw(g);
 			this.SmartBeginPaint(g);
-			int[] array = new int[]
+			int[] faces = new int[]
 			{
 				0,
 				41,
@@ -684,7 +684,7 @@ namespace form
 				18,
 				60
 			};
-			int[] array2 = new int[]
+			int[] bodies = new int[]
 			{
 				0,
 				11,
@@ -720,9 +720,9 @@ namespace form
 				{
 					if (GameForm.TitleHumanY[GameForm.TList[j]] < GameForm.TitleHumanY[GameForm.TList[j - 1]])
 					{
-						int num2 = GameForm.TList[j - 1];
+						int swap = GameForm.TList[j - 1];
 						GameForm.TList[j - 1] = GameForm.TList[j];
-						GameForm.TList[j] = num2;
+						GameForm.TList[j] = swap;
 					}
 					else
 					{
@@ -732,7 +732,7 @@ namespace form
 			}
 			for (int i = 0; i < GameForm.TListMax; i++)
 			{
-				GameForm.DrawHuman(g, GameForm.TitleHumanX[GameForm.TList[i]], GameForm.TitleHumanY[GameForm.TList[i]], array[GameForm.TitleHumanFace[GameForm.TList[i]]], array2[GameForm.TitleHumanFace[GameForm.TList[i]]], GameForm.TitleHumanAnime[GameForm.TList[i]]);
+				GameForm.DrawHuman(g, GameForm.TitleHumanX[GameForm.TList[i]], GameForm.TitleHumanY[GameForm.TList[i]], faces[GameForm.TitleHumanFace[GameForm.TList[i]]], bodies[GameForm.TitleHumanFace[GameForm.TList[i]]], GameForm.TitleHumanAnime[GameForm.TList[i]]);
 			}
 			g.DrawImage(GameForm.imgEvent[1], (float)GameForm.TitleBririlinX, 110f, 96, 23, 40, 31);
 			for (int i = 0; i < GameForm.TitleItemX.Length; i++)
@@ -760,7 +760,7 @@ namespace form
 			{
 				if (GameForm.TitleFukuyokaX[i] > 0)
 				{
-					int[] array4 = new int[]
+					int[] jumpCurve = new int[]
 					{
 						0,
 						1,
@@ -774,10 +774,10 @@ namespace form
 						1,
 						0
 					};
-					int num3 = 0;
-					if (GameForm.TitleFukuyokaJump[i] >= 1 && GameForm.TitleFukuyokaJump[i] < array4.Length)
+					int jumpY = 0;
+					if (GameForm.TitleFukuyokaJump[i] >= 1 && GameForm.TitleFukuyokaJump[i] < jumpCurve.Length)
 					{
-						num3 = array4[GameForm.TitleFukuyokaJump[i]];
+						jumpY = jumpCurve[GameForm.TitleFukuyokaJump[i]];
 					}
 					if (GameForm.TitleFukuyokaFukiTime[i] > 0)
 					{
@@ -789,26 +789,26 @@ namespace form
 					}
 					if (GameForm.TitleFukuyokaGet[i] >= 20)
 					{
-						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i] - 16, GameForm.TitleFukuyokaY[i] - num3, 16, 5, GameForm.TitleFukuyokaAnime[i]);
-						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i], GameForm.TitleFukuyokaY[i] - num3, 16, 5, GameForm.TitleFukuyokaAnime[i]);
-						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i] + 16, GameForm.TitleFukuyokaY[i] - num3, 16, 5, GameForm.TitleFukuyokaAnime[i]);
+						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i] - 16, GameForm.TitleFukuyokaY[i] - jumpY, 16, 5, GameForm.TitleFukuyokaAnime[i]);
+						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i], GameForm.TitleFukuyokaY[i] - jumpY, 16, 5, GameForm.TitleFukuyokaAnime[i]);
+						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i] + 16, GameForm.TitleFukuyokaY[i] - jumpY, 16, 5, GameForm.TitleFukuyokaAnime[i]);
 					}
 					else if (GameForm.TitleFukuyokaGet[i] >= 15)
 					{
-						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i] - 8, GameForm.TitleFukuyokaY[i] - num3, 16, 5, GameForm.TitleFukuyokaAnime[i]);
-						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i] + 8, GameForm.TitleFukuyokaY[i] - num3, 16, 5, GameForm.TitleFukuyokaAnime[i]);
+						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i] - 8, GameForm.TitleFukuyokaY[i] - jumpY, 16, 5, GameForm.TitleFukuyokaAnime[i]);
+						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i] + 8, GameForm.TitleFukuyokaY[i] - jumpY, 16, 5, GameForm.TitleFukuyokaAnime[i]);
 					}
 					else if (GameForm.TitleFukuyokaGet[i] >= 10)
 					{
-						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i], GameForm.TitleFukuyokaY[i] - num3, 16, 5, GameForm.TitleFukuyokaAnime[i]);
+						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i], GameForm.TitleFukuyokaY[i] - jumpY, 16, 5, GameForm.TitleFukuyokaAnime[i]);
 					}
 					else if (GameForm.TitleFukuyokaGet[i] >= 5)
 					{
-						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i], GameForm.TitleFukuyokaY[i] - num3, 16, 2, GameForm.TitleFukuyokaAnime[i]);
+						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i], GameForm.TitleFukuyokaY[i] - jumpY, 16, 2, GameForm.TitleFukuyokaAnime[i]);
 					}
 					else
 					{
-						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i], GameForm.TitleFukuyokaY[i] - num3, 16, 1, GameForm.TitleFukuyokaAnime[i]);
+						GameForm.DrawHuman(g, GameForm.TitleFukuyokaX[i], GameForm.TitleFukuyokaY[i] - jumpY, 16, 1, GameForm.TitleFukuyokaAnime[i]);
 					}
 				}
 			}
@@ -818,22 +818,22 @@ namespace form
 				{
 					if (GameForm.TitleItemX[i] > 0)
 					{
-						int num4 = GameForm.TitleFukuyokaX[0] + 8 - (GameForm.TitleItemX[i] / 10 + 8);
-						int num5 = GameForm.TitleFukuyokaY[0] + 8 - (GameForm.TitleItemY[i] / 10 + 8 + GameForm.TitleItemJumpY[i] / 10);
-						int num6 = 30;
+						int dx = GameForm.TitleFukuyokaX[0] + 8 - (GameForm.TitleItemX[i] / 10 + 8);
+						int dy = GameForm.TitleFukuyokaY[0] + 8 - (GameForm.TitleItemY[i] / 10 + 8 + GameForm.TitleItemJumpY[i] / 10);
+						int catchSize = 30;
 						if (GameForm.TitleFukuyokaGet[0] >= 20)
 						{
-							num6 = 90;
+							catchSize = 90;
 						}
 						else if (GameForm.TitleFukuyokaGet[0] >= 10)
 						{
-							num6 = 60;
+							catchSize = 60;
 						}
 						else
 						{
-							num6 = 30;
+							catchSize = 30;
 						}
-						if (num4 * num4 + num5 * num5 < num6 / 2 * (num6 / 2))
+						if (dx * dx + dy * dy < catchSize / 2 * (catchSize / 2))
 						{
 							GameForm.TitleFukuyokaJump[0] = 1;
 							GameForm.TitleItemX[i] = 0;
@@ -861,8 +861,8 @@ namespace form
 					}
 				}
 			}
-			int num7 = 141;
-			int num8 = 170;
+			int menuX = 141;
+			int menuY = 170;
 			if (GameDefines.ISGONEXT > 0)
 			{
 				ConnectForm.DrawConnect(g);
@@ -871,22 +871,22 @@ namespace form
 			{
 				if (GameForm.TitleMenuTime < 200 && GameForm.ModeForm == 0)
 				{
-					g.DrawImage(GameForm.imgEvent[1], (float)(num7 + 48 - 48), (float)num8, 0, 0, 96, 72);
+					g.DrawImage(GameForm.imgEvent[1], (float)(menuX + 48 - 48), (float)menuY, 0, 0, 96, 72);
 					g.SetColor(255, 186, 24);
-					g.FillRect((float)(num7 + 48 - 48 + 14), (float)(num8 + 20 + 25 * GameForm.StatusY - 3), 78f, 16f);
+					g.FillRect((float)(menuX + 48 - 48 + 14), (float)(menuY + 20 + 25 * GameForm.StatusY - 3), 78f, 16f);
 					g.SetColor(61, 29, 27);
-					g.DrawString("スタート", (float)(num7 + 48 + 4), (float)(num8 + 20), 2);
+					g.DrawString("スタート", (float)(menuX + 48 + 4), (float)(menuY + 20), 2);
 					if (Config.TRIAL_VERSION)
 					{
-						g.DrawString("正式版へ", (float)(num7 + 48 + 4), (float)(num8 + 20 + 25), 2);
+						g.DrawString("正式版へ", (float)(menuX + 48 + 4), (float)(menuY + 20 + 25), 2);
 					}
 					else if (GameForm.AppliMode == 0)
 					{
-						g.DrawString("ハイスコア", (float)(num7 + 48 + 4), (float)(num8 + 20 + 25), 2);
+						g.DrawString("ハイスコア", (float)(menuX + 48 + 4), (float)(menuY + 20 + 25), 2);
 					}
-					g.DrawImage(GameForm.imgMain, (float)(num7 + GameForm.KeyAnimeT / 5 % 3), (float)(num8 + 20 + 25 * GameForm.StatusY), 24, 0, 16, 10);
-					surface.GameView.AddTouch(g, 0, num7 + 48 - 48 + 14, num8 + 20 - 3, 78, 18, 0, TouchOption.Create().Margin(0, 0, 0, 0));
-					surface.GameView.AddTouch(g, 0, num7 + 48 - 48 + 14, num8 + 20 + 20 - 3, 78, 18, 1, TouchOption.Create().Margin(0, 0, 0, 0));
+					g.DrawImage(GameForm.imgMain, (float)(menuX + GameForm.KeyAnimeT / 5 % 3), (float)(menuY + 20 + 25 * GameForm.StatusY), 24, 0, 16, 10);
+					surface.GameView.AddTouch(g, 0, menuX + 48 - 48 + 14, menuY + 20 - 3, 78, 18, 0, TouchOption.Create().Margin(0, 0, 0, 0));
+					surface.GameView.AddTouch(g, 0, menuX + 48 - 48 + 14, menuY + 20 + 20 - 3, 78, 18, 1, TouchOption.Create().Margin(0, 0, 0, 0));
 				}
 				else if (GameForm.ModeForm == 0)
 				{
@@ -897,62 +897,62 @@ namespace form
 			{
 				g.SetOrigin((view_.GetGameWidth() - 240) / 2, (view_.GetGameHeight() - 240) / 2);
 				errorFunc_ = 3400;
-				int num9 = 0;
-				GameForm.DrawWindow(g, 198, 146, num9, MyFormBase.LT("セーブスロット") + (Jp() ? string.Empty : " ") + (selectSave_ + 1) + "/2");
+				int windowTop = 0;
+				GameForm.DrawWindow(g, 198, 146, windowTop, MyFormBase.LT("セーブスロット") + (Jp() ? string.Empty : " ") + (selectSave_ + 1) + "/2");
 				if (Active())
 				{
 					surface.GameView.AddTouch(g, 1, 34 - frame_ % 20 / 5, 54, apdat_.resCom_.seb[0], 3, 16);
 					surface.GameView.AddTouch(g, 1, 203 + frame_ % 20 / 5, 54, apdat_.resCom_.seb[0], 1, 18);
 				}
-				int num10 = num9 + 74 + 6;
+				int rowY = windowTop + 74 + 6;
 				errorFunc_ = 3410;
 				g.SetColor(60, 100, 200);
 				if (selectSaveType_ == 0)
 				{
-					g.DrawString("中断データから再開", 120f, (float)(num10 - 11), 2);
+					g.DrawString("中断データから再開", 120f, (float)(rowY - 11), 2);
 				}
 				else
 				{
-					g.DrawString("セーブデータを読込", 120f, (float)(num10 - 11), 2);
+					g.DrawString("セーブデータを読込", 120f, (float)(rowY - 11), 2);
 				}
-				int num11 = 29;
-				int num12 = 181;
-				int num13 = 41;
+				int boxX = 29;
+				int boxWidth = 181;
+				int boxHeight = 41;
 				errorFunc_ = 3420;
-				num10 += 4;
+				rowY += 4;
 				for (int i = 0; i < 2; i++)
 				{
 					errorFunc_ = 3430;
-					GameForm.DrawBox(g, num11, num10, num11 + num12, num10 + num13);
-					int num14 = apdat_.sysSave_.ints[((i == 0) ? 8 : 6) + selectSave_];
-					if (num14 == -1 && i == 0)
+					GameForm.DrawBox(g, boxX, rowY, boxX + boxWidth, rowY + boxHeight);
+					int saveDate = apdat_.sysSave_.ints[((i == 0) ? 8 : 6) + selectSave_];
+					if (saveDate == -1 && i == 0)
 					{
-						apdat_.resCom_.DrawSeb(g, (float)(num11 + 10), (float)(num10 + 15), 4, 1);
+						apdat_.resCom_.DrawSeb(g, (float)(boxX + 10), (float)(rowY + 15), 4, 1);
 						g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-						g.DrawString("中断データなし", (float)(7 + num11 + num12 / 2), (float)(num10 + 15), 2);
+						g.DrawString("中断データなし", (float)(7 + boxX + boxWidth / 2), (float)(rowY + 15), 2);
 						g.SetRenderMode(1, 128);
 						g.SetColor(0, 0, 0);
-						g.FillRect((float)num11, (float)num10, (float)num12, (float)num13);
+						g.FillRect((float)boxX, (float)rowY, (float)boxWidth, (float)boxHeight);
 						g.SetRenderMode();
 						if (selectSaveType_ == i && apdat_.IsTopForm(this))
 						{
-							apdat_.resCom_.seb[1].Draw(g, (float)(7 + num11 + num12 - 40), (float)(num10 + 21), apdat_.resCom_.img, -1);
+							apdat_.resCom_.seb[1].Draw(g, (float)(7 + boxX + boxWidth - 40), (float)(rowY + 21), apdat_.resCom_.img, -1);
 						}
 					}
-					else if (num14 == -1 && i == 1)
+					else if (saveDate == -1 && i == 1)
 					{
 						if (selectSaveType_ == i)
 						{
 							g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(200, 200, 255));
-							g.FillRect((float)(7 + num11 + num12 / 2 - 36 - 5), (float)(num10 + 15 - 1), 82f, 14f);
+							g.FillRect((float)(7 + boxX + boxWidth / 2 - 36 - 5), (float)(rowY + 15 - 1), 82f, 14f);
 						}
-						surface.GameView.AddTouch(g, 3, 0, num10 - 5, 240, num13 + 10, 131072 + i);
-						apdat_.resCom_.DrawSeb(g, (float)(num11 + 10), (float)(num10 + 15), 4, 0);
+						surface.GameView.AddTouch(g, 3, 0, rowY - 5, 240, boxHeight + 10, 131072 + i);
+						apdat_.resCom_.DrawSeb(g, (float)(boxX + 10), (float)(rowY + 15), 4, 0);
 						g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-						g.DrawString("空きスロット", (float)(7 + num11 + num12 / 2), (float)(num10 + 15), 2);
+						g.DrawString("空きスロット", (float)(7 + boxX + boxWidth / 2), (float)(rowY + 15), 2);
 						if (selectSaveType_ == i && apdat_.IsTopForm(this))
 						{
-							apdat_.resCom_.seb[1].Draw(g, (float)(7 + num11 + num12 - 40), (float)(num10 + 21), apdat_.resCom_.img, -1);
+							apdat_.resCom_.seb[1].Draw(g, (float)(7 + boxX + boxWidth - 40), (float)(rowY + 21), apdat_.resCom_.img, -1);
 						}
 					}
 					else
@@ -960,43 +960,43 @@ namespace form
 						if (selectSaveType_ == i)
 						{
 							g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(200, 200, 255));
-							g.FillRect((float)(7 + num11 + 90 - 48 - 5 - (Jp() ? 0 : 6)), (float)(num10 + 7 - 1), (float)(106 + (Jp() ? 0 : 18)), 14f);
+							g.FillRect((float)(7 + boxX + 90 - 48 - 5 - (Jp() ? 0 : 6)), (float)(rowY + 7 - 1), (float)(106 + (Jp() ? 0 : 18)), 14f);
 						}
-						surface.GameView.AddTouch(g, 3, 0, num10 - 5, 240, num13 + 10, 131072 + i);
-						apdat_.resCom_.DrawSeb(g, (float)(num11 + 10), (float)(num10 + 6), 4, (i != 0) ? 0 : 1);
+						surface.GameView.AddTouch(g, 3, 0, rowY - 5, 240, boxHeight + 10, 131072 + i);
+						apdat_.resCom_.DrawSeb(g, (float)(boxX + 10), (float)(rowY + 6), 4, (i != 0) ? 0 : 1);
 						g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-						g.DrawString(LF("11,,+1"), apdat_.sysSave_.strs[((i == 0) ? 6 : 2) + selectSave_], (float)(7 + num11 + 90), (float)(num10 + 7), 2);
-						int num15 = num14 / 10000 - 1;
-						int num16 = num14 % 10000 / 100 - 1;
-						int num17 = num14 % 100 - 1;
+						g.DrawString(LF("11,,+1"), apdat_.sysSave_.strs[((i == 0) ? 6 : 2) + selectSave_], (float)(7 + boxX + 90), (float)(rowY + 7), 2);
+						int year = saveDate / 10000 - 1;
+						int month = saveDate % 10000 / 100 - 1;
+						int week = saveDate % 100 - 1;
 						g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
 						g.DrawString(LF("10,,+2"), MyFormBase.LT("<0>年<1>月<2>週", new string[]
 						{
-							StringUtil.FormatString(JString.ValueOf(num15 + 1), 2, ' ') + "\t" + StringUtil.FormatString(JString.ValueOf(num16 + 1), 2, ' ', false) + "\t" + JString.ValueOf(num17 + 1)
-						}), (float)(7 + num11 + 70 - 72), (float)(num10 + 24));
-						g.DrawString(MyFormBase.YEN("両", JLong.ParseLong(apdat_.sysSave_.strs[((i == 0) ? 8 : 4) + selectSave_])), (float)(num11 + 172), (float)(num10 + 24), 4);
+							StringUtil.FormatString(JString.ValueOf(year + 1), 2, ' ') + "\t" + StringUtil.FormatString(JString.ValueOf(month + 1), 2, ' ', false) + "\t" + JString.ValueOf(week + 1)
+						}), (float)(7 + boxX + 70 - 72), (float)(rowY + 24));
+						g.DrawString(MyFormBase.YEN("両", JLong.ParseLong(apdat_.sysSave_.strs[((i == 0) ? 8 : 4) + selectSave_])), (float)(boxX + 172), (float)(rowY + 24), 4);
 						if (selectSaveType_ == i && apdat_.IsTopForm(this))
 						{
-							apdat_.resCom_.seb[1].Draw(g, (float)(7 + num11 + 151 + (Jp() ? 0 : 12)), (float)(num10 + 12), apdat_.resCom_.img, -1);
+							apdat_.resCom_.seb[1].Draw(g, (float)(7 + boxX + 151 + (Jp() ? 0 : 12)), (float)(rowY + 12), apdat_.resCom_.img, -1);
 						}
 					}
-					num10 += 47;
+					rowY += 47;
 				}
 				errorFunc_ = 3500;
-				num10 -= 2;
+				rowY -= 2;
 				g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(125, 158, 116));
-				g.DrawString("データを選択してください", 120f, (float)num10, 2);
+				g.DrawString("データを選択してください", 120f, (float)rowY, 2);
 				g.SetOrigin((view_.GetGameWidth() - 240) / 2, view_.GetGameHeight() - 240);
 			}
 			if (Config.TRIAL_VERSION)
 			{
 				g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
-				int num18 = -4;
-				if (g.GetOriginY() + num18 < 1)
+				int liteY = -4;
+				if (g.GetOriginY() + liteY < 1)
 				{
-					num18 = 1;
+					liteY = 1;
 				}
-				g.DrawStringBold("Lite版", 235f, (float)num18, bririlin.unity.ui.Graphics.GetColorOfRGB(0, 0, 0), 4);
+				g.DrawStringBold("Lite版", 235f, (float)liteY, bririlin.unity.ui.Graphics.GetColorOfRGB(0, 0, 0), 4);
 			}
 		}
 
@@ -1030,10 +1030,10 @@ namespace form
 
 		private void ChangeState(int state)
 		{
-			int[] array = softLabels_[state];
-			if (array != null)
+			int[] labels = softLabels_[state];
+			if (labels != null)
 			{
-				SetSoftLabel(main.AppData.softLabels_[array[0]], main.AppData.softLabels_[array[1]], null, null);
+				SetSoftLabel(main.AppData.softLabels_[labels[0]], main.AppData.softLabels_[labels[1]], null, null);
 			}
 			this.state_ = state;
 		}
@@ -1116,8 +1116,8 @@ namespace form
 							Dialog dialog = new Dialog(3, "付费解锁广告");
 							dialog.SetText("只需" + MonkeyGameLog.OfflineGamePrice + "元 ,即可去除广告，畅游长安！");
 							dialog.SetButtons(new string[] { "前往购买", "取消" });
-							int num = dialog.Show();
-							if (num == 4)
+							int choice = dialog.Show();
+							if (choice == 4)
 							{
 								Debug.LogWarning(new object[]
 								{
@@ -1126,7 +1126,7 @@ namespace form
 								GameDefines.ISGONEXT = 2;
 								return true;
 							}
-							if (num == 8 || num == 2)
+							if (choice == 8 || choice == 2)
 							{
 								Debug.LogWarning(new object[]
 								{
@@ -1171,8 +1171,8 @@ namespace form
 					Dialog dialog2 = new Dialog(3, "购买失败");
 					dialog2.SetText("购买失败，请重新购买");
 					dialog2.SetButtons(new string[] { "购买", "取消" });
-					int num2 = dialog2.Show();
-					if (num2 == 4)
+					int choice = dialog2.Show();
+					if (choice == 4)
 					{
 						Debug.LogWarning(new object[]
 						{
@@ -1185,7 +1185,7 @@ namespace form
 						});
 						return true;
 					}
-					if (num2 == 8 || num2 == 2)
+					if (choice == 8 || choice == 2)
 					{
 						GameDefines.ISGONEXT = 0;
 						AppData.b_isClickToPurchase = false;
@@ -1229,8 +1229,8 @@ namespace form
 						Dialog dialog3 = new Dialog(3, "购买失败");
 						dialog3.SetText("购买失败，请重新购买");
 						dialog3.SetButtons(new string[] { "购买", "取消" });
-						int num3 = dialog3.Show();
-						if (num3 == 4)
+						int choice = dialog3.Show();
+						if (choice == 4)
 						{
 							Debug.LogWarning(new object[]
 							{
@@ -1243,7 +1243,7 @@ namespace form
 							});
 							return true;
 						}
-						if (num3 == 8 || num3 == 2)
+						if (choice == 8 || choice == 2)
 						{
 							GameDefines.ISGONEXT = 0;
 							AppData.b_isClickToPurchase = false;
