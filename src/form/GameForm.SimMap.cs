@@ -8,7 +8,7 @@ namespace form
 			int SimFence_result = 0;
 			int a;
 			int b;
-			int[] array;
+			int[] fenceSides;
 			if (TX >= 2 && TY >= 2 && TX < MapMaxX - 2 && TY < MapMaxY - 2)
 			{
 				for (int i2 = 0; i2 < ObjecEnabled.Length; i2++)
@@ -35,10 +35,10 @@ namespace form
 						{
 							if (FenceOn(TX + a, TY + b) > 0 && (int)(MapTakasa[TX + a][TY + b]) % 20 <= 4)
 							{
-								array = SerchFence(TX + a, TY + b);
+								fenceSides = SerchFence(TX + a, TY + b);
 								for (int i2 = 0; i2 < 4; i2++)
 								{
-									if (array[i2] == 1)
+									if (fenceSides[i2] == 1)
 									{
 										ObjecIndex = NewObjec();
 										if (ObjecIndex >= 0)
@@ -231,7 +231,7 @@ namespace form
 				{
 					if (MapIndex[TX][TY] == 0 || MapIndex[TX][TY] == 1)
 					{
-						if (MapData[TX][TY] / 20 != (40 + TIndex * 20) / 20 && (int)(MapTakasa[TX][TY]) % 20 <= 4)
+						if (MapData[TX][TY] / 20 != (40 + TIndex * 20) / 20 && MapTakasa[TX][TY] % 20 <= 4)
 						{
 							if (TMode == 0)
 							{
@@ -351,24 +351,24 @@ namespace form
 		{
 			int TakasaY_result = 0;
             int a = THumanIndex;
-			if ((int)(MapTakasa[HumanX[a] / 600][HumanY[a] / 600]) > 0)
+			if (MapTakasa[HumanX[a] / 600][HumanY[a] / 600] > 0)
 			{
-				TakasaY_result -= 15 * ((int)(MapTakasa[HumanX[a] / 600][HumanY[a] / 600]) / 20);
-				if ((int)(MapTakasa[HumanX[a] / 600][HumanY[a] / 600]) % 20 == 1)
+				TakasaY_result -= 15 * (MapTakasa[HumanX[a] / 600][HumanY[a] / 600] / 20);
+				if (MapTakasa[HumanX[a] / 600][HumanY[a] / 600] % 20 == 1)
 				{
-					TakasaY_result -= (600 - (int)(HumanY[a]) % 600) / 40;
+					TakasaY_result -= (600 - HumanY[a] % 600) / 40;
 				}
-				else if ((int)(MapTakasa[HumanX[a] / 600][HumanY[a] / 600]) % 20 == 2)
+				else if (MapTakasa[HumanX[a] / 600][HumanY[a] / 600] % 20 == 2)
 				{
-					TakasaY_result -= (600 - (int)(HumanX[a]) % 600) / 40;
+					TakasaY_result -= (600 - HumanX[a] % 600) / 40;
 				}
-				else if ((int)(MapTakasa[HumanX[a] / 600][HumanY[a] / 600]) % 20 == 3)
+				else if (MapTakasa[HumanX[a] / 600][HumanY[a] / 600] % 20 == 3)
 				{
-					TakasaY_result -= (int)(HumanY[a]) % 600 / 40;
+					TakasaY_result -= HumanY[a] % 600 / 40;
 				}
-				else if ((int)(MapTakasa[HumanX[a] / 600][HumanY[a] / 600]) % 20 == 4)
+				else if (MapTakasa[HumanX[a] / 600][HumanY[a] / 600] % 20 == 4)
 				{
-					TakasaY_result -= (int)(HumanX[a]) % 600 / 40;
+					TakasaY_result -= HumanX[a] % 600 / 40;
 				}
 			}
 			return TakasaY_result;
