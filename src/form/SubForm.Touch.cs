@@ -14,7 +14,7 @@ namespace form
         public override void SetTouchValue(int type, int value)
         {
             type = (int)(type & 0xffff0000);
-            java.lang.JThread acObject;
+            java.lang.JThread clickThread;
             switch (type)
             {
                 case 1 << 16:
@@ -77,8 +77,8 @@ namespace form
                     }
                     break;
                 case 28 << 16:
-                    acObject = new JThread(new ThreadStart(this.OnClick));
-                    acObject.Start();
+                    clickThread = new JThread(new ThreadStart(this.OnClick));
+                    clickThread.Start();
                     UnityEngine.Application.OpenURL(GameDefines.ButtonsURL_SeltSite);
                     break;
                 case 5 << 16:

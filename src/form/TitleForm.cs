@@ -451,9 +451,9 @@ namespace form
 							}
 							else
 							{
-								string text = IApplication.GetCurrentApp().GetPackageName();
-								text = StringEx.SubstringJ(text, 0, StringEx.Length(text) - 1);
-								bririlin.unity.ui.Canvas.OpenBrowser("market://details?id=" + text);
+								string packageName = IApplication.GetCurrentApp().GetPackageName();
+								packageName = StringEx.SubstringJ(packageName, 0, StringEx.Length(packageName) - 1);
+								bririlin.unity.ui.Canvas.OpenBrowser("market://details?id=" + packageName);
 							}
 						}
 					}
