@@ -132,7 +132,7 @@ namespace form
 					{
 						array[123]++;
 					}
-					if (MapData[i][j] >= PINCH_SACLE_PADDING && MapData[i][j] < 60)
+					if (MapData[i][j] >= 40 && MapData[i][j] < 60)
 					{
 						array[120]++;
 					}
@@ -599,18 +599,18 @@ namespace form
 				new int[3] { 27, 71, 10 },
 				new int[3] { 26, 20, 20 },
 				new int[3] { 26, 61, 30 },
-				new int[3] { 26, 66, PINCH_SACLE_PADDING },
+				new int[3] { 26, 66, 40 },
 				new int[3] { 26, 51, 20 },
 				new int[3] { 26, 52, 20 },
 				new int[3] { 26, 53, 30 },
-				new int[3] { 26, 56, PINCH_SACLE_PADDING },
+				new int[3] { 26, 56, 40 },
 				new int[3] { 26, 57, 50 },
 				new int[3] { 26, 39, 20 },
-				new int[3] { 26, PINCH_SACLE_PADDING, 20 },
+				new int[3] { 26, 40, 20 },
 				new int[3] { 26, 59, 30 },
-				new int[3] { 26, 60, PINCH_SACLE_PADDING },
+				new int[3] { 26, 60, 40 },
 				new int[3] { 26, 68, 30 },
-				new int[3] { 26, 69, PINCH_SACLE_PADDING },
+				new int[3] { 26, 69, 40 },
 				new int[3] { 26, 70, 10 },
 				new int[3] { 26, 85, 20 },
 				new int[3] { 26, 89, 50 },
@@ -627,11 +627,11 @@ namespace form
 				new int[3] { 26, 83, 50 },
 				new int[3] { 26, 58, 10 },
 				new int[3] { 26, 63, 30 },
-				new int[3] { 26, 64, PINCH_SACLE_PADDING },
+				new int[3] { 26, 64, 40 },
 				new int[3] { 26, 65, 50 },
-				new int[3] { 26, 86, PINCH_SACLE_PADDING },
+				new int[3] { 26, 86, 40 },
 				new int[3] { 26, 87, 30 },
-				new int[3] { 26, 43, PINCH_SACLE_PADDING },
+				new int[3] { 26, 43, 40 },
 				new int[3] { 26, 95, 30 },
 				new int[3] { 26, 96, 50 },
 				new int[3] { 26, 97, 60 },
@@ -641,7 +641,7 @@ namespace form
 				new int[3] { 26, 71, 50 },
 				new int[3] { 26, 80, 60 },
 				new int[3] { 26, 55, 30 },
-				new int[3] { 26, 79, PINCH_SACLE_PADDING },
+				new int[3] { 26, 79, 40 },
 				new int[3] { 26, 103, 60 },
 				new int[3] { 26, 31, 50 },
 				new int[3] { 26, 27, 50 },
@@ -1322,7 +1322,7 @@ namespace form
 				{
 					if (array[91] <= 2)
 					{
-						num28 += array[91] * PINCH_SACLE_PADDING;
+						num28 += array[91] * 40;
 					}
 					else
 					{
