@@ -46,8 +46,8 @@ namespace form
 
 		public static int CallBillKokudaka(int TIndex)
 		{
-			int num = 0;
-			int num2 = 0;
+			int kokudaka = 0;
+			int bonus = 0;
 			int num4;
 			int num5 = 0;
 			int num6 = 0;
@@ -61,8 +61,8 @@ namespace form
 			int num10 = 0;
 			int num11 = 0;
 			int num12 = 0;
-			num = KentikuKokudaka[BillKentiku[TIndex]];
-			num += BillUpKokudaka[TIndex];
+			kokudaka = KentikuKokudaka[BillKentiku[TIndex]];
+			kokudaka += BillUpKokudaka[TIndex];
 			num5 = KentikuPoint[BillKentiku[TIndex]];
 			num6 = KentikuMode[BillKentiku[TIndex]];
 			num8 = KentikuAisyo[BillKentiku[TIndex]];
@@ -530,7 +530,7 @@ namespace form
 			{
 				Print("\u76f8\u6027 " + num23);
 			}
-			num += num23;
+			kokudaka += num23;
 			int num25 = 0;
 			int[][] array5 = new int[117][]
 			{
@@ -663,7 +663,7 @@ namespace form
 			{
 				Print("\u305d\u3046\u307b\u3046 " + num25);
 			}
-			num += num25;
+			kokudaka += num25;
 			int num26 = 0;
 			if (num6 == 1 || num5 == 6)
 			{
@@ -761,7 +761,7 @@ namespace form
 			{
 				Print("\u9053 " + num26);
 			}
-			num += num26;
+			kokudaka += num26;
 			int num27 = 0;
 			if (array[6] > 0)
 			{
@@ -841,7 +841,7 @@ namespace form
 			}
 			if (num6 != 5)
 			{
-				num2 += num27;
+				bonus += num27;
 			}
 			int num28 = 0;
 			int num29 = 0;
@@ -1359,10 +1359,10 @@ namespace form
 				Print("\u30df\u30ba+=" + num30);
 				Print("\u76f8\u6027+=" + num28);
 			}
-			num2 += num29;
-			num2 += num30;
-			num2 += num28;
-			num += num2;
+			bonus += num29;
+			bonus += num30;
+			bonus += num28;
+			kokudaka += bonus;
 			int num32 = 0;
 			for (num4 = 0; num4 < SenmonMax; num4++)
 			{
@@ -1371,16 +1371,16 @@ namespace form
 					num32 += SenmonUpPara[num4][0];
 				}
 			}
-			num = num * (100 + num32) / 100;
+			kokudaka = kokudaka * (100 + num32) / 100;
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
-				Print("合計" + num + "から 横丁" + num32 + "%ｱｯﾌﾟで=" + num);
+				Print("合計" + kokudaka + "から 横丁" + num32 + "%ｱｯﾌﾟで=" + kokudaka);
 			}
-			if (num < 1)
+			if (kokudaka < 1)
 			{
-				num = 1;
+				kokudaka = 1;
 			}
-			return num;
+			return kokudaka;
 		}
 
 		public int TakasaSyuui(int TX, int TY)
