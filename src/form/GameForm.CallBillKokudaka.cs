@@ -49,27 +49,27 @@ namespace form
 			int kokudaka = 0;
 			int bonus = 0;
 			int num4;
-			int num5 = 0;
-			int num6 = 0;
+			int point = 0;
+			int mode = 0;
 			int[] num7 = new int[SenmonMax];
 			int[] array = new int[KentikuEnabled.Length];
 			int[] array2 = new int[KentikuEnabled.Length];
 			int[] array3 = new int[BillMax];
 			int[] array4 = new int[7];
-			int num8 = 0;
+			int aisyo = 0;
 			int num9 = 0;
 			int num10 = 0;
 			int num11 = 0;
 			int num12 = 0;
 			kokudaka = KentikuKokudaka[BillKentiku[TIndex]];
 			kokudaka += BillUpKokudaka[TIndex];
-			num5 = KentikuPoint[BillKentiku[TIndex]];
-			num6 = KentikuMode[BillKentiku[TIndex]];
-			num8 = KentikuAisyo[BillKentiku[TIndex]];
+			point = KentikuPoint[BillKentiku[TIndex]];
+			mode = KentikuMode[BillKentiku[TIndex]];
+			aisyo = KentikuAisyo[BillKentiku[TIndex]];
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
 				Print("------------");
-				Print("\u57fa\u790e =" + KentikuKokudaka[BillKentiku[TIndex]] + " P=" + num5 + " M=" + num6);
+				Print("\u57fa\u790e =" + KentikuKokudaka[BillKentiku[TIndex]] + " P=" + point + " M=" + mode);
 				Print("\u5de5\u82b8+=" + BillUpKokudaka[TIndex]);
 			}
 			int num15 = BillPointX[TIndex];
@@ -199,7 +199,7 @@ namespace form
 			}
 			int num23 = 0;
 			int num24 = 0;
-			if (num8 == 0)
+			if (aisyo == 0)
 			{
 				if (array4[0] >= 4)
 				{
@@ -254,7 +254,7 @@ namespace form
 					num23 += 4;
 				}
 			}
-			if (num8 == 1)
+			if (aisyo == 1)
 			{
 				if (array4[0] >= 4)
 				{
@@ -309,7 +309,7 @@ namespace form
 					num23 += 6;
 				}
 			}
-			if (num8 == 2)
+			if (aisyo == 2)
 			{
 				if (array4[0] >= 4)
 				{
@@ -360,7 +360,7 @@ namespace form
 					num23 += array4[5] * 0;
 				}
 			}
-			if (num8 == 3)
+			if (aisyo == 3)
 			{
 				if (array4[0] >= 4)
 				{
@@ -411,7 +411,7 @@ namespace form
 					num23 += array4[5] * 0;
 				}
 			}
-			if (num8 == 4)
+			if (aisyo == 4)
 			{
 				if (array4[0] >= 4)
 				{
@@ -470,7 +470,7 @@ namespace form
 					num23 += 5;
 				}
 			}
-			if (num8 == 5)
+			if (aisyo == 5)
 			{
 				if (array4[0] >= 4)
 				{
@@ -654,7 +654,7 @@ namespace form
 			};
 			for (num4 = 0; num4 < array5.Length; num4++)
 			{
-				if ((num5 == array5[num4][0] && array[array5[num4][1]] > 0) || (num5 == array5[num4][1] && array[array5[num4][0]] > 0))
+				if ((point == array5[num4][0] && array[array5[num4][1]] > 0) || (point == array5[num4][1] && array[array5[num4][0]] > 0))
 				{
 					num25 += array5[num4][2];
 				}
@@ -665,7 +665,7 @@ namespace form
 			}
 			kokudaka += num25;
 			int num26 = 0;
-			if (num6 == 1 || num5 == 6)
+			if (mode == 1 || point == 6)
 			{
 				if (array[121] > 0)
 				{
@@ -688,7 +688,7 @@ namespace form
 					num26 += array[124] * 6;
 				}
 			}
-			else if (num6 == 4 || num6 == 8)
+			else if (mode == 4 || mode == 8)
 			{
 				if (array[121] > 0)
 				{
@@ -711,7 +711,7 @@ namespace form
 					num26 += array[124] * 6;
 				}
 			}
-			else if (num6 == 2 || num6 == 7)
+			else if (mode == 2 || mode == 7)
 			{
 				if (array[121] > 0)
 				{
@@ -839,14 +839,14 @@ namespace form
 			{
 				Print("\u6728 " + num27);
 			}
-			if (num6 != 5)
+			if (mode != 5)
 			{
 				bonus += num27;
 			}
 			int num28 = 0;
 			int num29 = 0;
 			int num30 = 0;
-			if (num6 == 2 || num6 == 3)
+			if (mode == 2 || mode == 3)
 			{
 				if (array[35] <= 3)
 				{
@@ -857,7 +857,7 @@ namespace form
 					num28 += 66;
 				}
 			}
-			if (num6 == 1 || num5 == 47)
+			if (mode == 1 || point == 47)
 			{
 				if (array2[1] > 0)
 				{
@@ -984,7 +984,7 @@ namespace form
 					num28 += array[134] * 18;
 				}
 			}
-			if (num5 == 49)
+			if (point == 49)
 			{
 				if (array[49] > 0)
 				{
@@ -1064,11 +1064,11 @@ namespace form
 					}
 				}
 			}
-			if (num5 == 66 && array[68] > 0)
+			if (point == 66 && array[68] > 0)
 			{
 				num28 += 5;
 			}
-			if (num5 == 79 && array[79] > 0)
+			if (point == 79 && array[79] > 0)
 			{
 				if (array[79] <= 2)
 				{
@@ -1079,7 +1079,7 @@ namespace form
 					num28 += 260;
 				}
 			}
-			if (num5 == 68)
+			if (point == 68)
 			{
 				if (array[66] > 0)
 				{
@@ -1097,7 +1097,7 @@ namespace form
 					}
 				}
 			}
-			if (num5 == 97)
+			if (point == 97)
 			{
 				if (array[68] > 0)
 				{
@@ -1122,7 +1122,7 @@ namespace form
 					}
 				}
 			}
-			if (num5 == 87)
+			if (point == 87)
 			{
 				if (array[102] > 0)
 				{
@@ -1147,7 +1147,7 @@ namespace form
 					}
 				}
 			}
-			if (num5 == 39 || num5 == 39)
+			if (point == 39 || point == 39)
 			{
 				if (array[49] > 0)
 				{
@@ -1161,7 +1161,7 @@ namespace form
 					}
 				}
 			}
-			if (num5 == 51 && array[52] > 0)
+			if (point == 51 && array[52] > 0)
 			{
 				if (array[52] <= 1)
 				{
@@ -1172,7 +1172,7 @@ namespace form
 					num28 += 22;
 				}
 			}
-			if (num5 == 52 && array[51] > 0)
+			if (point == 52 && array[51] > 0)
 			{
 				if (array[51] <= 1)
 				{
@@ -1183,7 +1183,7 @@ namespace form
 					num28 += 22;
 				}
 			}
-			if (num5 == 56)
+			if (point == 56)
 			{
 				if (array[9] > 0)
 				{
@@ -1212,7 +1212,7 @@ namespace form
 					num28 += 10;
 				}
 			}
-			if (num5 == 63 && array[9] > 0)
+			if (point == 63 && array[9] > 0)
 			{
 				if (array[9] <= 2)
 				{
@@ -1223,7 +1223,7 @@ namespace form
 					num28 += 44;
 				}
 			}
-			if (num5 == 34 && array[136] > 0)
+			if (point == 34 && array[136] > 0)
 			{
 				if (array[136] <= 1)
 				{
@@ -1234,7 +1234,7 @@ namespace form
 					num28 += 30;
 				}
 			}
-			if (num6 == 5)
+			if (mode == 5)
 			{
 				num30 += num11 * 1;
 			}
@@ -1246,7 +1246,7 @@ namespace form
 			{
 				num30 = 80;
 			}
-			if (num5 == 26)
+			if (point == 26)
 			{
 				if (array[26] > 0)
 				{
