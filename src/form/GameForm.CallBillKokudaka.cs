@@ -72,48 +72,48 @@ namespace form
 				Print("\u57fa\u790e =" + KentikuKokudaka[BillKentiku[TIndex]] + " P=" + point + " M=" + mode);
 				Print("\u5de5\u82b8+=" + BillUpKokudaka[TIndex]);
 			}
-			int num15 = BillPointX[TIndex];
-			int num17 = BillPointY[TIndex];
-			int num19 = 3;
-			int num21 = 3;
+			int areaX = BillPointX[TIndex];
+			int areaY = BillPointY[TIndex];
+			int areaW = 3;
+			int areaH = 3;
 			if (KentikuKatati[BillKentiku[TIndex]] == 0)
 			{
-				num15 -= 2;
-				num17 -= 2;
-				num19 = 5;
-				num21 = 5;
+				areaX -= 2;
+				areaY -= 2;
+				areaW = 5;
+				areaH = 5;
 			}
 			else if (KentikuKatati[BillKentiku[TIndex]] == 1)
 			{
-				num15 -= 3;
-				num17 -= 2;
-				num19 = 6;
-				num21 = 5;
+				areaX -= 3;
+				areaY -= 2;
+				areaW = 6;
+				areaH = 5;
 			}
 			else if (KentikuKatati[BillKentiku[TIndex]] == 2)
 			{
-				num15 -= 3;
-				num17 -= 5;
-				num19 = 5;
-				num21 = 6;
+				areaX -= 3;
+				areaY -= 5;
+				areaW = 5;
+				areaH = 6;
 			}
 			else if (KentikuKatati[BillKentiku[TIndex]] == 3)
 			{
-				num15 -= 3;
-				num17 -= 3;
-				num19 = 6;
-				num21 = 6;
+				areaX -= 3;
+				areaY -= 3;
+				areaW = 6;
+				areaH = 6;
 			}
 			if (KentikuPoint[BillKentiku[TIndex]] == 26)
 			{
-				num15--;
-				num17--;
-				num19 = 8;
-				num21 = 8;
+				areaX--;
+				areaY--;
+				areaW = 8;
+				areaH = 8;
 			}
-			for (int i = num15 + 1; i < num15 + 1 + num19 - 2; i++)
+			for (int i = areaX + 1; i < areaX + 1 + areaW - 2; i++)
 			{
-				for (int j = num17 + 1; j < num17 + 1 + num21 - 2; j++)
+				for (int j = areaY + 1; j < areaY + 1 + areaH - 2; j++)
 				{
 					if (i < 2 || j < 2 || i >= MapMaxX - 2 || j >= MapMaxY - 2 || MapIndex[i][j] != 1)
 					{
@@ -142,9 +142,9 @@ namespace form
 					}
 				}
 			}
-			for (int k = num15; k < num15 + num19; k++)
+			for (int k = areaX; k < areaX + areaW; k++)
 			{
-				for (int l = num17; l < num17 + num21; l++)
+				for (int l = areaY; l < areaY + areaH; l++)
 				{
 					if (k < 2 || l < 2 || k >= MapMaxX - 2 || l >= MapMaxY - 2)
 					{
@@ -163,36 +163,36 @@ namespace form
 					{
 						continue;
 					}
-					int num22 = MapData[k][l];
-					if (num22 != TIndex)
+					int bill = MapData[k][l];
+					if (bill != TIndex)
 					{
-						array4[KentikuAisyo[BillKentiku[num22]]]++;
+						array4[KentikuAisyo[BillKentiku[bill]]]++;
 					}
-					if (KentikuMode[BillKentiku[num22]] == 5 && num22 != TIndex)
+					if (KentikuMode[BillKentiku[bill]] == 5 && bill != TIndex)
 					{
 						num9++;
 					}
-					if (BillKouzi[num22] == 0)
+					if (BillKouzi[bill] == 0)
 					{
 						for (num4 = 0; num4 < SenmonMax; num4++)
 						{
-							if (BillSenmon[num22][num4] > 0)
+							if (BillSenmon[bill][num4] > 0)
 							{
 								num7[SenmonPoint[num4]]++;
 							}
 						}
 					}
-					if (array3[num22] == 0 && num22 != TIndex)
+					if (array3[bill] == 0 && bill != TIndex)
 					{
-						array3[num22] = 1;
-						array[KentikuPoint[BillKentiku[num22]]]++;
-						if (KentikuPoint[BillKentiku[num22]] == 47)
+						array3[bill] = 1;
+						array[KentikuPoint[BillKentiku[bill]]]++;
+						if (KentikuPoint[BillKentiku[bill]] == 47)
 						{
 							array2[1]++;
 						}
 						else
 						{
-							array2[KentikuMode[BillKentiku[num22]]]++;
+							array2[KentikuMode[BillKentiku[bill]]]++;
 						}
 					}
 				}
