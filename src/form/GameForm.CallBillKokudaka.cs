@@ -58,9 +58,9 @@ namespace form
 			int[] array4 = new int[7];
 			int aisyo = 0;
 			int num9 = 0;
-			int num10 = 0;
-			int num11 = 0;
-			int num12 = 0;
+			int gakeCount = 0;
+			int mizuCount = 0;
+			int michiCount = 0;
 			kokudaka = KentikuKokudaka[BillKentiku[TIndex]];
 			kokudaka += BillUpKokudaka[TIndex];
 			point = KentikuPoint[BillKentiku[TIndex]];
@@ -119,7 +119,7 @@ namespace form
 					{
 						continue;
 					}
-					num12++;
+					michiCount++;
 					if (MapData[i][j] >= 60 && MapData[i][j] < 80)
 					{
 						array[121]++;
@@ -152,11 +152,11 @@ namespace form
 					}
 					if (MapTakasa[k][l] % 20 != 0)
 					{
-						num10++;
+						gakeCount++;
 					}
 					if (MapIndex[k][l] == 2)
 					{
-						num11++;
+						mizuCount++;
 						continue;
 					}
 					if (MapIndex[k][l] != 3)
@@ -1236,11 +1236,11 @@ namespace form
 			}
 			if (mode == 5)
 			{
-				num30 += num11 * 1;
+				num30 += mizuCount * 1;
 			}
 			else
 			{
-				num30 += num11 * 3;
+				num30 += mizuCount * 3;
 			}
 			if (num30 >= 80)
 			{
@@ -1259,11 +1259,11 @@ namespace form
 						num28 += 1000;
 					}
 				}
-				if (num10 > 0)
+				if (gakeCount > 0)
 				{
-					if (num10 <= 10)
+					if (gakeCount <= 10)
 					{
-						num29 += num10 * 80;
+						num29 += gakeCount * 80;
 					}
 					else
 					{
