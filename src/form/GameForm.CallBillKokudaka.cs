@@ -531,8 +531,8 @@ namespace form
 				Print("\u76f8\u6027 " + num23);
 			}
 			kokudaka += num23;
-			int num25 = 0;
-			int[][] array5 = new int[117][]
+			int souhouBonus = 0;
+			int[][] souhouTable = new int[117][]
 			{
 				new int[3] { 37, 79, 10 },
 				new int[3] { 37, 9, 10 },
@@ -652,200 +652,200 @@ namespace form
 				new int[3] { 26, 34, 20 },
 				new int[3] { 26, 32, 20 }
 			};
-			for (num4 = 0; num4 < array5.Length; num4++)
+			for (num4 = 0; num4 < souhouTable.Length; num4++)
 			{
-				if ((point == array5[num4][0] && array[array5[num4][1]] > 0) || (point == array5[num4][1] && array[array5[num4][0]] > 0))
+				if ((point == souhouTable[num4][0] && array[souhouTable[num4][1]] > 0) || (point == souhouTable[num4][1] && array[souhouTable[num4][0]] > 0))
 				{
-					num25 += array5[num4][2];
+					souhouBonus += souhouTable[num4][2];
 				}
 			}
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
-				Print("\u305d\u3046\u307b\u3046 " + num25);
+				Print("\u305d\u3046\u307b\u3046 " + souhouBonus);
 			}
-			kokudaka += num25;
-			int num26 = 0;
+			kokudaka += souhouBonus;
+			int michiBonus = 0;
 			if (mode == 1 || point == 6)
 			{
 				if (array[121] > 0)
 				{
-					num26 += array[121] * 3;
+					michiBonus += array[121] * 3;
 				}
 				if (array[125] > 0)
 				{
-					num26 += array[125] * 3;
+					michiBonus += array[125] * 3;
 				}
 				if (array[123] > 0)
 				{
-					num26 += array[123] * 3;
+					michiBonus += array[123] * 3;
 				}
 				if (array[120] > 0)
 				{
-					num26 += array[120] * 7;
+					michiBonus += array[120] * 7;
 				}
 				if (array[124] > 0)
 				{
-					num26 += array[124] * 6;
+					michiBonus += array[124] * 6;
 				}
 			}
 			else if (mode == 4 || mode == 8)
 			{
 				if (array[121] > 0)
 				{
-					num26 += array[121] * 3;
+					michiBonus += array[121] * 3;
 				}
 				if (array[125] > 0)
 				{
-					num26 += array[125] * 5;
+					michiBonus += array[125] * 5;
 				}
 				if (array[123] > 0)
 				{
-					num26 += array[123] * 6;
+					michiBonus += array[123] * 6;
 				}
 				if (array[120] > 0)
 				{
-					num26 += array[120] * 7;
+					michiBonus += array[120] * 7;
 				}
 				if (array[124] > 0)
 				{
-					num26 += array[124] * 6;
+					michiBonus += array[124] * 6;
 				}
 			}
 			else if (mode == 2 || mode == 7)
 			{
 				if (array[121] > 0)
 				{
-					num26 += array[121] * 3;
+					michiBonus += array[121] * 3;
 				}
 				if (array[125] > 0)
 				{
-					num26 += array[125] * 6;
+					michiBonus += array[125] * 6;
 				}
 				if (array[123] > 0)
 				{
-					num26 += array[123] * 4;
+					michiBonus += array[123] * 4;
 				}
 				if (array[120] > 0)
 				{
-					num26 += array[120] * 5;
+					michiBonus += array[120] * 5;
 				}
 				if (array[124] > 0)
 				{
-					num26 += array[124] * 4;
+					michiBonus += array[124] * 4;
 				}
 			}
 			else
 			{
 				if (array[121] > 0)
 				{
-					num26 += array[121] * 3;
+					michiBonus += array[121] * 3;
 				}
 				if (array[125] > 0)
 				{
-					num26 += array[125] * 3;
+					michiBonus += array[125] * 3;
 				}
 				if (array[123] > 0)
 				{
-					num26 += array[123] * 5;
+					michiBonus += array[123] * 5;
 				}
 				if (array[120] > 0)
 				{
-					num26 += array[120] * 3;
+					michiBonus += array[120] * 3;
 				}
 				if (array[124] > 0)
 				{
-					num26 += array[124] * 3;
+					michiBonus += array[124] * 3;
 				}
 			}
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
-				Print("\u9053 " + num26);
+				Print("\u9053 " + michiBonus);
 			}
-			kokudaka += num26;
-			int num27 = 0;
+			kokudaka += michiBonus;
+			int kiBonus = 0;
 			if (array[6] > 0)
 			{
-				num27 += array[6] * 2;
+				kiBonus += array[6] * 2;
 			}
 			if (array[18] > 0)
 			{
-				num27 += array[18] * 2;
+				kiBonus += array[18] * 2;
 			}
 			if (array[130] > 0)
 			{
-				num27 += array[130] * 3;
+				kiBonus += array[130] * 3;
 			}
 			if (array[139] > 0)
 			{
-				num27 += array[139] * 3;
+				kiBonus += array[139] * 3;
 			}
 			if (array[140] > 0)
 			{
-				num27 += array[140] * 3;
+				kiBonus += array[140] * 3;
 			}
 			if (array[7] > 0)
 			{
-				num27 += array[7] * 4;
+				kiBonus += array[7] * 4;
 			}
 			if (array[137] > 0)
 			{
-				num27 += array[137] * 4;
+				kiBonus += array[137] * 4;
 			}
 			if (array[132] > 0)
 			{
-				num27 += array[132] * 4;
+				kiBonus += array[132] * 4;
 			}
 			if (array[135] > 0)
 			{
-				num27 += array[135] * 6;
+				kiBonus += array[135] * 6;
 			}
 			if (array[131] > 0)
 			{
-				num27 += array[131] * 6;
+				kiBonus += array[131] * 6;
 			}
 			if (array[138] > 0)
 			{
-				num27 += array[138] * 10;
+				kiBonus += array[138] * 10;
 			}
 			if (array[136] > 0)
 			{
-				num27 += array[136] * 10;
+				kiBonus += array[136] * 10;
 			}
 			if (array[133] > 0)
 			{
-				num27 += array[133] * 11;
+				kiBonus += array[133] * 11;
 			}
 			if (array[9] > 0)
 			{
-				num27 += array[9] * 14;
+				kiBonus += array[9] * 14;
 			}
 			if (array[134] > 0)
 			{
-				num27 += array[134] * 18;
+				kiBonus += array[134] * 18;
 			}
 			if (array[83] > 0)
 			{
-				num27 += array[83] * 2;
+				kiBonus += array[83] * 2;
 			}
 			if (array[79] > 0)
 			{
-				num27 += array[79] * 12;
+				kiBonus += array[79] * 12;
 			}
 			if (array[103] > 0)
 			{
-				num27 += array[103] * 50;
+				kiBonus += array[103] * 50;
 			}
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
-				Print("\u6728 " + num27);
+				Print("\u6728 " + kiBonus);
 			}
 			if (mode != 5)
 			{
-				bonus += num27;
+				bonus += kiBonus;
 			}
 			int num28 = 0;
-			int num29 = 0;
-			int num30 = 0;
+			int gakeBonus = 0;
+			int mizuBonus = 0;
 			if (mode == 2 || mode == 3)
 			{
 				if (array[35] <= 3)
@@ -1236,15 +1236,15 @@ namespace form
 			}
 			if (mode == 5)
 			{
-				num30 += mizuCount * 1;
+				mizuBonus += mizuCount * 1;
 			}
 			else
 			{
-				num30 += mizuCount * 3;
+				mizuBonus += mizuCount * 3;
 			}
-			if (num30 >= 80)
+			if (mizuBonus >= 80)
 			{
-				num30 = 80;
+				mizuBonus = 80;
 			}
 			if (point == 26)
 			{
@@ -1263,11 +1263,11 @@ namespace form
 				{
 					if (gakeCount <= 10)
 					{
-						num29 += gakeCount * 80;
+						gakeBonus += gakeCount * 80;
 					}
 					else
 					{
-						num29 += 800;
+						gakeBonus += 800;
 					}
 				}
 				if (array[36] > 0)
@@ -1351,30 +1351,30 @@ namespace form
 						num28 += 60;
 					}
 				}
-				num28 += num27;
+				num28 += kiBonus;
 			}
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
-				Print("\u30ac\u30b1+=" + num29);
-				Print("\u30df\u30ba+=" + num30);
+				Print("\u30ac\u30b1+=" + gakeBonus);
+				Print("\u30df\u30ba+=" + mizuBonus);
 				Print("\u76f8\u6027+=" + num28);
 			}
-			bonus += num29;
-			bonus += num30;
+			bonus += gakeBonus;
+			bonus += mizuBonus;
 			bonus += num28;
 			kokudaka += bonus;
-			int num32 = 0;
+			int senmonUp = 0;
 			for (num4 = 0; num4 < SenmonMax; num4++)
 			{
 				if (BillSenmon[TIndex][num4] > 0)
 				{
-					num32 += SenmonUpPara[num4][0];
+					senmonUp += SenmonUpPara[num4][0];
 				}
 			}
-			kokudaka = kokudaka * (100 + num32) / 100;
+			kokudaka = kokudaka * (100 + senmonUp) / 100;
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
-				Print("合計" + kokudaka + "から 横丁" + num32 + "%ｱｯﾌﾟで=" + kokudaka);
+				Print("合計" + kokudaka + "から 横丁" + senmonUp + "%ｱｯﾌﾟで=" + kokudaka);
 			}
 			if (kokudaka < 1)
 			{
