@@ -51,10 +51,10 @@ namespace form
 			int num4;
 			int point = 0;
 			int mode = 0;
-			int[] num7 = new int[SenmonMax];
+			int[] senmonCount = new int[SenmonMax];
 			int[] array = new int[KentikuEnabled.Length];
-			int[] array2 = new int[KentikuEnabled.Length];
-			int[] array3 = new int[BillMax];
+			int[] modeCount = new int[KentikuEnabled.Length];
+			int[] counted = new int[BillMax];
 			int[] array4 = new int[7];
 			int aisyo = 0;
 			int num9 = 0;
@@ -178,21 +178,21 @@ namespace form
 						{
 							if (BillSenmon[bill][num4] > 0)
 							{
-								num7[SenmonPoint[num4]]++;
+								senmonCount[SenmonPoint[num4]]++;
 							}
 						}
 					}
-					if (array3[bill] == 0 && bill != TIndex)
+					if (counted[bill] == 0 && bill != TIndex)
 					{
-						array3[bill] = 1;
+						counted[bill] = 1;
 						array[KentikuPoint[BillKentiku[bill]]]++;
 						if (KentikuPoint[BillKentiku[bill]] == 47)
 						{
-							array2[1]++;
+							modeCount[1]++;
 						}
 						else
 						{
-							array2[KentikuMode[BillKentiku[bill]]]++;
+							modeCount[KentikuMode[BillKentiku[bill]]]++;
 						}
 					}
 				}
@@ -859,11 +859,11 @@ namespace form
 			}
 			if (mode == 1 || point == 47)
 			{
-				if (array2[1] > 0)
+				if (modeCount[1] > 0)
 				{
-					if (array2[1] <= 2)
+					if (modeCount[1] <= 2)
 					{
-						num28 += array2[1] * 3;
+						num28 += modeCount[1] * 3;
 					}
 					else
 					{
