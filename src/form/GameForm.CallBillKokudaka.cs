@@ -198,7 +198,6 @@ namespace form
 				}
 			}
 			int num23 = 0;
-			int num24 = 0;
 			if (aisyo == 0)
 			{
 				if (array4[0] >= 4)
