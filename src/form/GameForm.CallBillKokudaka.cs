@@ -55,7 +55,7 @@ namespace form
 			int[] array = new int[KentikuEnabled.Length];
 			int[] modeCount = new int[KentikuEnabled.Length];
 			int[] counted = new int[BillMax];
-			int[] array4 = new int[7];
+			int[] aisyoCount = new int[7];
 			int aisyo = 0;
 			int num9 = 0;
 			int gakeCount = 0;
@@ -166,7 +166,7 @@ namespace form
 					int bill = MapData[k][l];
 					if (bill != TIndex)
 					{
-						array4[KentikuAisyo[BillKentiku[bill]]]++;
+						aisyoCount[KentikuAisyo[BillKentiku[bill]]]++;
 					}
 					if (KentikuMode[BillKentiku[bill]] == 5 && bill != TIndex)
 					{
@@ -197,339 +197,339 @@ namespace form
 					}
 				}
 			}
-			int num23 = 0;
+			int aisyoBonus = 0;
 			if (aisyo == 0)
 			{
-				if (array4[0] >= 4)
+				if (aisyoCount[0] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[0] >= 1)
+				else if (aisyoCount[0] >= 1)
 				{
-					num23 += array4[0] * 2;
+					aisyoBonus += aisyoCount[0] * 2;
 				}
-				if (array4[1] >= 4)
+				if (aisyoCount[1] >= 4)
 				{
-					num23 += 6;
+					aisyoBonus += 6;
 				}
-				else if (array4[1] >= 1)
+				else if (aisyoCount[1] >= 1)
 				{
-					num23 += array4[1] * 1;
+					aisyoBonus += aisyoCount[1] * 1;
 				}
-				if (array4[2] >= 4)
+				if (aisyoCount[2] >= 4)
 				{
-					num23 += 16;
+					aisyoBonus += 16;
 				}
-				else if (array4[2] >= 1)
+				else if (aisyoCount[2] >= 1)
 				{
-					num23 += array4[2] * 1;
+					aisyoBonus += aisyoCount[2] * 1;
 				}
-				if (array4[3] >= 4)
+				if (aisyoCount[3] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[3] >= 1)
+				else if (aisyoCount[3] >= 1)
 				{
-					num23 += array4[3] * 0;
+					aisyoBonus += aisyoCount[3] * 0;
 				}
-				if (array4[4] >= 4)
+				if (aisyoCount[4] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[4] >= 1)
+				else if (aisyoCount[4] >= 1)
 				{
-					num23 += array4[4] * 0;
+					aisyoBonus += aisyoCount[4] * 0;
 				}
-				if (array4[5] >= 4)
+				if (aisyoCount[5] >= 4)
 				{
-					num23 += 6;
+					aisyoBonus += 6;
 				}
-				else if (array4[5] >= 1)
+				else if (aisyoCount[5] >= 1)
 				{
-					num23 += array4[5] * 1;
+					aisyoBonus += aisyoCount[5] * 1;
 				}
 				if (array[86] > 0)
 				{
-					num23 += 4;
+					aisyoBonus += 4;
 				}
 			}
 			if (aisyo == 1)
 			{
-				if (array4[0] >= 4)
+				if (aisyoCount[0] >= 4)
 				{
-					num23 += 6;
+					aisyoBonus += 6;
 				}
-				else if (array4[0] >= 1)
+				else if (aisyoCount[0] >= 1)
 				{
-					num23 += array4[0] * 1;
+					aisyoBonus += aisyoCount[0] * 1;
 				}
-				if (array4[1] >= 4)
+				if (aisyoCount[1] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[1] >= 1)
+				else if (aisyoCount[1] >= 1)
 				{
-					num23 += array4[1] * 2;
+					aisyoBonus += aisyoCount[1] * 2;
 				}
-				if (array4[2] >= 4)
+				if (aisyoCount[2] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[2] >= 1)
+				else if (aisyoCount[2] >= 1)
 				{
-					num23 += array4[2] * 0;
+					aisyoBonus += aisyoCount[2] * 0;
 				}
-				if (array4[3] >= 4)
+				if (aisyoCount[3] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[3] >= 1)
+				else if (aisyoCount[3] >= 1)
 				{
-					num23 += array4[3] * 2;
+					aisyoBonus += aisyoCount[3] * 2;
 				}
-				if (array4[4] >= 4)
+				if (aisyoCount[4] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[4] >= 1)
+				else if (aisyoCount[4] >= 1)
 				{
-					num23 += array4[4] * 0;
+					aisyoBonus += aisyoCount[4] * 0;
 				}
-				if (array4[5] >= 4)
+				if (aisyoCount[5] >= 4)
 				{
-					num23 += 6;
+					aisyoBonus += 6;
 				}
-				else if (array4[5] >= 1)
+				else if (aisyoCount[5] >= 1)
 				{
-					num23 += array4[5] * 1;
+					aisyoBonus += aisyoCount[5] * 1;
 				}
 				if (array[80] > 0)
 				{
-					num23 += 6;
+					aisyoBonus += 6;
 				}
 			}
 			if (aisyo == 2)
 			{
-				if (array4[0] >= 4)
+				if (aisyoCount[0] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[0] >= 1)
+				else if (aisyoCount[0] >= 1)
 				{
-					num23 += array4[0] * 0;
+					aisyoBonus += aisyoCount[0] * 0;
 				}
-				if (array4[1] >= 4)
+				if (aisyoCount[1] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[1] >= 1)
+				else if (aisyoCount[1] >= 1)
 				{
-					num23 += array4[1] * 0;
+					aisyoBonus += aisyoCount[1] * 0;
 				}
-				if (array4[2] >= 4)
+				if (aisyoCount[2] >= 4)
 				{
-					num23 += 16;
+					aisyoBonus += 16;
 				}
-				else if (array4[2] >= 1)
+				else if (aisyoCount[2] >= 1)
 				{
-					num23 += array4[2] * 3;
+					aisyoBonus += aisyoCount[2] * 3;
 				}
-				if (array4[3] >= 4)
+				if (aisyoCount[3] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[3] >= 1)
+				else if (aisyoCount[3] >= 1)
 				{
-					num23 += array4[3] * 2;
+					aisyoBonus += aisyoCount[3] * 2;
 				}
-				if (array4[4] >= 4)
+				if (aisyoCount[4] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[4] >= 1)
+				else if (aisyoCount[4] >= 1)
 				{
-					num23 += array4[4] * 0;
+					aisyoBonus += aisyoCount[4] * 0;
 				}
-				if (array4[5] >= 4)
+				if (aisyoCount[5] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[5] >= 1)
+				else if (aisyoCount[5] >= 1)
 				{
-					num23 += array4[5] * 0;
+					aisyoBonus += aisyoCount[5] * 0;
 				}
 			}
 			if (aisyo == 3)
 			{
-				if (array4[0] >= 4)
+				if (aisyoCount[0] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[0] >= 1)
+				else if (aisyoCount[0] >= 1)
 				{
-					num23 += array4[0] * 0;
+					aisyoBonus += aisyoCount[0] * 0;
 				}
-				if (array4[1] >= 4)
+				if (aisyoCount[1] >= 4)
 				{
-					num23 += 6;
+					aisyoBonus += 6;
 				}
-				else if (array4[1] >= 1)
+				else if (aisyoCount[1] >= 1)
 				{
-					num23 += array4[1] * 1;
+					aisyoBonus += aisyoCount[1] * 1;
 				}
-				if (array4[2] >= 4)
+				if (aisyoCount[2] >= 4)
 				{
-					num23 += 16;
+					aisyoBonus += 16;
 				}
-				else if (array4[2] >= 1)
+				else if (aisyoCount[2] >= 1)
 				{
-					num23 += array4[2] * 1;
+					aisyoBonus += aisyoCount[2] * 1;
 				}
-				if (array4[3] >= 4)
+				if (aisyoCount[3] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[3] >= 1)
+				else if (aisyoCount[3] >= 1)
 				{
-					num23 += array4[3] * 2;
+					aisyoBonus += aisyoCount[3] * 2;
 				}
-				if (array4[4] >= 4)
+				if (aisyoCount[4] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[4] >= 1)
+				else if (aisyoCount[4] >= 1)
 				{
-					num23 += array4[4] * 0;
+					aisyoBonus += aisyoCount[4] * 0;
 				}
-				if (array4[5] >= 4)
+				if (aisyoCount[5] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[5] >= 1)
+				else if (aisyoCount[5] >= 1)
 				{
-					num23 += array4[5] * 0;
+					aisyoBonus += aisyoCount[5] * 0;
 				}
 			}
 			if (aisyo == 4)
 			{
-				if (array4[0] >= 4)
+				if (aisyoCount[0] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[0] >= 1)
+				else if (aisyoCount[0] >= 1)
 				{
-					num23 += array4[0] * 2;
+					aisyoBonus += aisyoCount[0] * 2;
 				}
-				if (array4[1] >= 4)
+				if (aisyoCount[1] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[1] >= 1)
+				else if (aisyoCount[1] >= 1)
 				{
-					num23 += array4[1] * 0;
+					aisyoBonus += aisyoCount[1] * 0;
 				}
-				if (array4[2] >= 4)
+				if (aisyoCount[2] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[2] >= 1)
+				else if (aisyoCount[2] >= 1)
 				{
-					num23 += array4[2] * 0;
+					aisyoBonus += aisyoCount[2] * 0;
 				}
-				if (array4[3] >= 4)
+				if (aisyoCount[3] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[3] >= 1)
+				else if (aisyoCount[3] >= 1)
 				{
-					num23 += array4[3] * 0;
+					aisyoBonus += aisyoCount[3] * 0;
 				}
-				if (array4[4] >= 4)
+				if (aisyoCount[4] >= 4)
 				{
-					num23 += 16;
+					aisyoBonus += 16;
 				}
-				else if (array4[4] >= 1)
+				else if (aisyoCount[4] >= 1)
 				{
-					num23 += array4[4] * 3;
+					aisyoBonus += aisyoCount[4] * 3;
 				}
-				if (array4[5] >= 4)
+				if (aisyoCount[5] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[5] >= 1)
+				else if (aisyoCount[5] >= 1)
 				{
-					num23 += array4[5] * 0;
+					aisyoBonus += aisyoCount[5] * 0;
 				}
 				if (array[23] > 0)
 				{
-					num23 += 5;
+					aisyoBonus += 5;
 				}
 				if (array[36] > 0)
 				{
-					num23 += 5;
+					aisyoBonus += 5;
 				}
 			}
 			if (aisyo == 5)
 			{
-				if (array4[0] >= 4)
+				if (aisyoCount[0] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[0] >= 1)
+				else if (aisyoCount[0] >= 1)
 				{
-					num23 += array4[0] * 0;
+					aisyoBonus += aisyoCount[0] * 0;
 				}
-				if (array4[1] >= 4)
+				if (aisyoCount[1] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[1] >= 1)
+				else if (aisyoCount[1] >= 1)
 				{
-					num23 += array4[1] * 0;
+					aisyoBonus += aisyoCount[1] * 0;
 				}
-				if (array4[2] >= 4)
+				if (aisyoCount[2] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[2] >= 1)
+				else if (aisyoCount[2] >= 1)
 				{
-					num23 += array4[2] * 0;
+					aisyoBonus += aisyoCount[2] * 0;
 				}
-				if (array4[3] >= 4)
+				if (aisyoCount[3] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[3] >= 1)
+				else if (aisyoCount[3] >= 1)
 				{
-					num23 += array4[3] * 0;
+					aisyoBonus += aisyoCount[3] * 0;
 				}
-				if (array4[4] >= 4)
+				if (aisyoCount[4] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[4] >= 1)
+				else if (aisyoCount[4] >= 1)
 				{
-					num23 += array4[4] * 0;
+					aisyoBonus += aisyoCount[4] * 0;
 				}
-				if (array4[5] >= 4)
+				if (aisyoCount[5] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[5] >= 1)
+				else if (aisyoCount[5] >= 1)
 				{
-					num23 += array4[5] * 2;
+					aisyoBonus += aisyoCount[5] * 2;
 				}
 			}
-			num23 = num23 * 250 / 100;
-			if (array4[0] >= 2)
+			aisyoBonus = aisyoBonus * 250 / 100;
+			if (aisyoCount[0] >= 2)
 			{
-				num23 += 5;
+				aisyoBonus += 5;
 			}
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
-				Print("\u76f8\u6027 " + num23);
+				Print("\u76f8\u6027 " + aisyoBonus);
 			}
-			kokudaka += num23;
+			kokudaka += aisyoBonus;
 			int souhouBonus = 0;
 			int[][] souhouTable = new int[117][]
 			{
