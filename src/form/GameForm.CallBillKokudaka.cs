@@ -842,18 +842,18 @@ namespace form
 			{
 				bonus += kiBonus;
 			}
-			int num28 = 0;
+			int aisyoPlus = 0;
 			int gakeBonus = 0;
 			int mizuBonus = 0;
 			if (mode == 2 || mode == 3)
 			{
 				if (array[35] <= 3)
 				{
-					num28 += array[35] * 12;
+					aisyoPlus += array[35] * 12;
 				}
 				else
 				{
-					num28 += 66;
+					aisyoPlus += 66;
 				}
 			}
 			if (mode == 1 || point == 47)
@@ -862,125 +862,125 @@ namespace form
 				{
 					if (modeCount[1] <= 2)
 					{
-						num28 += modeCount[1] * 3;
+						aisyoPlus += modeCount[1] * 3;
 					}
 					else
 					{
-						num28 += 11;
+						aisyoPlus += 11;
 					}
 				}
 				if (array[33] > 0)
 				{
-					num28 += 10;
+					aisyoPlus += 10;
 				}
 				if (array[23] > 0)
 				{
 					if (array[23] <= 2)
 					{
-						num28 += array[23] * 10;
+						aisyoPlus += array[23] * 10;
 					}
 					else
 					{
-						num28 += 36;
+						aisyoPlus += 36;
 					}
 				}
 				if (array[34] > 0)
 				{
 					if (array[34] <= 2)
 					{
-						num28 += array[34] * 8;
+						aisyoPlus += array[34] * 8;
 					}
 					else
 					{
-						num28 += 26;
+						aisyoPlus += 26;
 					}
 				}
 				if (array[86] > 0)
 				{
 					if (array[86] <= 2)
 					{
-						num28 += array[86] * 12;
+						aisyoPlus += array[86] * 12;
 					}
 					else
 					{
-						num28 += 60;
+						aisyoPlus += 60;
 					}
 				}
 				if (array[20] > 0)
 				{
-					num28 += 12;
+					aisyoPlus += 12;
 				}
 				if (array[61] > 0)
 				{
-					num28 += 20;
+					aisyoPlus += 20;
 				}
 				if (array[70] > 0)
 				{
-					num28 += 6;
+					aisyoPlus += 6;
 				}
 				if (array[93] > 0)
 				{
-					num28 += 8;
+					aisyoPlus += 8;
 				}
 				if (array[6] > 0)
 				{
-					num28 += array[6] * 2;
+					aisyoPlus += array[6] * 2;
 				}
 				if (array[18] > 0)
 				{
-					num28 += array[18] * 2;
+					aisyoPlus += array[18] * 2;
 				}
 				if (array[130] > 0)
 				{
-					num28 += array[130] * 3;
+					aisyoPlus += array[130] * 3;
 				}
 				if (array[139] > 0)
 				{
-					num28 += array[139] * 3;
+					aisyoPlus += array[139] * 3;
 				}
 				if (array[140] > 0)
 				{
-					num28 += array[140] * 3;
+					aisyoPlus += array[140] * 3;
 				}
 				if (array[7] > 0)
 				{
-					num28 += array[7] * 4;
+					aisyoPlus += array[7] * 4;
 				}
 				if (array[137] > 0)
 				{
-					num28 += array[137] * 4;
+					aisyoPlus += array[137] * 4;
 				}
 				if (array[132] > 0)
 				{
-					num28 += array[132] * 4;
+					aisyoPlus += array[132] * 4;
 				}
 				if (array[135] > 0)
 				{
-					num28 += array[135] * 6;
+					aisyoPlus += array[135] * 6;
 				}
 				if (array[131] > 0)
 				{
-					num28 += array[131] * 6;
+					aisyoPlus += array[131] * 6;
 				}
 				if (array[138] > 0)
 				{
-					num28 += array[138] * 10;
+					aisyoPlus += array[138] * 10;
 				}
 				if (array[136] > 0)
 				{
-					num28 += array[136] * 10;
+					aisyoPlus += array[136] * 10;
 				}
 				if (array[133] > 0)
 				{
-					num28 += array[133] * 11;
+					aisyoPlus += array[133] * 11;
 				}
 				if (array[9] > 0)
 				{
-					num28 += array[9] * 14;
+					aisyoPlus += array[9] * 14;
 				}
 				if (array[134] > 0)
 				{
-					num28 += array[134] * 18;
+					aisyoPlus += array[134] * 18;
 				}
 			}
 			if (point == 49)
@@ -989,110 +989,110 @@ namespace form
 				{
 					if (array[49] <= 2)
 					{
-						num28 += array[49] * 8;
+						aisyoPlus += array[49] * 8;
 					}
 					else
 					{
-						num28 += 30;
+						aisyoPlus += 30;
 					}
 				}
 				if (array[33] > 0)
 				{
 					if (array[33] <= 1)
 					{
-						num28 += array[33] * 8;
+						aisyoPlus += array[33] * 8;
 					}
 					else
 					{
-						num28 += 18;
+						aisyoPlus += 18;
 					}
 				}
 				if (array[34] > 0)
 				{
 					if (array[34] <= 1)
 					{
-						num28 += array[34] * 8;
+						aisyoPlus += array[34] * 8;
 					}
 					else
 					{
-						num28 += 18;
+						aisyoPlus += 18;
 					}
 				}
 				if (array[82] > 0)
 				{
 					if (array[82] <= 1)
 					{
-						num28 += array[82] * 10;
+						aisyoPlus += array[82] * 10;
 					}
 					else
 					{
-						num28 += 20;
+						aisyoPlus += 20;
 					}
 				}
 				if (array[56] > 0)
 				{
 					if (array[137] <= 1)
 					{
-						num28 += array[137] * 15;
+						aisyoPlus += array[137] * 15;
 					}
 					else
 					{
-						num28 += 25;
+						aisyoPlus += 25;
 					}
 				}
 				if (array[59] > 0)
 				{
 					if (array[59] <= 1)
 					{
-						num28 += array[59] * 10;
+						aisyoPlus += array[59] * 10;
 					}
 					else
 					{
-						num28 += 25;
+						aisyoPlus += 25;
 					}
 				}
 				if (array[134] > 0)
 				{
 					if (array[134] <= 2)
 					{
-						num28 += array[134] * 20;
+						aisyoPlus += array[134] * 20;
 					}
 					else
 					{
-						num28 += 120;
+						aisyoPlus += 120;
 					}
 				}
 			}
 			if (point == 66 && array[68] > 0)
 			{
-				num28 += 5;
+				aisyoPlus += 5;
 			}
 			if (point == 79 && array[79] > 0)
 			{
 				if (array[79] <= 2)
 				{
-					num28 += array[79] * 80;
+					aisyoPlus += array[79] * 80;
 				}
 				else
 				{
-					num28 += 260;
+					aisyoPlus += 260;
 				}
 			}
 			if (point == 68)
 			{
 				if (array[66] > 0)
 				{
-					num28 += 5;
+					aisyoPlus += 5;
 				}
 				if (array[97] > 0)
 				{
 					if (array[97] <= 2)
 					{
-						num28 += array[97] * 16;
+						aisyoPlus += array[97] * 16;
 					}
 					else
 					{
-						num28 += 52;
+						aisyoPlus += 52;
 					}
 				}
 			}
@@ -1102,22 +1102,22 @@ namespace form
 				{
 					if (array[68] <= 2)
 					{
-						num28 += array[68] * 16;
+						aisyoPlus += array[68] * 16;
 					}
 					else
 					{
-						num28 += 52;
+						aisyoPlus += 52;
 					}
 				}
 				if (array[66] > 0)
 				{
 					if (array[66] <= 2)
 					{
-						num28 += array[66] * 10;
+						aisyoPlus += array[66] * 10;
 					}
 					else
 					{
-						num28 += 35;
+						aisyoPlus += 35;
 					}
 				}
 			}
@@ -1127,22 +1127,22 @@ namespace form
 				{
 					if (array[102] <= 2)
 					{
-						num28 += array[102] * 20;
+						aisyoPlus += array[102] * 20;
 					}
 					else
 					{
-						num28 += 80;
+						aisyoPlus += 80;
 					}
 				}
 				if (array[89] > 0)
 				{
 					if (array[89] <= 2)
 					{
-						num28 += array[89] * 6;
+						aisyoPlus += array[89] * 6;
 					}
 					else
 					{
-						num28 += 28;
+						aisyoPlus += 28;
 					}
 				}
 			}
@@ -1152,11 +1152,11 @@ namespace form
 				{
 					if (array[49] <= 2)
 					{
-						num28 += array[49] * 6;
+						aisyoPlus += array[49] * 6;
 					}
 					else
 					{
-						num28 += 20;
+						aisyoPlus += 20;
 					}
 				}
 			}
@@ -1164,22 +1164,22 @@ namespace form
 			{
 				if (array[52] <= 1)
 				{
-					num28 += array[52] * 10;
+					aisyoPlus += array[52] * 10;
 				}
 				else
 				{
-					num28 += 22;
+					aisyoPlus += 22;
 				}
 			}
 			if (point == 52 && array[51] > 0)
 			{
 				if (array[51] <= 1)
 				{
-					num28 += array[51] * 10;
+					aisyoPlus += array[51] * 10;
 				}
 				else
 				{
-					num28 += 22;
+					aisyoPlus += 22;
 				}
 			}
 			if (point == 56)
@@ -1188,49 +1188,49 @@ namespace form
 				{
 					if (array[9] <= 2)
 					{
-						num28 += array[9] * 8;
+						aisyoPlus += array[9] * 8;
 					}
 					else
 					{
-						num28 += 26;
+						aisyoPlus += 26;
 					}
 				}
 				if (array[137] > 0)
 				{
 					if (array[137] <= 2)
 					{
-						num28 += array[137] * 6;
+						aisyoPlus += array[137] * 6;
 					}
 					else
 					{
-						num28 += 22;
+						aisyoPlus += 22;
 					}
 				}
 				if (array[9] > 0 && array[137] > 0)
 				{
-					num28 += 10;
+					aisyoPlus += 10;
 				}
 			}
 			if (point == 63 && array[9] > 0)
 			{
 				if (array[9] <= 2)
 				{
-					num28 += array[9] * 12;
+					aisyoPlus += array[9] * 12;
 				}
 				else
 				{
-					num28 += 44;
+					aisyoPlus += 44;
 				}
 			}
 			if (point == 34 && array[136] > 0)
 			{
 				if (array[136] <= 1)
 				{
-					num28 += array[136] * 20;
+					aisyoPlus += array[136] * 20;
 				}
 				else
 				{
-					num28 += 30;
+					aisyoPlus += 30;
 				}
 			}
 			if (mode == 5)
@@ -1251,11 +1251,11 @@ namespace form
 				{
 					if (array[26] <= 2)
 					{
-						num28 += array[26] * 1000;
+						aisyoPlus += array[26] * 1000;
 					}
 					else
 					{
-						num28 += 1000;
+						aisyoPlus += 1000;
 					}
 				}
 				if (gakeCount > 0)
@@ -1273,94 +1273,94 @@ namespace form
 				{
 					if (array[36] <= 2)
 					{
-						num28 += array[36] * 30;
+						aisyoPlus += array[36] * 30;
 					}
 					else
 					{
-						num28 += 80;
+						aisyoPlus += 80;
 					}
 				}
 				if (array[42] > 0)
 				{
 					if (array[42] <= 2)
 					{
-						num28 += array[42] * 15;
+						aisyoPlus += array[42] * 15;
 					}
 					else
 					{
-						num28 += 60;
+						aisyoPlus += 60;
 					}
 					if (array[54] > 0)
 					{
-						num28 += 25;
+						aisyoPlus += 25;
 					}
 				}
 				if (array[54] > 0)
 				{
 					if (array[54] <= 3)
 					{
-						num28 += array[54] * 12;
+						aisyoPlus += array[54] * 12;
 					}
 					else
 					{
-						num28 += 80;
+						aisyoPlus += 80;
 					}
 				}
 				if (array[62] > 0)
 				{
 					if (array[62] <= 2)
 					{
-						num28 += array[62] * 15;
+						aisyoPlus += array[62] * 15;
 					}
 					else
 					{
-						num28 += 50;
+						aisyoPlus += 50;
 					}
 				}
 				if (array[91] > 0)
 				{
 					if (array[91] <= 2)
 					{
-						num28 += array[91] * 40;
+						aisyoPlus += array[91] * 40;
 					}
 					else
 					{
-						num28 += 120;
+						aisyoPlus += 120;
 					}
 				}
 				if (array[65] > 0)
 				{
 					if (array[65] <= 2)
 					{
-						num28 += array[65] * 20;
+						aisyoPlus += array[65] * 20;
 					}
 					else
 					{
-						num28 += 70;
+						aisyoPlus += 70;
 					}
 				}
 				if (array[57] > 0)
 				{
 					if (array[57] <= 2)
 					{
-						num28 += array[57] * 15;
+						aisyoPlus += array[57] * 15;
 					}
 					else
 					{
-						num28 += 60;
+						aisyoPlus += 60;
 					}
 				}
-				num28 += kiBonus;
+				aisyoPlus += kiBonus;
 			}
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
 				Print("\u30ac\u30b1+=" + gakeBonus);
 				Print("\u30df\u30ba+=" + mizuBonus);
-				Print("\u76f8\u6027+=" + num28);
+				Print("\u76f8\u6027+=" + aisyoPlus);
 			}
 			bonus += gakeBonus;
 			bonus += mizuBonus;
-			bonus += num28;
+			bonus += aisyoPlus;
 			kokudaka += bonus;
 			int senmonUp = 0;
 			for (num4 = 0; num4 < SenmonMax; num4++)
