@@ -52,7 +52,7 @@ namespace form
 			int point = 0;
 			int mode = 0;
 			int[] senmonCount = new int[SenmonMax];
-			int[] array = new int[KentikuEnabled.Length];
+			int[] pointCount = new int[KentikuEnabled.Length];
 			int[] modeCount = new int[KentikuEnabled.Length];
 			int[] counted = new int[BillMax];
 			int[] aisyoCount = new int[7];
@@ -122,23 +122,23 @@ namespace form
 					michiCount++;
 					if (MapData[i][j] >= 60 && MapData[i][j] < 80)
 					{
-						array[121]++;
+						pointCount[121]++;
 					}
 					if (MapData[i][j] >= 140 && MapData[i][j] < 160)
 					{
-						array[125]++;
+						pointCount[125]++;
 					}
 					if (MapData[i][j] >= 100 && MapData[i][j] < 120)
 					{
-						array[123]++;
+						pointCount[123]++;
 					}
 					if (MapData[i][j] >= 40 && MapData[i][j] < 60)
 					{
-						array[120]++;
+						pointCount[120]++;
 					}
 					if (MapData[i][j] >= 120 && MapData[i][j] < 140)
 					{
-						array[124]++;
+						pointCount[124]++;
 					}
 				}
 			}
@@ -185,7 +185,7 @@ namespace form
 					if (counted[bill] == 0 && bill != TIndex)
 					{
 						counted[bill] = 1;
-						array[KentikuPoint[BillKentiku[bill]]]++;
+						pointCount[KentikuPoint[BillKentiku[bill]]]++;
 						if (KentikuPoint[BillKentiku[bill]] == 47)
 						{
 							modeCount[1]++;
@@ -248,7 +248,7 @@ namespace form
 				{
 					aisyoBonus += aisyoCount[5] * 1;
 				}
-				if (array[86] > 0)
+				if (pointCount[86] > 0)
 				{
 					aisyoBonus += 4;
 				}
@@ -303,7 +303,7 @@ namespace form
 				{
 					aisyoBonus += aisyoCount[5] * 1;
 				}
-				if (array[80] > 0)
+				if (pointCount[80] > 0)
 				{
 					aisyoBonus += 6;
 				}
@@ -460,11 +460,11 @@ namespace form
 				{
 					aisyoBonus += aisyoCount[5] * 0;
 				}
-				if (array[23] > 0)
+				if (pointCount[23] > 0)
 				{
 					aisyoBonus += 5;
 				}
-				if (array[36] > 0)
+				if (pointCount[36] > 0)
 				{
 					aisyoBonus += 5;
 				}
@@ -653,7 +653,7 @@ namespace form
 			};
 			for (num4 = 0; num4 < souhouTable.Length; num4++)
 			{
-				if ((point == souhouTable[num4][0] && array[souhouTable[num4][1]] > 0) || (point == souhouTable[num4][1] && array[souhouTable[num4][0]] > 0))
+				if ((point == souhouTable[num4][0] && pointCount[souhouTable[num4][1]] > 0) || (point == souhouTable[num4][1] && pointCount[souhouTable[num4][0]] > 0))
 				{
 					souhouBonus += souhouTable[num4][2];
 				}
@@ -666,94 +666,94 @@ namespace form
 			int michiBonus = 0;
 			if (mode == 1 || point == 6)
 			{
-				if (array[121] > 0)
+				if (pointCount[121] > 0)
 				{
-					michiBonus += array[121] * 3;
+					michiBonus += pointCount[121] * 3;
 				}
-				if (array[125] > 0)
+				if (pointCount[125] > 0)
 				{
-					michiBonus += array[125] * 3;
+					michiBonus += pointCount[125] * 3;
 				}
-				if (array[123] > 0)
+				if (pointCount[123] > 0)
 				{
-					michiBonus += array[123] * 3;
+					michiBonus += pointCount[123] * 3;
 				}
-				if (array[120] > 0)
+				if (pointCount[120] > 0)
 				{
-					michiBonus += array[120] * 7;
+					michiBonus += pointCount[120] * 7;
 				}
-				if (array[124] > 0)
+				if (pointCount[124] > 0)
 				{
-					michiBonus += array[124] * 6;
+					michiBonus += pointCount[124] * 6;
 				}
 			}
 			else if (mode == 4 || mode == 8)
 			{
-				if (array[121] > 0)
+				if (pointCount[121] > 0)
 				{
-					michiBonus += array[121] * 3;
+					michiBonus += pointCount[121] * 3;
 				}
-				if (array[125] > 0)
+				if (pointCount[125] > 0)
 				{
-					michiBonus += array[125] * 5;
+					michiBonus += pointCount[125] * 5;
 				}
-				if (array[123] > 0)
+				if (pointCount[123] > 0)
 				{
-					michiBonus += array[123] * 6;
+					michiBonus += pointCount[123] * 6;
 				}
-				if (array[120] > 0)
+				if (pointCount[120] > 0)
 				{
-					michiBonus += array[120] * 7;
+					michiBonus += pointCount[120] * 7;
 				}
-				if (array[124] > 0)
+				if (pointCount[124] > 0)
 				{
-					michiBonus += array[124] * 6;
+					michiBonus += pointCount[124] * 6;
 				}
 			}
 			else if (mode == 2 || mode == 7)
 			{
-				if (array[121] > 0)
+				if (pointCount[121] > 0)
 				{
-					michiBonus += array[121] * 3;
+					michiBonus += pointCount[121] * 3;
 				}
-				if (array[125] > 0)
+				if (pointCount[125] > 0)
 				{
-					michiBonus += array[125] * 6;
+					michiBonus += pointCount[125] * 6;
 				}
-				if (array[123] > 0)
+				if (pointCount[123] > 0)
 				{
-					michiBonus += array[123] * 4;
+					michiBonus += pointCount[123] * 4;
 				}
-				if (array[120] > 0)
+				if (pointCount[120] > 0)
 				{
-					michiBonus += array[120] * 5;
+					michiBonus += pointCount[120] * 5;
 				}
-				if (array[124] > 0)
+				if (pointCount[124] > 0)
 				{
-					michiBonus += array[124] * 4;
+					michiBonus += pointCount[124] * 4;
 				}
 			}
 			else
 			{
-				if (array[121] > 0)
+				if (pointCount[121] > 0)
 				{
-					michiBonus += array[121] * 3;
+					michiBonus += pointCount[121] * 3;
 				}
-				if (array[125] > 0)
+				if (pointCount[125] > 0)
 				{
-					michiBonus += array[125] * 3;
+					michiBonus += pointCount[125] * 3;
 				}
-				if (array[123] > 0)
+				if (pointCount[123] > 0)
 				{
-					michiBonus += array[123] * 5;
+					michiBonus += pointCount[123] * 5;
 				}
-				if (array[120] > 0)
+				if (pointCount[120] > 0)
 				{
-					michiBonus += array[120] * 3;
+					michiBonus += pointCount[120] * 3;
 				}
-				if (array[124] > 0)
+				if (pointCount[124] > 0)
 				{
-					michiBonus += array[124] * 3;
+					michiBonus += pointCount[124] * 3;
 				}
 			}
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
@@ -762,77 +762,77 @@ namespace form
 			}
 			kokudaka += michiBonus;
 			int kiBonus = 0;
-			if (array[6] > 0)
+			if (pointCount[6] > 0)
 			{
-				kiBonus += array[6] * 2;
+				kiBonus += pointCount[6] * 2;
 			}
-			if (array[18] > 0)
+			if (pointCount[18] > 0)
 			{
-				kiBonus += array[18] * 2;
+				kiBonus += pointCount[18] * 2;
 			}
-			if (array[130] > 0)
+			if (pointCount[130] > 0)
 			{
-				kiBonus += array[130] * 3;
+				kiBonus += pointCount[130] * 3;
 			}
-			if (array[139] > 0)
+			if (pointCount[139] > 0)
 			{
-				kiBonus += array[139] * 3;
+				kiBonus += pointCount[139] * 3;
 			}
-			if (array[140] > 0)
+			if (pointCount[140] > 0)
 			{
-				kiBonus += array[140] * 3;
+				kiBonus += pointCount[140] * 3;
 			}
-			if (array[7] > 0)
+			if (pointCount[7] > 0)
 			{
-				kiBonus += array[7] * 4;
+				kiBonus += pointCount[7] * 4;
 			}
-			if (array[137] > 0)
+			if (pointCount[137] > 0)
 			{
-				kiBonus += array[137] * 4;
+				kiBonus += pointCount[137] * 4;
 			}
-			if (array[132] > 0)
+			if (pointCount[132] > 0)
 			{
-				kiBonus += array[132] * 4;
+				kiBonus += pointCount[132] * 4;
 			}
-			if (array[135] > 0)
+			if (pointCount[135] > 0)
 			{
-				kiBonus += array[135] * 6;
+				kiBonus += pointCount[135] * 6;
 			}
-			if (array[131] > 0)
+			if (pointCount[131] > 0)
 			{
-				kiBonus += array[131] * 6;
+				kiBonus += pointCount[131] * 6;
 			}
-			if (array[138] > 0)
+			if (pointCount[138] > 0)
 			{
-				kiBonus += array[138] * 10;
+				kiBonus += pointCount[138] * 10;
 			}
-			if (array[136] > 0)
+			if (pointCount[136] > 0)
 			{
-				kiBonus += array[136] * 10;
+				kiBonus += pointCount[136] * 10;
 			}
-			if (array[133] > 0)
+			if (pointCount[133] > 0)
 			{
-				kiBonus += array[133] * 11;
+				kiBonus += pointCount[133] * 11;
 			}
-			if (array[9] > 0)
+			if (pointCount[9] > 0)
 			{
-				kiBonus += array[9] * 14;
+				kiBonus += pointCount[9] * 14;
 			}
-			if (array[134] > 0)
+			if (pointCount[134] > 0)
 			{
-				kiBonus += array[134] * 18;
+				kiBonus += pointCount[134] * 18;
 			}
-			if (array[83] > 0)
+			if (pointCount[83] > 0)
 			{
-				kiBonus += array[83] * 2;
+				kiBonus += pointCount[83] * 2;
 			}
-			if (array[79] > 0)
+			if (pointCount[79] > 0)
 			{
-				kiBonus += array[79] * 12;
+				kiBonus += pointCount[79] * 12;
 			}
-			if (array[103] > 0)
+			if (pointCount[103] > 0)
 			{
-				kiBonus += array[103] * 50;
+				kiBonus += pointCount[103] * 50;
 			}
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
@@ -847,9 +847,9 @@ namespace form
 			int mizuBonus = 0;
 			if (mode == 2 || mode == 3)
 			{
-				if (array[35] <= 3)
+				if (pointCount[35] <= 3)
 				{
-					aisyoPlus += array[35] * 12;
+					aisyoPlus += pointCount[35] * 12;
 				}
 				else
 				{
@@ -869,193 +869,193 @@ namespace form
 						aisyoPlus += 11;
 					}
 				}
-				if (array[33] > 0)
+				if (pointCount[33] > 0)
 				{
 					aisyoPlus += 10;
 				}
-				if (array[23] > 0)
+				if (pointCount[23] > 0)
 				{
-					if (array[23] <= 2)
+					if (pointCount[23] <= 2)
 					{
-						aisyoPlus += array[23] * 10;
+						aisyoPlus += pointCount[23] * 10;
 					}
 					else
 					{
 						aisyoPlus += 36;
 					}
 				}
-				if (array[34] > 0)
+				if (pointCount[34] > 0)
 				{
-					if (array[34] <= 2)
+					if (pointCount[34] <= 2)
 					{
-						aisyoPlus += array[34] * 8;
+						aisyoPlus += pointCount[34] * 8;
 					}
 					else
 					{
 						aisyoPlus += 26;
 					}
 				}
-				if (array[86] > 0)
+				if (pointCount[86] > 0)
 				{
-					if (array[86] <= 2)
+					if (pointCount[86] <= 2)
 					{
-						aisyoPlus += array[86] * 12;
+						aisyoPlus += pointCount[86] * 12;
 					}
 					else
 					{
 						aisyoPlus += 60;
 					}
 				}
-				if (array[20] > 0)
+				if (pointCount[20] > 0)
 				{
 					aisyoPlus += 12;
 				}
-				if (array[61] > 0)
+				if (pointCount[61] > 0)
 				{
 					aisyoPlus += 20;
 				}
-				if (array[70] > 0)
+				if (pointCount[70] > 0)
 				{
 					aisyoPlus += 6;
 				}
-				if (array[93] > 0)
+				if (pointCount[93] > 0)
 				{
 					aisyoPlus += 8;
 				}
-				if (array[6] > 0)
+				if (pointCount[6] > 0)
 				{
-					aisyoPlus += array[6] * 2;
+					aisyoPlus += pointCount[6] * 2;
 				}
-				if (array[18] > 0)
+				if (pointCount[18] > 0)
 				{
-					aisyoPlus += array[18] * 2;
+					aisyoPlus += pointCount[18] * 2;
 				}
-				if (array[130] > 0)
+				if (pointCount[130] > 0)
 				{
-					aisyoPlus += array[130] * 3;
+					aisyoPlus += pointCount[130] * 3;
 				}
-				if (array[139] > 0)
+				if (pointCount[139] > 0)
 				{
-					aisyoPlus += array[139] * 3;
+					aisyoPlus += pointCount[139] * 3;
 				}
-				if (array[140] > 0)
+				if (pointCount[140] > 0)
 				{
-					aisyoPlus += array[140] * 3;
+					aisyoPlus += pointCount[140] * 3;
 				}
-				if (array[7] > 0)
+				if (pointCount[7] > 0)
 				{
-					aisyoPlus += array[7] * 4;
+					aisyoPlus += pointCount[7] * 4;
 				}
-				if (array[137] > 0)
+				if (pointCount[137] > 0)
 				{
-					aisyoPlus += array[137] * 4;
+					aisyoPlus += pointCount[137] * 4;
 				}
-				if (array[132] > 0)
+				if (pointCount[132] > 0)
 				{
-					aisyoPlus += array[132] * 4;
+					aisyoPlus += pointCount[132] * 4;
 				}
-				if (array[135] > 0)
+				if (pointCount[135] > 0)
 				{
-					aisyoPlus += array[135] * 6;
+					aisyoPlus += pointCount[135] * 6;
 				}
-				if (array[131] > 0)
+				if (pointCount[131] > 0)
 				{
-					aisyoPlus += array[131] * 6;
+					aisyoPlus += pointCount[131] * 6;
 				}
-				if (array[138] > 0)
+				if (pointCount[138] > 0)
 				{
-					aisyoPlus += array[138] * 10;
+					aisyoPlus += pointCount[138] * 10;
 				}
-				if (array[136] > 0)
+				if (pointCount[136] > 0)
 				{
-					aisyoPlus += array[136] * 10;
+					aisyoPlus += pointCount[136] * 10;
 				}
-				if (array[133] > 0)
+				if (pointCount[133] > 0)
 				{
-					aisyoPlus += array[133] * 11;
+					aisyoPlus += pointCount[133] * 11;
 				}
-				if (array[9] > 0)
+				if (pointCount[9] > 0)
 				{
-					aisyoPlus += array[9] * 14;
+					aisyoPlus += pointCount[9] * 14;
 				}
-				if (array[134] > 0)
+				if (pointCount[134] > 0)
 				{
-					aisyoPlus += array[134] * 18;
+					aisyoPlus += pointCount[134] * 18;
 				}
 			}
 			if (point == 49)
 			{
-				if (array[49] > 0)
+				if (pointCount[49] > 0)
 				{
-					if (array[49] <= 2)
+					if (pointCount[49] <= 2)
 					{
-						aisyoPlus += array[49] * 8;
+						aisyoPlus += pointCount[49] * 8;
 					}
 					else
 					{
 						aisyoPlus += 30;
 					}
 				}
-				if (array[33] > 0)
+				if (pointCount[33] > 0)
 				{
-					if (array[33] <= 1)
+					if (pointCount[33] <= 1)
 					{
-						aisyoPlus += array[33] * 8;
+						aisyoPlus += pointCount[33] * 8;
 					}
 					else
 					{
 						aisyoPlus += 18;
 					}
 				}
-				if (array[34] > 0)
+				if (pointCount[34] > 0)
 				{
-					if (array[34] <= 1)
+					if (pointCount[34] <= 1)
 					{
-						aisyoPlus += array[34] * 8;
+						aisyoPlus += pointCount[34] * 8;
 					}
 					else
 					{
 						aisyoPlus += 18;
 					}
 				}
-				if (array[82] > 0)
+				if (pointCount[82] > 0)
 				{
-					if (array[82] <= 1)
+					if (pointCount[82] <= 1)
 					{
-						aisyoPlus += array[82] * 10;
+						aisyoPlus += pointCount[82] * 10;
 					}
 					else
 					{
 						aisyoPlus += 20;
 					}
 				}
-				if (array[56] > 0)
+				if (pointCount[56] > 0)
 				{
-					if (array[137] <= 1)
+					if (pointCount[137] <= 1)
 					{
-						aisyoPlus += array[137] * 15;
+						aisyoPlus += pointCount[137] * 15;
 					}
 					else
 					{
 						aisyoPlus += 25;
 					}
 				}
-				if (array[59] > 0)
+				if (pointCount[59] > 0)
 				{
-					if (array[59] <= 1)
+					if (pointCount[59] <= 1)
 					{
-						aisyoPlus += array[59] * 10;
+						aisyoPlus += pointCount[59] * 10;
 					}
 					else
 					{
 						aisyoPlus += 25;
 					}
 				}
-				if (array[134] > 0)
+				if (pointCount[134] > 0)
 				{
-					if (array[134] <= 2)
+					if (pointCount[134] <= 2)
 					{
-						aisyoPlus += array[134] * 20;
+						aisyoPlus += pointCount[134] * 20;
 					}
 					else
 					{
@@ -1063,15 +1063,15 @@ namespace form
 					}
 				}
 			}
-			if (point == 66 && array[68] > 0)
+			if (point == 66 && pointCount[68] > 0)
 			{
 				aisyoPlus += 5;
 			}
-			if (point == 79 && array[79] > 0)
+			if (point == 79 && pointCount[79] > 0)
 			{
-				if (array[79] <= 2)
+				if (pointCount[79] <= 2)
 				{
-					aisyoPlus += array[79] * 80;
+					aisyoPlus += pointCount[79] * 80;
 				}
 				else
 				{
@@ -1080,15 +1080,15 @@ namespace form
 			}
 			if (point == 68)
 			{
-				if (array[66] > 0)
+				if (pointCount[66] > 0)
 				{
 					aisyoPlus += 5;
 				}
-				if (array[97] > 0)
+				if (pointCount[97] > 0)
 				{
-					if (array[97] <= 2)
+					if (pointCount[97] <= 2)
 					{
-						aisyoPlus += array[97] * 16;
+						aisyoPlus += pointCount[97] * 16;
 					}
 					else
 					{
@@ -1098,22 +1098,22 @@ namespace form
 			}
 			if (point == 97)
 			{
-				if (array[68] > 0)
+				if (pointCount[68] > 0)
 				{
-					if (array[68] <= 2)
+					if (pointCount[68] <= 2)
 					{
-						aisyoPlus += array[68] * 16;
+						aisyoPlus += pointCount[68] * 16;
 					}
 					else
 					{
 						aisyoPlus += 52;
 					}
 				}
-				if (array[66] > 0)
+				if (pointCount[66] > 0)
 				{
-					if (array[66] <= 2)
+					if (pointCount[66] <= 2)
 					{
-						aisyoPlus += array[66] * 10;
+						aisyoPlus += pointCount[66] * 10;
 					}
 					else
 					{
@@ -1123,22 +1123,22 @@ namespace form
 			}
 			if (point == 87)
 			{
-				if (array[102] > 0)
+				if (pointCount[102] > 0)
 				{
-					if (array[102] <= 2)
+					if (pointCount[102] <= 2)
 					{
-						aisyoPlus += array[102] * 20;
+						aisyoPlus += pointCount[102] * 20;
 					}
 					else
 					{
 						aisyoPlus += 80;
 					}
 				}
-				if (array[89] > 0)
+				if (pointCount[89] > 0)
 				{
-					if (array[89] <= 2)
+					if (pointCount[89] <= 2)
 					{
-						aisyoPlus += array[89] * 6;
+						aisyoPlus += pointCount[89] * 6;
 					}
 					else
 					{
@@ -1148,11 +1148,11 @@ namespace form
 			}
 			if (point == 39 || point == 39)
 			{
-				if (array[49] > 0)
+				if (pointCount[49] > 0)
 				{
-					if (array[49] <= 2)
+					if (pointCount[49] <= 2)
 					{
-						aisyoPlus += array[49] * 6;
+						aisyoPlus += pointCount[49] * 6;
 					}
 					else
 					{
@@ -1160,22 +1160,22 @@ namespace form
 					}
 				}
 			}
-			if (point == 51 && array[52] > 0)
+			if (point == 51 && pointCount[52] > 0)
 			{
-				if (array[52] <= 1)
+				if (pointCount[52] <= 1)
 				{
-					aisyoPlus += array[52] * 10;
+					aisyoPlus += pointCount[52] * 10;
 				}
 				else
 				{
 					aisyoPlus += 22;
 				}
 			}
-			if (point == 52 && array[51] > 0)
+			if (point == 52 && pointCount[51] > 0)
 			{
-				if (array[51] <= 1)
+				if (pointCount[51] <= 1)
 				{
-					aisyoPlus += array[51] * 10;
+					aisyoPlus += pointCount[51] * 10;
 				}
 				else
 				{
@@ -1184,49 +1184,49 @@ namespace form
 			}
 			if (point == 56)
 			{
-				if (array[9] > 0)
+				if (pointCount[9] > 0)
 				{
-					if (array[9] <= 2)
+					if (pointCount[9] <= 2)
 					{
-						aisyoPlus += array[9] * 8;
+						aisyoPlus += pointCount[9] * 8;
 					}
 					else
 					{
 						aisyoPlus += 26;
 					}
 				}
-				if (array[137] > 0)
+				if (pointCount[137] > 0)
 				{
-					if (array[137] <= 2)
+					if (pointCount[137] <= 2)
 					{
-						aisyoPlus += array[137] * 6;
+						aisyoPlus += pointCount[137] * 6;
 					}
 					else
 					{
 						aisyoPlus += 22;
 					}
 				}
-				if (array[9] > 0 && array[137] > 0)
+				if (pointCount[9] > 0 && pointCount[137] > 0)
 				{
 					aisyoPlus += 10;
 				}
 			}
-			if (point == 63 && array[9] > 0)
+			if (point == 63 && pointCount[9] > 0)
 			{
-				if (array[9] <= 2)
+				if (pointCount[9] <= 2)
 				{
-					aisyoPlus += array[9] * 12;
+					aisyoPlus += pointCount[9] * 12;
 				}
 				else
 				{
 					aisyoPlus += 44;
 				}
 			}
-			if (point == 34 && array[136] > 0)
+			if (point == 34 && pointCount[136] > 0)
 			{
-				if (array[136] <= 1)
+				if (pointCount[136] <= 1)
 				{
-					aisyoPlus += array[136] * 20;
+					aisyoPlus += pointCount[136] * 20;
 				}
 				else
 				{
@@ -1247,11 +1247,11 @@ namespace form
 			}
 			if (point == 26)
 			{
-				if (array[26] > 0)
+				if (pointCount[26] > 0)
 				{
-					if (array[26] <= 2)
+					if (pointCount[26] <= 2)
 					{
-						aisyoPlus += array[26] * 1000;
+						aisyoPlus += pointCount[26] * 1000;
 					}
 					else
 					{
@@ -1269,81 +1269,81 @@ namespace form
 						gakeBonus += 800;
 					}
 				}
-				if (array[36] > 0)
+				if (pointCount[36] > 0)
 				{
-					if (array[36] <= 2)
+					if (pointCount[36] <= 2)
 					{
-						aisyoPlus += array[36] * 30;
+						aisyoPlus += pointCount[36] * 30;
 					}
 					else
 					{
 						aisyoPlus += 80;
 					}
 				}
-				if (array[42] > 0)
+				if (pointCount[42] > 0)
 				{
-					if (array[42] <= 2)
+					if (pointCount[42] <= 2)
 					{
-						aisyoPlus += array[42] * 15;
+						aisyoPlus += pointCount[42] * 15;
 					}
 					else
 					{
 						aisyoPlus += 60;
 					}
-					if (array[54] > 0)
+					if (pointCount[54] > 0)
 					{
 						aisyoPlus += 25;
 					}
 				}
-				if (array[54] > 0)
+				if (pointCount[54] > 0)
 				{
-					if (array[54] <= 3)
+					if (pointCount[54] <= 3)
 					{
-						aisyoPlus += array[54] * 12;
+						aisyoPlus += pointCount[54] * 12;
 					}
 					else
 					{
 						aisyoPlus += 80;
 					}
 				}
-				if (array[62] > 0)
+				if (pointCount[62] > 0)
 				{
-					if (array[62] <= 2)
+					if (pointCount[62] <= 2)
 					{
-						aisyoPlus += array[62] * 15;
+						aisyoPlus += pointCount[62] * 15;
 					}
 					else
 					{
 						aisyoPlus += 50;
 					}
 				}
-				if (array[91] > 0)
+				if (pointCount[91] > 0)
 				{
-					if (array[91] <= 2)
+					if (pointCount[91] <= 2)
 					{
-						aisyoPlus += array[91] * 40;
+						aisyoPlus += pointCount[91] * 40;
 					}
 					else
 					{
 						aisyoPlus += 120;
 					}
 				}
-				if (array[65] > 0)
+				if (pointCount[65] > 0)
 				{
-					if (array[65] <= 2)
+					if (pointCount[65] <= 2)
 					{
-						aisyoPlus += array[65] * 20;
+						aisyoPlus += pointCount[65] * 20;
 					}
 					else
 					{
 						aisyoPlus += 70;
 					}
 				}
-				if (array[57] > 0)
+				if (pointCount[57] > 0)
 				{
-					if (array[57] <= 2)
+					if (pointCount[57] <= 2)
 					{
-						aisyoPlus += array[57] * 15;
+						aisyoPlus += pointCount[57] * 15;
 					}
 					else
 					{
