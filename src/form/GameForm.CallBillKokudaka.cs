@@ -1384,70 +1384,70 @@ namespace form
 
 		public int TakasaSyuui(int TX, int TY)
 		{
-			int num = 0;
+			int count = 0;
 			if (MapIndex[TX][TY] == 0)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX + 1][TY] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX + 1][TY] / 20)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX + 1][TY + 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX + 1][TY + 1] / 20)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX][TY + 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX][TY + 1] / 20)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX - 1][TY + 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX - 1][TY + 1] / 20)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX - 1][TY] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX - 1][TY] / 20)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX - 1][TY - 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX - 1][TY - 1] / 20)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX][TY - 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX][TY - 1] / 20)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX + 1][TY - 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX + 1][TY - 1] / 20)
 			{
-				num++;
+				count++;
 			}
-			return num;
+			return count;
 		}
 
 		public static int HakaiCost(int TX, int TY)
 		{
-			int num = 0;
+			int cost = 0;
 			if (MapIndex[TX][TY] == 1)
 			{
-				num = 5;
+				cost = 5;
 			}
 			else if (MapIndex[TX][TY] == 2)
 			{
-				num = 400;
+				cost = 400;
 			}
 			else if (MapIndex[TX][TY] == 3)
 			{
-				num = 20;
+				cost = 20;
 				if (KentikuMode[BillKentiku[MapData[TX][TY]]] == 1)
 				{
-					num = CallBillKokudaka(MapData[TX][TY]) * 3;
+					cost = CallBillKokudaka(MapData[TX][TY]) * 3;
 				}
 				else if (KentikuMode[BillKentiku[MapData[TX][TY]]] == 1)
 				{
-					num = 5;
+					cost = 5;
 				}
 			}
-			return num;
+			return cost;
 		}
 	}
 }
