@@ -46,105 +46,105 @@ namespace form
 
 		public static int CallBillKokudaka(int TIndex)
 		{
-			int num = 0;
-			int num2 = 0;
+			int kokudaka = 0;
+			int bonus = 0;
 			int num4;
-			int num5 = 0;
-			int num6 = 0;
-			int[] num7 = new int[SenmonMax];
-			int[] array = new int[KentikuEnabled.Length];
-			int[] array2 = new int[KentikuEnabled.Length];
-			int[] array3 = new int[BillMax];
-			int[] array4 = new int[7];
-			int num8 = 0;
+			int point = 0;
+			int mode = 0;
+			int[] senmonCount = new int[SenmonMax];
+			int[] pointCount = new int[KentikuEnabled.Length];
+			int[] modeCount = new int[KentikuEnabled.Length];
+			int[] counted = new int[BillMax];
+			int[] aisyoCount = new int[7];
+			int aisyo = 0;
 			int num9 = 0;
-			int num10 = 0;
-			int num11 = 0;
-			int num12 = 0;
-			num = KentikuKokudaka[BillKentiku[TIndex]];
-			num += BillUpKokudaka[TIndex];
-			num5 = KentikuPoint[BillKentiku[TIndex]];
-			num6 = KentikuMode[BillKentiku[TIndex]];
-			num8 = KentikuAisyo[BillKentiku[TIndex]];
+			int gakeCount = 0;
+			int mizuCount = 0;
+			int michiCount = 0;
+			kokudaka = KentikuKokudaka[BillKentiku[TIndex]];
+			kokudaka += BillUpKokudaka[TIndex];
+			point = KentikuPoint[BillKentiku[TIndex]];
+			mode = KentikuMode[BillKentiku[TIndex]];
+			aisyo = KentikuAisyo[BillKentiku[TIndex]];
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
 				Print("------------");
-				Print("\u57fa\u790e =" + KentikuKokudaka[BillKentiku[TIndex]] + " P=" + num5 + " M=" + num6);
+				Print("\u57fa\u790e =" + KentikuKokudaka[BillKentiku[TIndex]] + " P=" + point + " M=" + mode);
 				Print("\u5de5\u82b8+=" + BillUpKokudaka[TIndex]);
 			}
-			int num15 = BillPointX[TIndex];
-			int num17 = BillPointY[TIndex];
-			int num19 = 3;
-			int num21 = 3;
+			int areaX = BillPointX[TIndex];
+			int areaY = BillPointY[TIndex];
+			int areaW = 3;
+			int areaH = 3;
 			if (KentikuKatati[BillKentiku[TIndex]] == 0)
 			{
-				num15 -= 2;
-				num17 -= 2;
-				num19 = 5;
-				num21 = 5;
+				areaX -= 2;
+				areaY -= 2;
+				areaW = 5;
+				areaH = 5;
 			}
 			else if (KentikuKatati[BillKentiku[TIndex]] == 1)
 			{
-				num15 -= 3;
-				num17 -= 2;
-				num19 = 6;
-				num21 = 5;
+				areaX -= 3;
+				areaY -= 2;
+				areaW = 6;
+				areaH = 5;
 			}
 			else if (KentikuKatati[BillKentiku[TIndex]] == 2)
 			{
-				num15 -= 3;
-				num17 -= 5;
-				num19 = 5;
-				num21 = 6;
+				areaX -= 3;
+				areaY -= 5;
+				areaW = 5;
+				areaH = 6;
 			}
 			else if (KentikuKatati[BillKentiku[TIndex]] == 3)
 			{
-				num15 -= 3;
-				num17 -= 3;
-				num19 = 6;
-				num21 = 6;
+				areaX -= 3;
+				areaY -= 3;
+				areaW = 6;
+				areaH = 6;
 			}
 			if (KentikuPoint[BillKentiku[TIndex]] == 26)
 			{
-				num15--;
-				num17--;
-				num19 = 8;
-				num21 = 8;
+				areaX--;
+				areaY--;
+				areaW = 8;
+				areaH = 8;
 			}
-			for (int i = num15 + 1; i < num15 + 1 + num19 - 2; i++)
+			for (int i = areaX + 1; i < areaX + 1 + areaW - 2; i++)
 			{
-				for (int j = num17 + 1; j < num17 + 1 + num21 - 2; j++)
+				for (int j = areaY + 1; j < areaY + 1 + areaH - 2; j++)
 				{
 					if (i < 2 || j < 2 || i >= MapMaxX - 2 || j >= MapMaxY - 2 || MapIndex[i][j] != 1)
 					{
 						continue;
 					}
-					num12++;
+					michiCount++;
 					if (MapData[i][j] >= 60 && MapData[i][j] < 80)
 					{
-						array[121]++;
+						pointCount[121]++;
 					}
 					if (MapData[i][j] >= 140 && MapData[i][j] < 160)
 					{
-						array[125]++;
+						pointCount[125]++;
 					}
 					if (MapData[i][j] >= 100 && MapData[i][j] < 120)
 					{
-						array[123]++;
+						pointCount[123]++;
 					}
-					if (MapData[i][j] >= PINCH_SACLE_PADDING && MapData[i][j] < 60)
+					if (MapData[i][j] >= 40 && MapData[i][j] < 60)
 					{
-						array[120]++;
+						pointCount[120]++;
 					}
 					if (MapData[i][j] >= 120 && MapData[i][j] < 140)
 					{
-						array[124]++;
+						pointCount[124]++;
 					}
 				}
 			}
-			for (int k = num15; k < num15 + num19; k++)
+			for (int k = areaX; k < areaX + areaW; k++)
 			{
-				for (int l = num17; l < num17 + num21; l++)
+				for (int l = areaY; l < areaY + areaH; l++)
 				{
 					if (k < 2 || l < 2 || k >= MapMaxX - 2 || l >= MapMaxY - 2)
 					{
@@ -152,387 +152,386 @@ namespace form
 					}
 					if (MapTakasa[k][l] % 20 != 0)
 					{
-						num10++;
+						gakeCount++;
 					}
 					if (MapIndex[k][l] == 2)
 					{
-						num11++;
+						mizuCount++;
 						continue;
 					}
 					if (MapIndex[k][l] != 3)
 					{
 						continue;
 					}
-					int num22 = MapData[k][l];
-					if (num22 != TIndex)
+					int bill = MapData[k][l];
+					if (bill != TIndex)
 					{
-						array4[KentikuAisyo[BillKentiku[num22]]]++;
+						aisyoCount[KentikuAisyo[BillKentiku[bill]]]++;
 					}
-					if (KentikuMode[BillKentiku[num22]] == 5 && num22 != TIndex)
+					if (KentikuMode[BillKentiku[bill]] == 5 && bill != TIndex)
 					{
 						num9++;
 					}
-					if (BillKouzi[num22] == 0)
+					if (BillKouzi[bill] == 0)
 					{
 						for (num4 = 0; num4 < SenmonMax; num4++)
 						{
-							if (BillSenmon[num22][num4] > 0)
+							if (BillSenmon[bill][num4] > 0)
 							{
-								num7[SenmonPoint[num4]]++;
+								senmonCount[SenmonPoint[num4]]++;
 							}
 						}
 					}
-					if (array3[num22] == 0 && num22 != TIndex)
+					if (counted[bill] == 0 && bill != TIndex)
 					{
-						array3[num22] = 1;
-						array[KentikuPoint[BillKentiku[num22]]]++;
-						if (KentikuPoint[BillKentiku[num22]] == 47)
+						counted[bill] = 1;
+						pointCount[KentikuPoint[BillKentiku[bill]]]++;
+						if (KentikuPoint[BillKentiku[bill]] == 47)
 						{
-							array2[1]++;
+							modeCount[1]++;
 						}
 						else
 						{
-							array2[KentikuMode[BillKentiku[num22]]]++;
+							modeCount[KentikuMode[BillKentiku[bill]]]++;
 						}
 					}
 				}
 			}
-			int num23 = 0;
-			int num24 = 0;
-			if (num8 == 0)
+			int aisyoBonus = 0;
+			if (aisyo == 0)
 			{
-				if (array4[0] >= 4)
+				if (aisyoCount[0] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[0] >= 1)
+				else if (aisyoCount[0] >= 1)
 				{
-					num23 += array4[0] * 2;
+					aisyoBonus += aisyoCount[0] * 2;
 				}
-				if (array4[1] >= 4)
+				if (aisyoCount[1] >= 4)
 				{
-					num23 += 6;
+					aisyoBonus += 6;
 				}
-				else if (array4[1] >= 1)
+				else if (aisyoCount[1] >= 1)
 				{
-					num23 += array4[1] * 1;
+					aisyoBonus += aisyoCount[1] * 1;
 				}
-				if (array4[2] >= 4)
+				if (aisyoCount[2] >= 4)
 				{
-					num23 += 16;
+					aisyoBonus += 16;
 				}
-				else if (array4[2] >= 1)
+				else if (aisyoCount[2] >= 1)
 				{
-					num23 += array4[2] * 1;
+					aisyoBonus += aisyoCount[2] * 1;
 				}
-				if (array4[3] >= 4)
+				if (aisyoCount[3] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[3] >= 1)
+				else if (aisyoCount[3] >= 1)
 				{
-					num23 += array4[3] * 0;
+					aisyoBonus += aisyoCount[3] * 0;
 				}
-				if (array4[4] >= 4)
+				if (aisyoCount[4] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[4] >= 1)
+				else if (aisyoCount[4] >= 1)
 				{
-					num23 += array4[4] * 0;
+					aisyoBonus += aisyoCount[4] * 0;
 				}
-				if (array4[5] >= 4)
+				if (aisyoCount[5] >= 4)
 				{
-					num23 += 6;
+					aisyoBonus += 6;
 				}
-				else if (array4[5] >= 1)
+				else if (aisyoCount[5] >= 1)
 				{
-					num23 += array4[5] * 1;
+					aisyoBonus += aisyoCount[5] * 1;
 				}
-				if (array[86] > 0)
+				if (pointCount[86] > 0)
 				{
-					num23 += 4;
+					aisyoBonus += 4;
 				}
 			}
-			if (num8 == 1)
+			if (aisyo == 1)
 			{
-				if (array4[0] >= 4)
+				if (aisyoCount[0] >= 4)
 				{
-					num23 += 6;
+					aisyoBonus += 6;
 				}
-				else if (array4[0] >= 1)
+				else if (aisyoCount[0] >= 1)
 				{
-					num23 += array4[0] * 1;
+					aisyoBonus += aisyoCount[0] * 1;
 				}
-				if (array4[1] >= 4)
+				if (aisyoCount[1] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[1] >= 1)
+				else if (aisyoCount[1] >= 1)
 				{
-					num23 += array4[1] * 2;
+					aisyoBonus += aisyoCount[1] * 2;
 				}
-				if (array4[2] >= 4)
+				if (aisyoCount[2] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[2] >= 1)
+				else if (aisyoCount[2] >= 1)
 				{
-					num23 += array4[2] * 0;
+					aisyoBonus += aisyoCount[2] * 0;
 				}
-				if (array4[3] >= 4)
+				if (aisyoCount[3] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[3] >= 1)
+				else if (aisyoCount[3] >= 1)
 				{
-					num23 += array4[3] * 2;
+					aisyoBonus += aisyoCount[3] * 2;
 				}
-				if (array4[4] >= 4)
+				if (aisyoCount[4] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[4] >= 1)
+				else if (aisyoCount[4] >= 1)
 				{
-					num23 += array4[4] * 0;
+					aisyoBonus += aisyoCount[4] * 0;
 				}
-				if (array4[5] >= 4)
+				if (aisyoCount[5] >= 4)
 				{
-					num23 += 6;
+					aisyoBonus += 6;
 				}
-				else if (array4[5] >= 1)
+				else if (aisyoCount[5] >= 1)
 				{
-					num23 += array4[5] * 1;
+					aisyoBonus += aisyoCount[5] * 1;
 				}
-				if (array[80] > 0)
+				if (pointCount[80] > 0)
 				{
-					num23 += 6;
+					aisyoBonus += 6;
 				}
 			}
-			if (num8 == 2)
+			if (aisyo == 2)
 			{
-				if (array4[0] >= 4)
+				if (aisyoCount[0] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[0] >= 1)
+				else if (aisyoCount[0] >= 1)
 				{
-					num23 += array4[0] * 0;
+					aisyoBonus += aisyoCount[0] * 0;
 				}
-				if (array4[1] >= 4)
+				if (aisyoCount[1] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[1] >= 1)
+				else if (aisyoCount[1] >= 1)
 				{
-					num23 += array4[1] * 0;
+					aisyoBonus += aisyoCount[1] * 0;
 				}
-				if (array4[2] >= 4)
+				if (aisyoCount[2] >= 4)
 				{
-					num23 += 16;
+					aisyoBonus += 16;
 				}
-				else if (array4[2] >= 1)
+				else if (aisyoCount[2] >= 1)
 				{
-					num23 += array4[2] * 3;
+					aisyoBonus += aisyoCount[2] * 3;
 				}
-				if (array4[3] >= 4)
+				if (aisyoCount[3] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[3] >= 1)
+				else if (aisyoCount[3] >= 1)
 				{
-					num23 += array4[3] * 2;
+					aisyoBonus += aisyoCount[3] * 2;
 				}
-				if (array4[4] >= 4)
+				if (aisyoCount[4] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[4] >= 1)
+				else if (aisyoCount[4] >= 1)
 				{
-					num23 += array4[4] * 0;
+					aisyoBonus += aisyoCount[4] * 0;
 				}
-				if (array4[5] >= 4)
+				if (aisyoCount[5] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[5] >= 1)
+				else if (aisyoCount[5] >= 1)
 				{
-					num23 += array4[5] * 0;
+					aisyoBonus += aisyoCount[5] * 0;
 				}
 			}
-			if (num8 == 3)
+			if (aisyo == 3)
 			{
-				if (array4[0] >= 4)
+				if (aisyoCount[0] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[0] >= 1)
+				else if (aisyoCount[0] >= 1)
 				{
-					num23 += array4[0] * 0;
+					aisyoBonus += aisyoCount[0] * 0;
 				}
-				if (array4[1] >= 4)
+				if (aisyoCount[1] >= 4)
 				{
-					num23 += 6;
+					aisyoBonus += 6;
 				}
-				else if (array4[1] >= 1)
+				else if (aisyoCount[1] >= 1)
 				{
-					num23 += array4[1] * 1;
+					aisyoBonus += aisyoCount[1] * 1;
 				}
-				if (array4[2] >= 4)
+				if (aisyoCount[2] >= 4)
 				{
-					num23 += 16;
+					aisyoBonus += 16;
 				}
-				else if (array4[2] >= 1)
+				else if (aisyoCount[2] >= 1)
 				{
-					num23 += array4[2] * 1;
+					aisyoBonus += aisyoCount[2] * 1;
 				}
-				if (array4[3] >= 4)
+				if (aisyoCount[3] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[3] >= 1)
+				else if (aisyoCount[3] >= 1)
 				{
-					num23 += array4[3] * 2;
+					aisyoBonus += aisyoCount[3] * 2;
 				}
-				if (array4[4] >= 4)
+				if (aisyoCount[4] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[4] >= 1)
+				else if (aisyoCount[4] >= 1)
 				{
-					num23 += array4[4] * 0;
+					aisyoBonus += aisyoCount[4] * 0;
 				}
-				if (array4[5] >= 4)
+				if (aisyoCount[5] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[5] >= 1)
+				else if (aisyoCount[5] >= 1)
 				{
-					num23 += array4[5] * 0;
+					aisyoBonus += aisyoCount[5] * 0;
 				}
 			}
-			if (num8 == 4)
+			if (aisyo == 4)
 			{
-				if (array4[0] >= 4)
+				if (aisyoCount[0] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[0] >= 1)
+				else if (aisyoCount[0] >= 1)
 				{
-					num23 += array4[0] * 2;
+					aisyoBonus += aisyoCount[0] * 2;
 				}
-				if (array4[1] >= 4)
+				if (aisyoCount[1] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[1] >= 1)
+				else if (aisyoCount[1] >= 1)
 				{
-					num23 += array4[1] * 0;
+					aisyoBonus += aisyoCount[1] * 0;
 				}
-				if (array4[2] >= 4)
+				if (aisyoCount[2] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[2] >= 1)
+				else if (aisyoCount[2] >= 1)
 				{
-					num23 += array4[2] * 0;
+					aisyoBonus += aisyoCount[2] * 0;
 				}
-				if (array4[3] >= 4)
+				if (aisyoCount[3] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[3] >= 1)
+				else if (aisyoCount[3] >= 1)
 				{
-					num23 += array4[3] * 0;
+					aisyoBonus += aisyoCount[3] * 0;
 				}
-				if (array4[4] >= 4)
+				if (aisyoCount[4] >= 4)
 				{
-					num23 += 16;
+					aisyoBonus += 16;
 				}
-				else if (array4[4] >= 1)
+				else if (aisyoCount[4] >= 1)
 				{
-					num23 += array4[4] * 3;
+					aisyoBonus += aisyoCount[4] * 3;
 				}
-				if (array4[5] >= 4)
+				if (aisyoCount[5] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[5] >= 1)
+				else if (aisyoCount[5] >= 1)
 				{
-					num23 += array4[5] * 0;
+					aisyoBonus += aisyoCount[5] * 0;
 				}
-				if (array[23] > 0)
+				if (pointCount[23] > 0)
 				{
-					num23 += 5;
+					aisyoBonus += 5;
 				}
-				if (array[36] > 0)
+				if (pointCount[36] > 0)
 				{
-					num23 += 5;
+					aisyoBonus += 5;
 				}
 			}
-			if (num8 == 5)
+			if (aisyo == 5)
 			{
-				if (array4[0] >= 4)
+				if (aisyoCount[0] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[0] >= 1)
+				else if (aisyoCount[0] >= 1)
 				{
-					num23 += array4[0] * 0;
+					aisyoBonus += aisyoCount[0] * 0;
 				}
-				if (array4[1] >= 4)
+				if (aisyoCount[1] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[1] >= 1)
+				else if (aisyoCount[1] >= 1)
 				{
-					num23 += array4[1] * 0;
+					aisyoBonus += aisyoCount[1] * 0;
 				}
-				if (array4[2] >= 4)
+				if (aisyoCount[2] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[2] >= 1)
+				else if (aisyoCount[2] >= 1)
 				{
-					num23 += array4[2] * 0;
+					aisyoBonus += aisyoCount[2] * 0;
 				}
-				if (array4[3] >= 4)
+				if (aisyoCount[3] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[3] >= 1)
+				else if (aisyoCount[3] >= 1)
 				{
-					num23 += array4[3] * 0;
+					aisyoBonus += aisyoCount[3] * 0;
 				}
-				if (array4[4] >= 4)
+				if (aisyoCount[4] >= 4)
 				{
-					num23++;
+					aisyoBonus++;
 				}
-				else if (array4[4] >= 1)
+				else if (aisyoCount[4] >= 1)
 				{
-					num23 += array4[4] * 0;
+					aisyoBonus += aisyoCount[4] * 0;
 				}
-				if (array4[5] >= 4)
+				if (aisyoCount[5] >= 4)
 				{
-					num23 += 11;
+					aisyoBonus += 11;
 				}
-				else if (array4[5] >= 1)
+				else if (aisyoCount[5] >= 1)
 				{
-					num23 += array4[5] * 2;
+					aisyoBonus += aisyoCount[5] * 2;
 				}
 			}
-			num23 = num23 * 250 / 100;
-			if (array4[0] >= 2)
+			aisyoBonus = aisyoBonus * 250 / 100;
+			if (aisyoCount[0] >= 2)
 			{
-				num23 += 5;
+				aisyoBonus += 5;
 			}
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
-				Print("\u76f8\u6027 " + num23);
+				Print("\u76f8\u6027 " + aisyoBonus);
 			}
-			num += num23;
-			int num25 = 0;
-			int[][] array5 = new int[117][]
+			kokudaka += aisyoBonus;
+			int souhouBonus = 0;
+			int[][] souhouTable = new int[117][]
 			{
 				new int[3] { 37, 79, 10 },
 				new int[3] { 37, 9, 10 },
@@ -599,18 +598,18 @@ namespace form
 				new int[3] { 27, 71, 10 },
 				new int[3] { 26, 20, 20 },
 				new int[3] { 26, 61, 30 },
-				new int[3] { 26, 66, PINCH_SACLE_PADDING },
+				new int[3] { 26, 66, 40 },
 				new int[3] { 26, 51, 20 },
 				new int[3] { 26, 52, 20 },
 				new int[3] { 26, 53, 30 },
-				new int[3] { 26, 56, PINCH_SACLE_PADDING },
+				new int[3] { 26, 56, 40 },
 				new int[3] { 26, 57, 50 },
 				new int[3] { 26, 39, 20 },
-				new int[3] { 26, PINCH_SACLE_PADDING, 20 },
+				new int[3] { 26, 40, 20 },
 				new int[3] { 26, 59, 30 },
-				new int[3] { 26, 60, PINCH_SACLE_PADDING },
+				new int[3] { 26, 60, 40 },
 				new int[3] { 26, 68, 30 },
-				new int[3] { 26, 69, PINCH_SACLE_PADDING },
+				new int[3] { 26, 69, 40 },
 				new int[3] { 26, 70, 10 },
 				new int[3] { 26, 85, 20 },
 				new int[3] { 26, 89, 50 },
@@ -627,11 +626,11 @@ namespace form
 				new int[3] { 26, 83, 50 },
 				new int[3] { 26, 58, 10 },
 				new int[3] { 26, 63, 30 },
-				new int[3] { 26, 64, PINCH_SACLE_PADDING },
+				new int[3] { 26, 64, 40 },
 				new int[3] { 26, 65, 50 },
-				new int[3] { 26, 86, PINCH_SACLE_PADDING },
+				new int[3] { 26, 86, 40 },
 				new int[3] { 26, 87, 30 },
-				new int[3] { 26, 43, PINCH_SACLE_PADDING },
+				new int[3] { 26, 43, 40 },
 				new int[3] { 26, 95, 30 },
 				new int[3] { 26, 96, 50 },
 				new int[3] { 26, 97, 60 },
@@ -641,7 +640,7 @@ namespace form
 				new int[3] { 26, 71, 50 },
 				new int[3] { 26, 80, 60 },
 				new int[3] { 26, 55, 30 },
-				new int[3] { 26, 79, PINCH_SACLE_PADDING },
+				new int[3] { 26, 79, 40 },
 				new int[3] { 26, 103, 60 },
 				new int[3] { 26, 31, 50 },
 				new int[3] { 26, 27, 50 },
@@ -652,803 +651,803 @@ namespace form
 				new int[3] { 26, 34, 20 },
 				new int[3] { 26, 32, 20 }
 			};
-			for (num4 = 0; num4 < array5.Length; num4++)
+			for (num4 = 0; num4 < souhouTable.Length; num4++)
 			{
-				if ((num5 == array5[num4][0] && array[array5[num4][1]] > 0) || (num5 == array5[num4][1] && array[array5[num4][0]] > 0))
+				if ((point == souhouTable[num4][0] && pointCount[souhouTable[num4][1]] > 0) || (point == souhouTable[num4][1] && pointCount[souhouTable[num4][0]] > 0))
 				{
-					num25 += array5[num4][2];
+					souhouBonus += souhouTable[num4][2];
 				}
 			}
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
-				Print("\u305d\u3046\u307b\u3046 " + num25);
+				Print("\u305d\u3046\u307b\u3046 " + souhouBonus);
 			}
-			num += num25;
-			int num26 = 0;
-			if (num6 == 1 || num5 == 6)
+			kokudaka += souhouBonus;
+			int michiBonus = 0;
+			if (mode == 1 || point == 6)
 			{
-				if (array[121] > 0)
+				if (pointCount[121] > 0)
 				{
-					num26 += array[121] * 3;
+					michiBonus += pointCount[121] * 3;
 				}
-				if (array[125] > 0)
+				if (pointCount[125] > 0)
 				{
-					num26 += array[125] * 3;
+					michiBonus += pointCount[125] * 3;
 				}
-				if (array[123] > 0)
+				if (pointCount[123] > 0)
 				{
-					num26 += array[123] * 3;
+					michiBonus += pointCount[123] * 3;
 				}
-				if (array[120] > 0)
+				if (pointCount[120] > 0)
 				{
-					num26 += array[120] * 7;
+					michiBonus += pointCount[120] * 7;
 				}
-				if (array[124] > 0)
+				if (pointCount[124] > 0)
 				{
-					num26 += array[124] * 6;
-				}
-			}
-			else if (num6 == 4 || num6 == 8)
-			{
-				if (array[121] > 0)
-				{
-					num26 += array[121] * 3;
-				}
-				if (array[125] > 0)
-				{
-					num26 += array[125] * 5;
-				}
-				if (array[123] > 0)
-				{
-					num26 += array[123] * 6;
-				}
-				if (array[120] > 0)
-				{
-					num26 += array[120] * 7;
-				}
-				if (array[124] > 0)
-				{
-					num26 += array[124] * 6;
+					michiBonus += pointCount[124] * 6;
 				}
 			}
-			else if (num6 == 2 || num6 == 7)
+			else if (mode == 4 || mode == 8)
 			{
-				if (array[121] > 0)
+				if (pointCount[121] > 0)
 				{
-					num26 += array[121] * 3;
+					michiBonus += pointCount[121] * 3;
 				}
-				if (array[125] > 0)
+				if (pointCount[125] > 0)
 				{
-					num26 += array[125] * 6;
+					michiBonus += pointCount[125] * 5;
 				}
-				if (array[123] > 0)
+				if (pointCount[123] > 0)
 				{
-					num26 += array[123] * 4;
+					michiBonus += pointCount[123] * 6;
 				}
-				if (array[120] > 0)
+				if (pointCount[120] > 0)
 				{
-					num26 += array[120] * 5;
+					michiBonus += pointCount[120] * 7;
 				}
-				if (array[124] > 0)
+				if (pointCount[124] > 0)
 				{
-					num26 += array[124] * 4;
+					michiBonus += pointCount[124] * 6;
+				}
+			}
+			else if (mode == 2 || mode == 7)
+			{
+				if (pointCount[121] > 0)
+				{
+					michiBonus += pointCount[121] * 3;
+				}
+				if (pointCount[125] > 0)
+				{
+					michiBonus += pointCount[125] * 6;
+				}
+				if (pointCount[123] > 0)
+				{
+					michiBonus += pointCount[123] * 4;
+				}
+				if (pointCount[120] > 0)
+				{
+					michiBonus += pointCount[120] * 5;
+				}
+				if (pointCount[124] > 0)
+				{
+					michiBonus += pointCount[124] * 4;
 				}
 			}
 			else
 			{
-				if (array[121] > 0)
+				if (pointCount[121] > 0)
 				{
-					num26 += array[121] * 3;
+					michiBonus += pointCount[121] * 3;
 				}
-				if (array[125] > 0)
+				if (pointCount[125] > 0)
 				{
-					num26 += array[125] * 3;
+					michiBonus += pointCount[125] * 3;
 				}
-				if (array[123] > 0)
+				if (pointCount[123] > 0)
 				{
-					num26 += array[123] * 5;
+					michiBonus += pointCount[123] * 5;
 				}
-				if (array[120] > 0)
+				if (pointCount[120] > 0)
 				{
-					num26 += array[120] * 3;
+					michiBonus += pointCount[120] * 3;
 				}
-				if (array[124] > 0)
+				if (pointCount[124] > 0)
 				{
-					num26 += array[124] * 3;
+					michiBonus += pointCount[124] * 3;
 				}
 			}
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
-				Print("\u9053 " + num26);
+				Print("\u9053 " + michiBonus);
 			}
-			num += num26;
-			int num27 = 0;
-			if (array[6] > 0)
+			kokudaka += michiBonus;
+			int kiBonus = 0;
+			if (pointCount[6] > 0)
 			{
-				num27 += array[6] * 2;
+				kiBonus += pointCount[6] * 2;
 			}
-			if (array[18] > 0)
+			if (pointCount[18] > 0)
 			{
-				num27 += array[18] * 2;
+				kiBonus += pointCount[18] * 2;
 			}
-			if (array[130] > 0)
+			if (pointCount[130] > 0)
 			{
-				num27 += array[130] * 3;
+				kiBonus += pointCount[130] * 3;
 			}
-			if (array[139] > 0)
+			if (pointCount[139] > 0)
 			{
-				num27 += array[139] * 3;
+				kiBonus += pointCount[139] * 3;
 			}
-			if (array[140] > 0)
+			if (pointCount[140] > 0)
 			{
-				num27 += array[140] * 3;
+				kiBonus += pointCount[140] * 3;
 			}
-			if (array[7] > 0)
+			if (pointCount[7] > 0)
 			{
-				num27 += array[7] * 4;
+				kiBonus += pointCount[7] * 4;
 			}
-			if (array[137] > 0)
+			if (pointCount[137] > 0)
 			{
-				num27 += array[137] * 4;
+				kiBonus += pointCount[137] * 4;
 			}
-			if (array[132] > 0)
+			if (pointCount[132] > 0)
 			{
-				num27 += array[132] * 4;
+				kiBonus += pointCount[132] * 4;
 			}
-			if (array[135] > 0)
+			if (pointCount[135] > 0)
 			{
-				num27 += array[135] * 6;
+				kiBonus += pointCount[135] * 6;
 			}
-			if (array[131] > 0)
+			if (pointCount[131] > 0)
 			{
-				num27 += array[131] * 6;
+				kiBonus += pointCount[131] * 6;
 			}
-			if (array[138] > 0)
+			if (pointCount[138] > 0)
 			{
-				num27 += array[138] * 10;
+				kiBonus += pointCount[138] * 10;
 			}
-			if (array[136] > 0)
+			if (pointCount[136] > 0)
 			{
-				num27 += array[136] * 10;
+				kiBonus += pointCount[136] * 10;
 			}
-			if (array[133] > 0)
+			if (pointCount[133] > 0)
 			{
-				num27 += array[133] * 11;
+				kiBonus += pointCount[133] * 11;
 			}
-			if (array[9] > 0)
+			if (pointCount[9] > 0)
 			{
-				num27 += array[9] * 14;
+				kiBonus += pointCount[9] * 14;
 			}
-			if (array[134] > 0)
+			if (pointCount[134] > 0)
 			{
-				num27 += array[134] * 18;
+				kiBonus += pointCount[134] * 18;
 			}
-			if (array[83] > 0)
+			if (pointCount[83] > 0)
 			{
-				num27 += array[83] * 2;
+				kiBonus += pointCount[83] * 2;
 			}
-			if (array[79] > 0)
+			if (pointCount[79] > 0)
 			{
-				num27 += array[79] * 12;
+				kiBonus += pointCount[79] * 12;
 			}
-			if (array[103] > 0)
+			if (pointCount[103] > 0)
 			{
-				num27 += array[103] * 50;
+				kiBonus += pointCount[103] * 50;
 			}
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
-				Print("\u6728 " + num27);
+				Print("\u6728 " + kiBonus);
 			}
-			if (num6 != 5)
+			if (mode != 5)
 			{
-				num2 += num27;
+				bonus += kiBonus;
 			}
-			int num28 = 0;
-			int num29 = 0;
-			int num30 = 0;
-			if (num6 == 2 || num6 == 3)
+			int aisyoPlus = 0;
+			int gakeBonus = 0;
+			int mizuBonus = 0;
+			if (mode == 2 || mode == 3)
 			{
-				if (array[35] <= 3)
+				if (pointCount[35] <= 3)
 				{
-					num28 += array[35] * 12;
+					aisyoPlus += pointCount[35] * 12;
 				}
 				else
 				{
-					num28 += 66;
+					aisyoPlus += 66;
 				}
 			}
-			if (num6 == 1 || num5 == 47)
+			if (mode == 1 || point == 47)
 			{
-				if (array2[1] > 0)
+				if (modeCount[1] > 0)
 				{
-					if (array2[1] <= 2)
+					if (modeCount[1] <= 2)
 					{
-						num28 += array2[1] * 3;
+						aisyoPlus += modeCount[1] * 3;
 					}
 					else
 					{
-						num28 += 11;
+						aisyoPlus += 11;
 					}
 				}
-				if (array[33] > 0)
+				if (pointCount[33] > 0)
 				{
-					num28 += 10;
+					aisyoPlus += 10;
 				}
-				if (array[23] > 0)
+				if (pointCount[23] > 0)
 				{
-					if (array[23] <= 2)
+					if (pointCount[23] <= 2)
 					{
-						num28 += array[23] * 10;
+						aisyoPlus += pointCount[23] * 10;
 					}
 					else
 					{
-						num28 += 36;
+						aisyoPlus += 36;
 					}
 				}
-				if (array[34] > 0)
+				if (pointCount[34] > 0)
 				{
-					if (array[34] <= 2)
+					if (pointCount[34] <= 2)
 					{
-						num28 += array[34] * 8;
+						aisyoPlus += pointCount[34] * 8;
 					}
 					else
 					{
-						num28 += 26;
+						aisyoPlus += 26;
 					}
 				}
-				if (array[86] > 0)
+				if (pointCount[86] > 0)
 				{
-					if (array[86] <= 2)
+					if (pointCount[86] <= 2)
 					{
-						num28 += array[86] * 12;
+						aisyoPlus += pointCount[86] * 12;
 					}
 					else
 					{
-						num28 += 60;
+						aisyoPlus += 60;
 					}
 				}
-				if (array[20] > 0)
+				if (pointCount[20] > 0)
 				{
-					num28 += 12;
+					aisyoPlus += 12;
 				}
-				if (array[61] > 0)
+				if (pointCount[61] > 0)
 				{
-					num28 += 20;
+					aisyoPlus += 20;
 				}
-				if (array[70] > 0)
+				if (pointCount[70] > 0)
 				{
-					num28 += 6;
+					aisyoPlus += 6;
 				}
-				if (array[93] > 0)
+				if (pointCount[93] > 0)
 				{
-					num28 += 8;
+					aisyoPlus += 8;
 				}
-				if (array[6] > 0)
+				if (pointCount[6] > 0)
 				{
-					num28 += array[6] * 2;
+					aisyoPlus += pointCount[6] * 2;
 				}
-				if (array[18] > 0)
+				if (pointCount[18] > 0)
 				{
-					num28 += array[18] * 2;
+					aisyoPlus += pointCount[18] * 2;
 				}
-				if (array[130] > 0)
+				if (pointCount[130] > 0)
 				{
-					num28 += array[130] * 3;
+					aisyoPlus += pointCount[130] * 3;
 				}
-				if (array[139] > 0)
+				if (pointCount[139] > 0)
 				{
-					num28 += array[139] * 3;
+					aisyoPlus += pointCount[139] * 3;
 				}
-				if (array[140] > 0)
+				if (pointCount[140] > 0)
 				{
-					num28 += array[140] * 3;
+					aisyoPlus += pointCount[140] * 3;
 				}
-				if (array[7] > 0)
+				if (pointCount[7] > 0)
 				{
-					num28 += array[7] * 4;
+					aisyoPlus += pointCount[7] * 4;
 				}
-				if (array[137] > 0)
+				if (pointCount[137] > 0)
 				{
-					num28 += array[137] * 4;
+					aisyoPlus += pointCount[137] * 4;
 				}
-				if (array[132] > 0)
+				if (pointCount[132] > 0)
 				{
-					num28 += array[132] * 4;
+					aisyoPlus += pointCount[132] * 4;
 				}
-				if (array[135] > 0)
+				if (pointCount[135] > 0)
 				{
-					num28 += array[135] * 6;
+					aisyoPlus += pointCount[135] * 6;
 				}
-				if (array[131] > 0)
+				if (pointCount[131] > 0)
 				{
-					num28 += array[131] * 6;
+					aisyoPlus += pointCount[131] * 6;
 				}
-				if (array[138] > 0)
+				if (pointCount[138] > 0)
 				{
-					num28 += array[138] * 10;
+					aisyoPlus += pointCount[138] * 10;
 				}
-				if (array[136] > 0)
+				if (pointCount[136] > 0)
 				{
-					num28 += array[136] * 10;
+					aisyoPlus += pointCount[136] * 10;
 				}
-				if (array[133] > 0)
+				if (pointCount[133] > 0)
 				{
-					num28 += array[133] * 11;
+					aisyoPlus += pointCount[133] * 11;
 				}
-				if (array[9] > 0)
+				if (pointCount[9] > 0)
 				{
-					num28 += array[9] * 14;
+					aisyoPlus += pointCount[9] * 14;
 				}
-				if (array[134] > 0)
+				if (pointCount[134] > 0)
 				{
-					num28 += array[134] * 18;
+					aisyoPlus += pointCount[134] * 18;
 				}
 			}
-			if (num5 == 49)
+			if (point == 49)
 			{
-				if (array[49] > 0)
+				if (pointCount[49] > 0)
 				{
-					if (array[49] <= 2)
+					if (pointCount[49] <= 2)
 					{
-						num28 += array[49] * 8;
+						aisyoPlus += pointCount[49] * 8;
 					}
 					else
 					{
-						num28 += 30;
+						aisyoPlus += 30;
 					}
 				}
-				if (array[33] > 0)
+				if (pointCount[33] > 0)
 				{
-					if (array[33] <= 1)
+					if (pointCount[33] <= 1)
 					{
-						num28 += array[33] * 8;
+						aisyoPlus += pointCount[33] * 8;
 					}
 					else
 					{
-						num28 += 18;
+						aisyoPlus += 18;
 					}
 				}
-				if (array[34] > 0)
+				if (pointCount[34] > 0)
 				{
-					if (array[34] <= 1)
+					if (pointCount[34] <= 1)
 					{
-						num28 += array[34] * 8;
+						aisyoPlus += pointCount[34] * 8;
 					}
 					else
 					{
-						num28 += 18;
+						aisyoPlus += 18;
 					}
 				}
-				if (array[82] > 0)
+				if (pointCount[82] > 0)
 				{
-					if (array[82] <= 1)
+					if (pointCount[82] <= 1)
 					{
-						num28 += array[82] * 10;
+						aisyoPlus += pointCount[82] * 10;
 					}
 					else
 					{
-						num28 += 20;
+						aisyoPlus += 20;
 					}
 				}
-				if (array[56] > 0)
+				if (pointCount[56] > 0)
 				{
-					if (array[137] <= 1)
+					if (pointCount[137] <= 1)
 					{
-						num28 += array[137] * 15;
+						aisyoPlus += pointCount[137] * 15;
 					}
 					else
 					{
-						num28 += 25;
+						aisyoPlus += 25;
 					}
 				}
-				if (array[59] > 0)
+				if (pointCount[59] > 0)
 				{
-					if (array[59] <= 1)
+					if (pointCount[59] <= 1)
 					{
-						num28 += array[59] * 10;
+						aisyoPlus += pointCount[59] * 10;
 					}
 					else
 					{
-						num28 += 25;
+						aisyoPlus += 25;
 					}
 				}
-				if (array[134] > 0)
+				if (pointCount[134] > 0)
 				{
-					if (array[134] <= 2)
+					if (pointCount[134] <= 2)
 					{
-						num28 += array[134] * 20;
+						aisyoPlus += pointCount[134] * 20;
 					}
 					else
 					{
-						num28 += 120;
+						aisyoPlus += 120;
 					}
 				}
 			}
-			if (num5 == 66 && array[68] > 0)
+			if (point == 66 && pointCount[68] > 0)
 			{
-				num28 += 5;
+				aisyoPlus += 5;
 			}
-			if (num5 == 79 && array[79] > 0)
+			if (point == 79 && pointCount[79] > 0)
 			{
-				if (array[79] <= 2)
+				if (pointCount[79] <= 2)
 				{
-					num28 += array[79] * 80;
+					aisyoPlus += pointCount[79] * 80;
 				}
 				else
 				{
-					num28 += 260;
+					aisyoPlus += 260;
 				}
 			}
-			if (num5 == 68)
+			if (point == 68)
 			{
-				if (array[66] > 0)
+				if (pointCount[66] > 0)
 				{
-					num28 += 5;
+					aisyoPlus += 5;
 				}
-				if (array[97] > 0)
+				if (pointCount[97] > 0)
 				{
-					if (array[97] <= 2)
+					if (pointCount[97] <= 2)
 					{
-						num28 += array[97] * 16;
+						aisyoPlus += pointCount[97] * 16;
 					}
 					else
 					{
-						num28 += 52;
-					}
-				}
-			}
-			if (num5 == 97)
-			{
-				if (array[68] > 0)
-				{
-					if (array[68] <= 2)
-					{
-						num28 += array[68] * 16;
-					}
-					else
-					{
-						num28 += 52;
-					}
-				}
-				if (array[66] > 0)
-				{
-					if (array[66] <= 2)
-					{
-						num28 += array[66] * 10;
-					}
-					else
-					{
-						num28 += 35;
+						aisyoPlus += 52;
 					}
 				}
 			}
-			if (num5 == 87)
+			if (point == 97)
 			{
-				if (array[102] > 0)
+				if (pointCount[68] > 0)
 				{
-					if (array[102] <= 2)
+					if (pointCount[68] <= 2)
 					{
-						num28 += array[102] * 20;
+						aisyoPlus += pointCount[68] * 16;
 					}
 					else
 					{
-						num28 += 80;
+						aisyoPlus += 52;
 					}
 				}
-				if (array[89] > 0)
+				if (pointCount[66] > 0)
 				{
-					if (array[89] <= 2)
+					if (pointCount[66] <= 2)
 					{
-						num28 += array[89] * 6;
+						aisyoPlus += pointCount[66] * 10;
 					}
 					else
 					{
-						num28 += 28;
-					}
-				}
-			}
-			if (num5 == 39 || num5 == 39)
-			{
-				if (array[49] > 0)
-				{
-					if (array[49] <= 2)
-					{
-						num28 += array[49] * 6;
-					}
-					else
-					{
-						num28 += 20;
+						aisyoPlus += 35;
 					}
 				}
 			}
-			if (num5 == 51 && array[52] > 0)
+			if (point == 87)
 			{
-				if (array[52] <= 1)
+				if (pointCount[102] > 0)
 				{
-					num28 += array[52] * 10;
+					if (pointCount[102] <= 2)
+					{
+						aisyoPlus += pointCount[102] * 20;
+					}
+					else
+					{
+						aisyoPlus += 80;
+					}
+				}
+				if (pointCount[89] > 0)
+				{
+					if (pointCount[89] <= 2)
+					{
+						aisyoPlus += pointCount[89] * 6;
+					}
+					else
+					{
+						aisyoPlus += 28;
+					}
+				}
+			}
+			if (point == 39 || point == 39)
+			{
+				if (pointCount[49] > 0)
+				{
+					if (pointCount[49] <= 2)
+					{
+						aisyoPlus += pointCount[49] * 6;
+					}
+					else
+					{
+						aisyoPlus += 20;
+					}
+				}
+			}
+			if (point == 51 && pointCount[52] > 0)
+			{
+				if (pointCount[52] <= 1)
+				{
+					aisyoPlus += pointCount[52] * 10;
 				}
 				else
 				{
-					num28 += 22;
+					aisyoPlus += 22;
 				}
 			}
-			if (num5 == 52 && array[51] > 0)
+			if (point == 52 && pointCount[51] > 0)
 			{
-				if (array[51] <= 1)
+				if (pointCount[51] <= 1)
 				{
-					num28 += array[51] * 10;
+					aisyoPlus += pointCount[51] * 10;
 				}
 				else
 				{
-					num28 += 22;
+					aisyoPlus += 22;
 				}
 			}
-			if (num5 == 56)
+			if (point == 56)
 			{
-				if (array[9] > 0)
+				if (pointCount[9] > 0)
 				{
-					if (array[9] <= 2)
+					if (pointCount[9] <= 2)
 					{
-						num28 += array[9] * 8;
+						aisyoPlus += pointCount[9] * 8;
 					}
 					else
 					{
-						num28 += 26;
+						aisyoPlus += 26;
 					}
 				}
-				if (array[137] > 0)
+				if (pointCount[137] > 0)
 				{
-					if (array[137] <= 2)
+					if (pointCount[137] <= 2)
 					{
-						num28 += array[137] * 6;
+						aisyoPlus += pointCount[137] * 6;
 					}
 					else
 					{
-						num28 += 22;
+						aisyoPlus += 22;
 					}
 				}
-				if (array[9] > 0 && array[137] > 0)
+				if (pointCount[9] > 0 && pointCount[137] > 0)
 				{
-					num28 += 10;
+					aisyoPlus += 10;
 				}
 			}
-			if (num5 == 63 && array[9] > 0)
+			if (point == 63 && pointCount[9] > 0)
 			{
-				if (array[9] <= 2)
+				if (pointCount[9] <= 2)
 				{
-					num28 += array[9] * 12;
+					aisyoPlus += pointCount[9] * 12;
 				}
 				else
 				{
-					num28 += 44;
+					aisyoPlus += 44;
 				}
 			}
-			if (num5 == 34 && array[136] > 0)
+			if (point == 34 && pointCount[136] > 0)
 			{
-				if (array[136] <= 1)
+				if (pointCount[136] <= 1)
 				{
-					num28 += array[136] * 20;
+					aisyoPlus += pointCount[136] * 20;
 				}
 				else
 				{
-					num28 += 30;
+					aisyoPlus += 30;
 				}
 			}
-			if (num6 == 5)
+			if (mode == 5)
 			{
-				num30 += num11 * 1;
+				mizuBonus += mizuCount * 1;
 			}
 			else
 			{
-				num30 += num11 * 3;
+				mizuBonus += mizuCount * 3;
 			}
-			if (num30 >= 80)
+			if (mizuBonus >= 80)
 			{
-				num30 = 80;
+				mizuBonus = 80;
 			}
-			if (num5 == 26)
+			if (point == 26)
 			{
-				if (array[26] > 0)
+				if (pointCount[26] > 0)
 				{
-					if (array[26] <= 2)
+					if (pointCount[26] <= 2)
 					{
-						num28 += array[26] * 1000;
+						aisyoPlus += pointCount[26] * 1000;
 					}
 					else
 					{
-						num28 += 1000;
+						aisyoPlus += 1000;
 					}
 				}
-				if (num10 > 0)
+				if (gakeCount > 0)
 				{
-					if (num10 <= 10)
+					if (gakeCount <= 10)
 					{
-						num29 += num10 * 80;
+						gakeBonus += gakeCount * 80;
 					}
 					else
 					{
-						num29 += 800;
+						gakeBonus += 800;
 					}
 				}
-				if (array[36] > 0)
+				if (pointCount[36] > 0)
 				{
-					if (array[36] <= 2)
+					if (pointCount[36] <= 2)
 					{
-						num28 += array[36] * 30;
+						aisyoPlus += pointCount[36] * 30;
 					}
 					else
 					{
-						num28 += 80;
+						aisyoPlus += 80;
 					}
 				}
-				if (array[42] > 0)
+				if (pointCount[42] > 0)
 				{
-					if (array[42] <= 2)
+					if (pointCount[42] <= 2)
 					{
-						num28 += array[42] * 15;
+						aisyoPlus += pointCount[42] * 15;
 					}
 					else
 					{
-						num28 += 60;
+						aisyoPlus += 60;
 					}
-					if (array[54] > 0)
+					if (pointCount[54] > 0)
 					{
-						num28 += 25;
+						aisyoPlus += 25;
 					}
 				}
-				if (array[54] > 0)
+				if (pointCount[54] > 0)
 				{
-					if (array[54] <= 3)
+					if (pointCount[54] <= 3)
 					{
-						num28 += array[54] * 12;
+						aisyoPlus += pointCount[54] * 12;
 					}
 					else
 					{
-						num28 += 80;
+						aisyoPlus += 80;
 					}
 				}
-				if (array[62] > 0)
+				if (pointCount[62] > 0)
 				{
-					if (array[62] <= 2)
+					if (pointCount[62] <= 2)
 					{
-						num28 += array[62] * 15;
+						aisyoPlus += pointCount[62] * 15;
 					}
 					else
 					{
-						num28 += 50;
+						aisyoPlus += 50;
 					}
 				}
-				if (array[91] > 0)
+				if (pointCount[91] > 0)
 				{
-					if (array[91] <= 2)
+					if (pointCount[91] <= 2)
 					{
-						num28 += array[91] * PINCH_SACLE_PADDING;
+						aisyoPlus += pointCount[91] * 40;
 					}
 					else
 					{
-						num28 += 120;
+						aisyoPlus += 120;
 					}
 				}
-				if (array[65] > 0)
+				if (pointCount[65] > 0)
 				{
-					if (array[65] <= 2)
+					if (pointCount[65] <= 2)
 					{
-						num28 += array[65] * 20;
+						aisyoPlus += pointCount[65] * 20;
 					}
 					else
 					{
-						num28 += 70;
+						aisyoPlus += 70;
 					}
 				}
-				if (array[57] > 0)
+				if (pointCount[57] > 0)
 				{
-					if (array[57] <= 2)
+					if (pointCount[57] <= 2)
 					{
-						num28 += array[57] * 15;
+						aisyoPlus += pointCount[57] * 15;
 					}
 					else
 					{
-						num28 += 60;
+						aisyoPlus += 60;
 					}
 				}
-				num28 += num27;
+				aisyoPlus += kiBonus;
 			}
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
-				Print("\u30ac\u30b1+=" + num29);
-				Print("\u30df\u30ba+=" + num30);
-				Print("\u76f8\u6027+=" + num28);
+				Print("\u30ac\u30b1+=" + gakeBonus);
+				Print("\u30df\u30ba+=" + mizuBonus);
+				Print("\u76f8\u6027+=" + aisyoPlus);
 			}
-			num2 += num29;
-			num2 += num30;
-			num2 += num28;
-			num += num2;
-			int num32 = 0;
+			bonus += gakeBonus;
+			bonus += mizuBonus;
+			bonus += aisyoPlus;
+			kokudaka += bonus;
+			int senmonUp = 0;
 			for (num4 = 0; num4 < SenmonMax; num4++)
 			{
 				if (BillSenmon[TIndex][num4] > 0)
 				{
-					num32 += SenmonUpPara[num4][0];
+					senmonUp += SenmonUpPara[num4][0];
 				}
 			}
-			num = num * (100 + num32) / 100;
+			kokudaka = kokudaka * (100 + senmonUp) / 100;
 			if ((ModeForm == 10 || ModeForm == 11) && DebugMode[2] == 1)
 			{
-				Print("合計" + num + "から 横丁" + num32 + "%ｱｯﾌﾟで=" + num);
+				Print("合計" + kokudaka + "から 横丁" + senmonUp + "%ｱｯﾌﾟで=" + kokudaka);
 			}
-			if (num < 1)
+			if (kokudaka < 1)
 			{
-				num = 1;
+				kokudaka = 1;
 			}
-			return num;
+			return kokudaka;
 		}
 
 		public int TakasaSyuui(int TX, int TY)
 		{
-			int num = 0;
+			int count = 0;
 			if (MapIndex[TX][TY] == 0)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX + 1][TY] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX + 1][TY] / 20)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX + 1][TY + 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX + 1][TY + 1] / 20)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX][TY + 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX][TY + 1] / 20)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX - 1][TY + 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX - 1][TY + 1] / 20)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX - 1][TY] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX - 1][TY] / 20)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX - 1][TY - 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX - 1][TY - 1] / 20)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX][TY - 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX][TY - 1] / 20)
 			{
-				num++;
+				count++;
 			}
 			if (MapIndex[TX + 1][TY - 1] == 0 && TTakasa[TX][TY] / 20 <= TTakasa[TX + 1][TY - 1] / 20)
 			{
-				num++;
+				count++;
 			}
-			return num;
+			return count;
 		}
 
 		public static int HakaiCost(int TX, int TY)
 		{
-			int num = 0;
+			int cost = 0;
 			if (MapIndex[TX][TY] == 1)
 			{
-				num = 5;
+				cost = 5;
 			}
 			else if (MapIndex[TX][TY] == 2)
 			{
-				num = 400;
+				cost = 400;
 			}
 			else if (MapIndex[TX][TY] == 3)
 			{
-				num = 20;
+				cost = 20;
 				if (KentikuMode[BillKentiku[MapData[TX][TY]]] == 1)
 				{
-					num = CallBillKokudaka(MapData[TX][TY]) * 3;
+					cost = CallBillKokudaka(MapData[TX][TY]) * 3;
 				}
 				else if (KentikuMode[BillKentiku[MapData[TX][TY]]] == 1)
 				{
-					num = 5;
+					cost = 5;
 				}
 			}
-			return num;
+			return cost;
 		}
 	}
 }
