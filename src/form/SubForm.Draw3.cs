@@ -24,11 +24,11 @@ public partial class SubForm : MyFormBase {
 
 // 遊び方
 if ( GameForm.ModeForm==7 ){
-	GameForm.DrawWindow( g, 180,180,TYPE_TEST2,
+	GameForm.DrawWindow( g, 180,180,11,
 	LT("遊び方")+" "+(GameForm.HelpX+1)+"/25"
 	);
 	GameForm.DrawBox( g, 37 , 66 , 203 , 213  );
-	surface.GameView.AddTouch( g, 1, 40-GameForm.KeyAnimeT/4%3, 48, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT ); 
+	surface.GameView.AddTouch( g, 1, 40-GameForm.KeyAnimeT/4%3, 48, apdat_.resCom_.seb[0], 3, 16 ); 
 	surface.GameView.AddTouch( g, 1, 200+GameForm.KeyAnimeT/4%3, 48, apdat_.resCom_.seb[0], 1, 18 ); 
 	g.SetColor(  0,  0, 60 );
 	work = 0;
@@ -294,10 +294,10 @@ if ( GameForm.ModeForm==7 ){
 		i = 0;
 		while ( i<7 ){
 			if ( lines.Length>GameForm.HelpX*7+i ){
-				g.DrawString( lines[GameForm.HelpX*7+i],48,79+18*i+TYPE_TEST2-TYPE_SAVE_MENU
+				g.DrawString( lines[GameForm.HelpX*7+i],48,79+18*i+11-12
 				);
 			} else if ( i==0 ){
-				g.DrawString( "遊び方は工事中です",48,79+18*i+TYPE_TEST2-TYPE_SAVE_MENU
+				g.DrawString( "遊び方は工事中です",48,79+18*i+11-12
 				);
 			}
 			i++;
@@ -364,7 +364,7 @@ if ( GameForm.ModeForm==9 ){
 		if ( row==CONFIG_BGM || row==CONFIG_SE ){
 			g.SetColor( Graphics.GetColorOfRGB(30, 30, 30) );
 			g.DrawString( current,
-			valueX-TYPE_SAVE_MENU,
+			valueX-12,
 			rowY,
 			4
 			);
@@ -404,7 +404,7 @@ if ( GameForm.ModeForm==9 ){
 					);
 				}
 				g.SetColor(  30, 30, 30 );
-				if ( row==CONFIG_SPEED && col==0 && apdat_.sysSave_.ints[TYPE_TEST2]==0 ){
+				if ( row==CONFIG_SPEED && col==0 && apdat_.sysSave_.ints[11]==0 ){
 					g.SetColor(  128, 128, 128 );
 				}
 				if ( row==CONFIG_ORIENTATION && Config.TRIAL_VERSION && col==0 ){
@@ -429,7 +429,7 @@ if ( GameForm.ModeForm==9 ){
 				} else {
 					value = col;
 					if ( CONFIG_VALUE_REVERSE[row] ){ value = (value+1)%2; }
-					if ( row==CONFIG_SPEED && col==0 && apdat_.sysSave_.ints[TYPE_TEST2]==0 ){
+					if ( row==CONFIG_SPEED && col==0 && apdat_.sysSave_.ints[11]==0 ){
 						value = 0;
 					}
 				}
@@ -542,17 +542,17 @@ if ( GameForm.ModeForm==9 ){
 if ( GameForm.ModeForm==10 ){
 	if ( GameForm.FormPageNow==0 ){
 		GameForm.DrawWindow( g, 220,170,
-		TYPE_TEST2,
+		11,
 		LT("住民情報")+"  "+GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]
 		);
 	}else{
 		GameForm.HumanIndex = GameForm.List[GameForm.StatusX];
 		GameForm.DrawWindow( g, 220,170,
-		TYPE_TEST2,
+		11,
 		LT("職人が制作に挑戦")+" "+(GameForm.StatusX+1)+"/"+GameForm.ListMax
 		);
 		if ( GameForm.ListMax>1 ){
-			surface.GameView.AddTouch( g, 1, 24-GameForm.KeyAnimeT/4%3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT ); 
+			surface.GameView.AddTouch( g, 1, 24-GameForm.KeyAnimeT/4%3, 53, apdat_.resCom_.seb[0], 3, 16 ); 
 			surface.GameView.AddTouch( g, 1, 214+GameForm.KeyAnimeT/4%3, 53, apdat_.resCom_.seb[0], 1, 18 ); 
 		}
 
@@ -564,7 +564,7 @@ if ( GameForm.ModeForm==10 ){
 		scrollValue_ = GameForm.FormY;
 		select_ = GameForm.StatusY+scrollValue_;
 	}
-	surface.GameView.AddTouch( g, TYPE_SAVE_MENU,
+	surface.GameView.AddTouch( g, 12,
 	220,86,
 	3,107, 262144,	TouchOption.Create(new int[] {
 	2,1,131072
@@ -623,7 +623,7 @@ if ( GameForm.ModeForm==10 ){
 			g.FillRect( 33+ 96*GameForm.StatusX,171,78,14);
 			g.DrawImage( GameForm.imgMain,
 			33+ 96*GameForm.StatusX+72+6-GameForm.KeyAnimeT/5%3,173,
-			66,0, TITLE_HEIGHT,10 );
+			66,0, 16,10 );
 			surface.GameView.AddTouch( g, 3,
 				33,171,
 				78,14,
@@ -664,7 +664,7 @@ if ( GameForm.ModeForm==10 ){
 			g.FillRect( 52,     197,	136,14);
 			g.DrawImage( GameForm.imgMain,
 				185+GameForm.KeyAnimeT/6%2+0,200,
-				66,0, TITLE_HEIGHT,10 );
+				66,0, 16,10 );
 			g.SetColor(  30, 30, 30 );
 			if ( GameForm.KougeiLevel[GameForm.KougeiIndex]==0 ){
 				g.DrawString(
@@ -696,15 +696,15 @@ if ( GameForm.ModeForm==10 ){
 			g.SetColor(  60, 100, 200 );
 			g.DrawString(
 				GameForm.ParaName[i],
-				148,107+18*i-TYPE_SAVE_MENU
+				148,107+18*i-12
 			);
 			g.DrawImage( GameForm.imgDataIcon,
 				128, 108+i*18-10-4,
-				TITLE_HEIGHT*i,0, TITLE_HEIGHT,TITLE_HEIGHT
+				16*i,0, 16,16
 			);
 			g.SetColor(  30, 30, 30 );
 			GameForm.DrawYen(g,
-			202,108+18*i-TYPE_TEST2,
+			202,108+18*i-11,
 			GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],i),
 			0,1
 			);
@@ -732,15 +732,15 @@ if ( GameForm.ModeForm==10 ){
 
 		g.DrawImage( GameForm.imgMain,
 			79, 72,
-			77,10, TITLE_HEIGHT,10
+			77,10, 16,10
 		);
 		g.DrawImage( GameForm.imgMain,
 			96, 71,
 			131+10*GameForm.ZyuminJobLevel[
 				GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.HumanJobIndex[GameForm.HumanIndex]],
 			20+GameForm.ZyuminJobLevel[
-				GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.HumanJobIndex[GameForm.HumanIndex]]/5*TYPE_SAVE_MENU,
-			10,TYPE_SAVE_MENU
+				GameForm.HumanZyumin[GameForm.HumanIndex]][GameForm.HumanJobIndex[GameForm.HumanIndex]]/5*12,
+			10,12
 		);
 
 		g.SetColor(  60, 100, 200 );
@@ -767,7 +767,7 @@ if ( GameForm.ModeForm==10 ){
 			if ( GameForm.HumanJobIndex[GameForm.HumanIndex]==i ){
 				g.SetColor(  168, 255, 168 );
 				g.FillRect(
-					23,90+19*(1+i)-TYPE_SAVE_MENU-2-1,
+					23,90+19*(1+i)-12-2-1,
 					76,18
 				);
 			}
@@ -775,40 +775,40 @@ if ( GameForm.ModeForm==10 ){
 				if ( i<=3 ){
 					g.SetColor(  255, 245, 255 );
 					g.FillRect(
-						24,90+19*(1+i)-TYPE_SAVE_MENU-2,
+						24,90+19*(1+i)-12-2,
 						74,16
 					);
 					g.SetColor(  200, 200, 200 );
 					g.DrawString(
 						GameForm.JobName[i],
-						26,90+19*(1+i)-TYPE_SAVE_MENU
+						26,90+19*(1+i)-12
 					);
 
 				}
 			}else{
 				g.SetColor(  255, 245, 255 );
 				g.FillRect(
-					24,90+19*(1+i)-TYPE_SAVE_MENU-2,
+					24,90+19*(1+i)-12-2,
 					74,16
 				);
 				g.SetColor(  60, 100, 200 );
 				g.DrawString(
 					GameForm.JobName[i],
-					26,90+19*(1+i)-TYPE_SAVE_MENU
+					26,90+19*(1+i)-12
 				);
 			}
 			if ( GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][i]>0 ){
 				g.SetColor(  30, 30, 30 );
 				g.DrawImage( GameForm.imgMain,
-					72, 90+19*(1+i)-TYPE_SAVE_MENU+2,
+					72, 90+19*(1+i)-12+2,
 					77, 10,13,10
 				);
 				g.DrawImage( GameForm.imgMain,
-					86, 90+19*(1+i)-TYPE_SAVE_MENU+1,
+					86, 90+19*(1+i)-12+1,
 					131+10*GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][i],
 					20+GameForm.ZyuminJobLevel[
-						GameForm.HumanZyumin[GameForm.HumanIndex]][i]/5*TYPE_SAVE_MENU,
-					10,TYPE_SAVE_MENU
+						GameForm.HumanZyumin[GameForm.HumanIndex]][i]/5*12,
+					10,12
 				);
 			}
 			i++;
@@ -915,11 +915,11 @@ if ( GameForm.ModeForm==10 ){
 
 		if ( Jp() ){
 			g.DrawImage( GameForm.imgMain,
-				128,201,	94,10,	TITLE_HEIGHT,9
+				128,201,	94,10,	16,9
 			);
 		} else {
 			g.DrawImage( GameForm.imgMain,
-				128,201,	44,72,	TITLE_HEIGHT,9
+				128,201,	44,72,	16,9
 			);
 		}
 
@@ -940,11 +940,11 @@ if ( GameForm.ModeForm==10 ){
 
 			if ( Jp() ){
 				g.DrawImage( GameForm.imgMain,
-					196,201,	94,10,	TITLE_HEIGHT,9
+					196,201,	94,10,	16,9
 				);
 			} else {
 				g.DrawImage( GameForm.imgMain,
-					196,201,	44,72,	TITLE_HEIGHT,9
+					196,201,	44,72,	16,9
 				);
 			}
 		}
@@ -952,7 +952,7 @@ if ( GameForm.ModeForm==10 ){
 }
 
 // 建物情報ウィンドウ
-if ( GameForm.ModeForm==TYPE_TEST2 ){
+if ( GameForm.ModeForm==11 ){
 	GameForm.SenmonListMax = 0;
 	i = 0;
 	while ( i<GameForm.SenmonMax ){
@@ -963,14 +963,14 @@ if ( GameForm.ModeForm==TYPE_TEST2 ){
 	}
 	if ( GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]]==2 ){
 		GameForm.DrawWindow( g, 220,170,
-		TYPE_TEST2,
+		11,
 		LT("建物情報")+" "+LT(
 		GameForm.KentikuName[GameForm.BillKentiku[GameForm.BillIndex]])+" "+LT("Lv.<0>"
 		,GameForm.KentikuLevel[GameForm.BillKentiku[GameForm.BillIndex]])
 		);
 	} else {
 		GameForm.DrawWindow( g, 220,170,
-		TYPE_TEST2,
+		11,
 		LT("建物情報")+" "+LT(
 		GameForm.KentikuName[GameForm.BillKentiku[GameForm.BillIndex]])
 		);
@@ -1001,7 +1001,7 @@ if ( GameForm.ModeForm==TYPE_TEST2 ){
 		scrollValue_ = GameForm.FormY;
 		select_ = GameForm.StatusY+scrollValue_;
 	}
-	surface.GameView.AddTouch( g, TYPE_SAVE_MENU,
+	surface.GameView.AddTouch( g, 12,
 	220,86,
 	3,107, 262144,	TouchOption.Create(new int[] {
 		GameForm.FormScrollMax,1,131072
@@ -1045,7 +1045,7 @@ if ( GameForm.ModeForm==TYPE_TEST2 ){
 				g.FillRect( 63,     197,	114,14);
 				g.DrawImage( GameForm.imgMain,
 					177-GameForm.KeyAnimeT/5%3,199,
-					66,0, TITLE_HEIGHT,10 );
+					66,0, 16,10 );
 				surface.GameView.AddTouch( g, 3,
 					63,197,
 					114,14,
@@ -1296,11 +1296,11 @@ if ( GameForm.ModeForm==TYPE_TEST2 ){
 				g.SetColor(  60, 100, 200 );
 				g.DrawString(
 					GameForm.ParaName[i],
-					148,107+18*i-TYPE_SAVE_MENU
+					148,107+18*i-12
 				);
 				g.DrawImage( GameForm.imgDataIcon,
 					128, 108+i*18-10-4,
-					TITLE_HEIGHT*i,0, TITLE_HEIGHT,TITLE_HEIGHT
+					16*i,0, 16,16
 				);
 				int power = GameForm.CallSeikakuPower( GameForm.SubKentikuPara(0,GameForm.BillIndex,i) );
 				if ( power>=0 ){
@@ -1314,7 +1314,7 @@ if ( GameForm.ModeForm==TYPE_TEST2 ){
 						} else {
 							g.DrawImage( GameForm.imgNum,
 								175+10*work,107+i*18-9,
-							92,TYPE_TEST2	,8,9
+							92,11	,8,9
 							);
 						}
 						work++;
@@ -1434,7 +1434,7 @@ if ( GameForm.ModeForm==TYPE_TEST2 ){
 		);
 		work = GameForm.CallBillKokudaka(GameForm.BillIndex);
 		GameForm.DrawYen(g,
-		sampleX-TYPE_SAVE_MENU+78,152,
+		sampleX-12+78,152,
 		work, 0, 1, 3);
 	} else if ( GameForm.FormY==1 && GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]]!=4 ){
 		if ( GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]]==2 ){
@@ -1520,8 +1520,8 @@ if ( GameForm.ModeForm==TYPE_TEST2 ){
 				work = 0;
 				while ( work<kenkyu ){
 					g.DrawImage( GameForm.imgDataIcon,
-						128+TITLE_HEIGHT*work, 108+(1+i)*18-10-4,
-						TITLE_HEIGHT*i,17, TITLE_HEIGHT,15
+						128+16*work, 108+(1+i)*18-10-4,
+						16*i,17, 16,15
 					);
 					work++;
 				}
@@ -1559,7 +1559,7 @@ if ( GameForm.ModeForm==TYPE_TEST2 ){
 				g.DrawString(
 				LF("11,,+1"),
 				GameForm.SenmonName[senmon]+"",
-				28,106+TITLE_HEIGHT*i-TYPE_SAVE_MENU
+				28,106+16*i-12
 				);
 				if ( GameForm.SenmonUpPara[senmon][0]>0 ){
 					g.DrawString(
@@ -1567,7 +1567,7 @@ if ( GameForm.ModeForm==TYPE_TEST2 ){
 						LT(
 						"<0>%ｱｯﾌﾟ"
 						,GameForm.SenmonUpPara[senmon][0])
-					,156,106+TITLE_HEIGHT*i-TYPE_SAVE_MENU,
+					,156,106+16*i-12,
 					4);
 				}
 				if ( GameForm.SenmonUpPara[senmon][1]>0 ){
@@ -1576,7 +1576,7 @@ if ( GameForm.ModeForm==TYPE_TEST2 ){
 						LT(
 						"<0>%ｱｯﾌﾟ"
 						,GameForm.SenmonUpPara[senmon][1])
-					,210,106+TITLE_HEIGHT*i-TYPE_SAVE_MENU,
+					,210,106+16*i-12,
 					4
 					);
 				}
