@@ -23,39 +23,39 @@ namespace form
 			f1 = g.GetFont(null);
 
 			//一覧
-			if (GameForm.ModeForm == TYPE_SAVE_MENU)
+			if (GameForm.ModeForm == 12)
 			{
 				val1 = 0;
 				val2 = 0;
 				if (GameForm.FormPageNow == 0)
 				{
 					val1 = 1;
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("住民一覧") + " " + (GameForm.FormX + 1) + "/2");
+					GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("住民一覧") + " " + (GameForm.FormX + 1) + "/2");
 				}
 				else
 				{
 					if (GameForm.FormPageNow == 1)
 					{
 						val1 = 1;
-						GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("建物の種類") + " " + (GameForm.FormX + 1) + "/2");
+						GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("建物の種類") + " " + (GameForm.FormX + 1) + "/2");
 					}
 					else
 					{
 						if (GameForm.FormPageNow == 2)
 						{
-							GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("<0>一覧", MyFormBase.LT(GameForm.KentikuName[GameForm.KentikuIndex])));
+							GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("<0>一覧", MyFormBase.LT(GameForm.KentikuName[GameForm.KentikuIndex])));
 						}
 						else
 						{
 							if (GameForm.FormPageNow == 3)
 							{
-								GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "住民の石高トップ10");
+								GameForm.DrawWindow(g, 220, 170, 11, "住民の石高トップ10");
 							}
 							else
 							{
 								if (GameForm.FormPageNow == 4)
 								{
-									GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "お店の石高トップ10");
+									GameForm.DrawWindow(g, 220, 170, 11, "お店の石高トップ10");
 								}
 							}
 						}
@@ -64,7 +64,7 @@ namespace form
 
 				if (val1 == 1)
 				{
-					surface.GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+					surface.GameView.AddTouch(g, 1, 24 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 					surface.GameView.AddTouch(g, 1, 214 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 				}
 				GameForm.DrawBox(g, 17, 85, 219, 195);
@@ -75,9 +75,9 @@ namespace form
 						select_ = GameForm.StatusY + scrollValue_;
 					}
 					if (GameForm.ListMax > 6) {
-						surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}).Flag(4));
+						surface.GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}).Flag(4));
 					} else {
-						surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}));
+						surface.GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}));
 					}
 
 					if (GameForm.FormX == 0)
@@ -107,7 +107,7 @@ namespace form
 								g.DrawString(GameForm.ParaName[3 - _fpobj.t2], 212f - 28 * _fpobj.t2, 70f, 4);
 								_fpobj.t2++;
 							}
-							g.DrawImage(GameForm.imgMain, 79f, 71f, 77, 10, TITLE_HEIGHT, 10);
+							g.DrawImage(GameForm.imgMain, 79f, 71f, 77, 10, 16, 10);
 							if ((GameForm.FormY + GameForm.StatusY) < GameForm.ListMax)
 							{
 								if (GameForm.KaishaPListMax[26] == 0)
@@ -133,9 +133,9 @@ namespace form
 							select_ = GameForm.StatusY + scrollValue_;
 						}
 						if (GameForm.ListMax > 6) {
-							surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}).Flag(4));
+							surface.GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}).Flag(4));
 						} else {
-							surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}));
+							surface.GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}));
 						}
 						g.SetColor(60, 100, 200);
 						g.DrawString("建物", 28f, 70f);
@@ -191,9 +191,9 @@ namespace form
 								select_ = GameForm.StatusY + scrollValue_;
 							}
 							if (GameForm.ListMax > 6) {
-								surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}).Flag(4));
+								surface.GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}).Flag(4));
 							} else {
-								surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}));
+								surface.GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}));
 							}
 							g.SetColor(60, 100, 200);
 							g.DrawString("名前", 28f, 70f);
@@ -213,9 +213,9 @@ namespace form
 									select_ = GameForm.StatusY + scrollValue_;
 								}
 								if (GameForm.ListMax > 6) {
-									surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}).Flag(4));
+									surface.GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}).Flag(4));
 								} else {
-									surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}));
+									surface.GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}));
 								}
 								g.SetColor(60, 100, 200);
 								g.DrawString("名前", 52f, 70f);
@@ -235,9 +235,9 @@ namespace form
 										select_ = GameForm.StatusY + scrollValue_;
 									}
 									if (GameForm.ListMax > 6) {
-										surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}).Flag(4));
+										surface.GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}).Flag(4));
 									} else {
-										surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}));
+										surface.GameView.AddTouch(g, 12, 220, 86, 3, 107, 262144, bririlin.unity.surface.TouchOption.Create(new int[] {GameForm.ListMax, 6, 131072}));
 									}
 									g.SetColor(60, 100, 200);
 									g.DrawString("名前", 52f, 70f);
@@ -253,30 +253,30 @@ namespace form
 				}
 
 				g.SetColor(255, 177, 159);
-				g.FillRect(24f, 106 + TITLE_HEIGHT * GameForm.StatusY - 13, 189f, 14f);
-				g.DrawImage(GameForm.imgMain, 213 - GameForm.KeyAnimeT / 5 % 3, (float)(106 + TITLE_HEIGHT * GameForm.StatusY - 13 + 2), 66, 0, TITLE_HEIGHT, 10);
+				g.FillRect(24f, 106 + 16 * GameForm.StatusY - 13, 189f, 14f);
+				g.DrawImage(GameForm.imgMain, 213 - GameForm.KeyAnimeT / 5 % 3, (float)(106 + 16 * GameForm.StatusY - 13 + 2), 66, 0, 16, 10);
 				_fpobj.t = 0;
 				while (_fpobj.t < 6) {
 					if ((GameForm.FormY + _fpobj.t) < GameForm.ListMax)
 					{
-						surface.GameView.AddTouch(g, TYPE_TEST2, 24, 106 + TITLE_HEIGHT * _fpobj.t - 13, 189, 14, 131072 | scrollValue_ + _fpobj.t, bririlin.unity.surface.TouchOption.Create().Margin(20, 20, 0, 0));
+						surface.GameView.AddTouch(g, 11, 24, 106 + 16 * _fpobj.t - 13, 189, 14, 131072 | scrollValue_ + _fpobj.t, bririlin.unity.surface.TouchOption.Create().Margin(20, 20, 0, 0));
 						if (GameForm.FormPageNow == 0)
 						{
-							g.SetClip(27f, (float)(94 + TITLE_HEIGHT * _fpobj.t - 13 + TYPE_SAVE_MENU - 4), 16f, 18f);
-							GameForm.DrawHuman(g, 27, 89 + TITLE_HEIGHT * _fpobj.t, (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + _fpobj.t]], GameForm.HumanBody(GameForm.List[GameForm.FormY + _fpobj.t]), 3, (int)GameForm.HumanFireNow[GameForm.List[GameForm.FormY + _fpobj.t]]);
+							g.SetClip(27f, (float)(94 + 16 * _fpobj.t - 13 + 12 - 4), 16f, 18f);
+							GameForm.DrawHuman(g, 27, 89 + 16 * _fpobj.t, (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + _fpobj.t]], GameForm.HumanBody(GameForm.List[GameForm.FormY + _fpobj.t]), 3, (int)GameForm.HumanFireNow[GameForm.List[GameForm.FormY + _fpobj.t]]);
 							g.ClearClip();
 							if (GameForm.FormX == 0)
 							{
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + _fpobj.t]]], 48f, (float)(106 + TITLE_HEIGHT * _fpobj.t - TYPE_SAVE_MENU));
-								GameForm.DrawYen(g, 164, 106 + TITLE_HEIGHT * _fpobj.t - 10, GameForm.HumanChokin[GameForm.List[GameForm.FormY + _fpobj.t]], 1, 1);
+								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + _fpobj.t]]], 48f, (float)(106 + 16 * _fpobj.t - 12));
+								GameForm.DrawYen(g, 164, 106 + 16 * _fpobj.t - 10, GameForm.HumanChokin[GameForm.List[GameForm.FormY + _fpobj.t]], 1, 1);
 								if ((int)GameForm.HumanHome[GameForm.List[GameForm.FormY + _fpobj.t]] >= 0)
 								{
-									GameForm.DrawYen(g, 212, 106 + TITLE_HEIGHT * _fpobj.t - 10, GameForm.CallHumanKokudaka(GameForm.List[GameForm.FormY + _fpobj.t]), 0, 1, 3);
+									GameForm.DrawYen(g, 212, 106 + 16 * _fpobj.t - 10, GameForm.CallHumanKokudaka(GameForm.List[GameForm.FormY + _fpobj.t]), 0, 1, 3);
 								}
 								else
 								{
-									g.DrawString("--", 164f, (float)(106 + TITLE_HEIGHT * _fpobj.t - TYPE_SAVE_MENU), 4);
+									g.DrawString("--", 164f, (float)(106 + 16 * _fpobj.t - 12), 4);
 								}
 							}
 							else
@@ -284,17 +284,17 @@ namespace form
 								if (GameForm.FormX == 1)
 								{
 									g.SetColor(30, 30, 30);
-									g.DrawString(GameForm.JobName[GameForm.HumanJobIndex[GameForm.List[GameForm.FormY + _fpobj.t]]], 48f, (float)(106 + TITLE_HEIGHT * _fpobj.t - TYPE_SAVE_MENU));
-									g.DrawImage(GameForm.imgMain, 83f, (float)(106 + TITLE_HEIGHT * _fpobj.t - TYPE_TEST2), 131 + 10 * GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + _fpobj.t]]][GameForm.HumanJobIndex[GameForm.List[GameForm.FormY + _fpobj.t]]], 20 + GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + _fpobj.t]]][GameForm.HumanJobIndex[GameForm.List[GameForm.FormY + _fpobj.t]]] / 5 * TYPE_SAVE_MENU, 10, TYPE_SAVE_MENU);
+									g.DrawString(GameForm.JobName[GameForm.HumanJobIndex[GameForm.List[GameForm.FormY + _fpobj.t]]], 48f, (float)(106 + 16 * _fpobj.t - 12));
+									g.DrawImage(GameForm.imgMain, 83f, (float)(106 + 16 * _fpobj.t - 11), 131 + 10 * GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + _fpobj.t]]][GameForm.HumanJobIndex[GameForm.List[GameForm.FormY + _fpobj.t]]], 20 + GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + _fpobj.t]]][GameForm.HumanJobIndex[GameForm.List[GameForm.FormY + _fpobj.t]]] / 5 * 12, 10, 12);
 									_fpobj.t2 = 0;
 									while (_fpobj.t2 < 4) {
 										if (GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.List[GameForm.FormY + _fpobj.t]], 3 - _fpobj.t2) >= 80)
 										{
-											GameForm.DrawYen(g, 212 - _fpobj.t2 * 28 - 2, 106 + TITLE_HEIGHT * _fpobj.t - TYPE_TEST2, GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.List[GameForm.FormY + _fpobj.t]], 3 - _fpobj.t2), 0, 1, 1);
+											GameForm.DrawYen(g, 212 - _fpobj.t2 * 28 - 2, 106 + 16 * _fpobj.t - 11, GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.List[GameForm.FormY + _fpobj.t]], 3 - _fpobj.t2), 0, 1, 1);
 										}
 										else
 										{
-											GameForm.DrawYen(g, 212 - _fpobj.t2 * 28 - 2, 106 + TITLE_HEIGHT * _fpobj.t - TYPE_TEST2, GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.List[GameForm.FormY + _fpobj.t]], 3 - _fpobj.t2), 0, 1);
+											GameForm.DrawYen(g, 212 - _fpobj.t2 * 28 - 2, 106 + 16 * _fpobj.t - 11, GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.List[GameForm.FormY + _fpobj.t]], 3 - _fpobj.t2), 0, 1);
 										}
 										_fpobj.t2 = (_fpobj.t2 + 1);
 									}
@@ -306,7 +306,7 @@ namespace form
 							if (GameForm.FormPageNow == 1)
 							{
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormY + _fpobj.t]], 28f, (float)(106 + TITLE_HEIGHT * _fpobj.t - TYPE_SAVE_MENU));
+								g.DrawString(GameForm.KentikuName[GameForm.List[GameForm.FormY + _fpobj.t]], 28f, (float)(106 + 16 * _fpobj.t - 12));
 								if (GameForm.FormX == 0)
 								{
 									val2 = 0;
@@ -323,18 +323,18 @@ namespace form
 									{
 										g.SetColor(30, 30, 30);
 									}
-									g.DrawString(MyFormBase.YEN("両", val2), 208f, (float)(106 + TITLE_HEIGHT * _fpobj.t - TYPE_SAVE_MENU), 4);
+									g.DrawString(MyFormBase.YEN("両", val2), 208f, (float)(106 + 16 * _fpobj.t - 12), 4);
 									g.SetColor(30, 30, 30);
-									g.DrawString(MyFormBase.LT("<0>個", GameForm.KentikuPointMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + _fpobj.t]]]), 146f, (float)(106 + TITLE_HEIGHT * _fpobj.t - TYPE_SAVE_MENU), 4);
+									g.DrawString(MyFormBase.LT("<0>個", GameForm.KentikuPointMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + _fpobj.t]]]), 146f, (float)(106 + 16 * _fpobj.t - 12), 4);
 								}
 								else
 								{
 									if (GameForm.KentikuMode[GameForm.List[GameForm.FormY + _fpobj.t]] == 2)
 									{
-										g.DrawString(MyFormBase.LT("Lv.<0>", GameForm.KentikuLevel[GameForm.List[GameForm.FormY + _fpobj.t]]), 146f, (float)(106 + TITLE_HEIGHT * _fpobj.t - TYPE_SAVE_MENU), 4);
+										g.DrawString(MyFormBase.LT("Lv.<0>", GameForm.KentikuLevel[GameForm.List[GameForm.FormY + _fpobj.t]]), 146f, (float)(106 + 16 * _fpobj.t - 12), 4);
 									}
 									val5 = GameForm.KentikuIzihi[GameForm.List[GameForm.FormY + _fpobj.t]] * GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + _fpobj.t]]];
-									g.DrawString(MyFormBase.YEN("両", val5), 208f, (float)(106 + TITLE_HEIGHT * _fpobj.t - TYPE_SAVE_MENU), 4);
+									g.DrawString(MyFormBase.YEN("両", val5), 208f, (float)(106 + 16 * _fpobj.t - 12), 4);
 								}
 							}
 							else
@@ -342,32 +342,32 @@ namespace form
 								if (GameForm.FormPageNow == 2)
 								{
 									g.SetColor(30, 30, 30);
-									g.DrawString(GameForm.BillName[GameForm.List[GameForm.FormY + _fpobj.t]], 28f, (float)(106 + TITLE_HEIGHT * _fpobj.t - TYPE_SAVE_MENU));
-									GameForm.DrawYen(g, 146, 106 + TITLE_HEIGHT * _fpobj.t - 10, GameForm.CallBillKokudaka(GameForm.List[GameForm.FormY + _fpobj.t]), 0, 1, 3);
-									g.DrawString(MyFormBase.YEN(GameForm.BillRieki[GameForm.List[GameForm.FormY + _fpobj.t]]), 208f, (float)(106 + TITLE_HEIGHT * _fpobj.t - TYPE_SAVE_MENU), 4);
+									g.DrawString(GameForm.BillName[GameForm.List[GameForm.FormY + _fpobj.t]], 28f, (float)(106 + 16 * _fpobj.t - 12));
+									GameForm.DrawYen(g, 146, 106 + 16 * _fpobj.t - 10, GameForm.CallBillKokudaka(GameForm.List[GameForm.FormY + _fpobj.t]), 0, 1, 3);
+									g.DrawString(MyFormBase.YEN(GameForm.BillRieki[GameForm.List[GameForm.FormY + _fpobj.t]]), 208f, (float)(106 + 16 * _fpobj.t - 12), 4);
 								}
 								else
 								{
 									if (GameForm.FormPageNow == 3)
 									{
-										g.SetClip(51f, (float)(94 + TITLE_HEIGHT * _fpobj.t - 13 + TYPE_SAVE_MENU - 4), 16f, 18f);
-										GameForm.DrawHuman(g, 51, 89 + TITLE_HEIGHT * _fpobj.t, (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + _fpobj.t]], GameForm.HumanBody(GameForm.List[GameForm.FormY + _fpobj.t]), 3, (int)GameForm.HumanFireNow[GameForm.List[GameForm.FormY + _fpobj.t]]);
+										g.SetClip(51f, (float)(94 + 16 * _fpobj.t - 13 + 12 - 4), 16f, 18f);
+										GameForm.DrawHuman(g, 51, 89 + 16 * _fpobj.t, (int)GameForm.HumanFace[GameForm.List[GameForm.FormY + _fpobj.t]], GameForm.HumanBody(GameForm.List[GameForm.FormY + _fpobj.t]), 3, (int)GameForm.HumanFireNow[GameForm.List[GameForm.FormY + _fpobj.t]]);
 										g.ClearClip();
 										g.SetColor(30, 30, 30);
-										g.DrawString(MyFormBase.LT("<0>位", (GameForm.FormY + _fpobj.t + 1)), 28f, (float)(106 + TITLE_HEIGHT * _fpobj.t - TYPE_SAVE_MENU));
-										g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + _fpobj.t]]], 72f, (float)(106 + TITLE_HEIGHT * _fpobj.t - TYPE_SAVE_MENU));
-										GameForm.DrawYen(g, 208, 106 + TITLE_HEIGHT * _fpobj.t - 10, GameForm.CallHumanKokudaka(GameForm.List[GameForm.FormY + _fpobj.t]), 0, 1, 3);
+										g.DrawString(MyFormBase.LT("<0>位", (GameForm.FormY + _fpobj.t + 1)), 28f, (float)(106 + 16 * _fpobj.t - 12));
+										g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + _fpobj.t]]], 72f, (float)(106 + 16 * _fpobj.t - 12));
+										GameForm.DrawYen(g, 208, 106 + 16 * _fpobj.t - 10, GameForm.CallHumanKokudaka(GameForm.List[GameForm.FormY + _fpobj.t]), 0, 1, 3);
 									}
 									else
 									{
 										if (GameForm.FormPageNow == 4)
 										{
 											g.SetColor(30, 30, 30);
-											g.DrawString(MyFormBase.LT("<0>位", (GameForm.FormY + _fpobj.t + 1)), 28f, (float)(106 + TITLE_HEIGHT * _fpobj.t - TYPE_SAVE_MENU));
+											g.DrawString(MyFormBase.LT("<0>位", (GameForm.FormY + _fpobj.t + 1)), 28f, (float)(106 + 16 * _fpobj.t - 12));
 											g.SetClip(52f, 0f, 120f, 240f);
-											g.DrawString(MyFormBase.LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.List[GameForm.FormY + _fpobj.t]]]) + " " + GameForm.BillName[GameForm.List[GameForm.FormY + _fpobj.t]], 52f, (float)(106 + TITLE_HEIGHT * _fpobj.t - TYPE_SAVE_MENU));
+											g.DrawString(MyFormBase.LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.List[GameForm.FormY + _fpobj.t]]]) + " " + GameForm.BillName[GameForm.List[GameForm.FormY + _fpobj.t]], 52f, (float)(106 + 16 * _fpobj.t - 12));
 											g.ClearClip();
-											GameForm.DrawYen(g, 208, 106 + TITLE_HEIGHT * _fpobj.t - 10, GameForm.CallBillKokudaka(GameForm.List[GameForm.FormY + _fpobj.t]), 0, 1, 3);
+											GameForm.DrawYen(g, 208, 106 + 16 * _fpobj.t - 10, GameForm.CallBillKokudaka(GameForm.List[GameForm.FormY + _fpobj.t]), 0, 1, 3);
 										}
 									}
 								}
@@ -383,25 +383,25 @@ namespace form
 			{
 				if (GameForm.StatusX < 2)
 				{
-					GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, MyFormBase.LT("城下町") + " " + MyFormBase.LT(GameForm.MapFieldName[GameForm.MapFieldIndex]));
+					GameForm.DrawWindow(g, 220, 170, 11, MyFormBase.LT("城下町") + " " + MyFormBase.LT(GameForm.MapFieldName[GameForm.MapFieldIndex]));
 				}
 				else
 				{
 					if (GameForm.StatusX == 2)
 					{
-						GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "石高の詳細");
+						GameForm.DrawWindow(g, 220, 170, 11, "石高の詳細");
 					}
 				}
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 
 				if (GameForm.StatusX == 0)
 				{
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 107, 1048576, bririlin.unity.surface.TouchOption.Create(new int[] {1, 1, 0}).Flag(2));
+					surface.GameView.AddTouch(g, 12, 220, 86, 3, 107, 1048576, bririlin.unity.surface.TouchOption.Create(new int[] {1, 1, 0}).Flag(2));
 					g.DrawImage(GameForm.imgDataIcon, 23f, 69f, 54, 59, 13, 14);
 					g.SetColor(60, 100, 200);
 					g.DrawString(LF("10,-4,+2"), GameForm.TownName, 44f, 70f);
 					g.DrawImage(GameForm.imgMain, 134f, 72f, 77, 10, 13, 10);
-					g.DrawImage(GameForm.imgMain, 152f, 71f, 131 + 10 * GameForm.TownStar, 20 + TYPE_SAVE_MENU * (GameForm.TownStar / 5), 10, TYPE_SAVE_MENU);
+					g.DrawImage(GameForm.imgMain, 152f, 71f, 131 + 10 * GameForm.TownStar, 20 + 12 * (GameForm.TownStar / 5), 10, 12);
 					g.SetColor(30, 30, 30);
 					g.DrawString(GameForm.StarName[GameForm.TownStar - 1], 191f, 70f, 2);
 					if (GameForm.FormY == 0)
@@ -416,7 +416,7 @@ namespace form
 						GameForm.DrawFillTouch(g, 97, 131, 114, 17, GameForm.KeyAnimeT);
 						g.SetColor(255, 177, 159);
 						g.FillRect(97f, 95 + 18 * GameForm.StatusY, 114f, 17f);
-						g.DrawImage(GameForm.imgMain, (float)(208 - GameForm.KeyAnimeT / 5 % 3), (float)(95 + 18 * GameForm.StatusY - 13 + 5 + TYPE_SAVE_MENU), 66, 0, TITLE_HEIGHT, 10);
+						g.DrawImage(GameForm.imgMain, (float)(208 - GameForm.KeyAnimeT / 5 % 3), (float)(95 + 18 * GameForm.StatusY - 13 + 5 + 12), 66, 0, 16, 10);
 						surface.GameView.AddTouch(g, 3, 97, 95, 114, 17, 131072);
 						surface.GameView.AddTouch(g, 3, 97, 113, 114, 17, 131073);
 						surface.GameView.AddTouch(g, 3, 97, 131, 114, 17, 131074);
@@ -512,13 +512,13 @@ namespace form
 								_fpobj.t2 = (_fpobj.t2 + 1);
 							}
 							g.SetColor(255, 245, 255);
-							g.FillRect(24f, (float)(90 + 19 * (1 + _fpobj.t) - TYPE_SAVE_MENU - 2), 68f, 18f);
+							g.FillRect(24f, (float)(90 + 19 * (1 + _fpobj.t) - 12 - 2), 68f, 18f);
 							if (_fpobj.t <= 3 || (_fpobj.t == 4 && val2 > 0))
 							{
 								g.SetColor(60, 100, 200);
-								g.DrawString(GameForm.JobName[_fpobj.t], 28f, (float)(90 + 19 * (1 + _fpobj.t) - TYPE_SAVE_MENU));
+								g.DrawString(GameForm.JobName[_fpobj.t], 28f, (float)(90 + 19 * (1 + _fpobj.t) - 12));
 								g.SetColor(30, 30, 30);
-								g.DrawString(MyFormBase.LT("<0>人", val2), 88f, (float)(90 + 19 * (1 + _fpobj.t) - TYPE_SAVE_MENU), 4);
+								g.DrawString(MyFormBase.LT("<0>人", val2), 88f, (float)(90 + 19 * (1 + _fpobj.t) - 12), 4);
 							}
 							_fpobj.t = (_fpobj.t + 1);
 						}
@@ -536,7 +536,7 @@ namespace form
 					GameForm.DrawHuman(g, 32, 114, 7, 0, 3);
 					g.ClearClip();
 					g.DrawImage(GameForm.imgDataIcon, 32f, 132f, 39, 73, 15, 15);
-					g.DrawImage(GameForm.imgMain, 31f, 149f, 64, 54, TITLE_HEIGHT, TITLE_HEIGHT);
+					g.DrawImage(GameForm.imgMain, 31f, 149f, 64, 54, 16, 16);
 					g.DrawImage(GameForm.imgDataIcon, 32f, 168f, 54, 73, 15, 15);
 					g.SetColor(30, 30, 30);
 					g.DrawString("基礎とお城", 56f, 97f);
@@ -618,7 +618,7 @@ namespace form
 				g.SetColor(90, 50, 30);
 				_fpobj.t = 0;
 				while (_fpobj.t <= 3) {
-					g.DrawString(LF(",-2"), java.lang.StringEx.SubstringJ(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + _fpobj.t], 0, t[_fpobj.t]), 36f, (float)(102 + TITLE_HEIGHT * _fpobj.t - TYPE_SAVE_MENU));
+					g.DrawString(LF(",-2"), java.lang.StringEx.SubstringJ(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + _fpobj.t], 0, t[_fpobj.t]), 36f, (float)(102 + 16 * _fpobj.t - 12));
 					_fpobj.t = (_fpobj.t + 1);
 				}
 				if (GameForm.KaiwaTime >= java.lang.StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 2] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 3]))
@@ -695,7 +695,7 @@ namespace form
 				}
 				if (GameForm.ModeCaption == 153)
 				{
-					g.DrawString(GameForm.SlotName[GameForm.StatusY] + " " + (GameForm.SlotTimeDay[GameForm.StatusY] / 48 + 1) + "年 " + (GameForm.SlotTimeDay[GameForm.StatusY] / 4 - GameForm.SlotTimeDay[GameForm.StatusY] / 48 * TYPE_SAVE_MENU + 1) + "月 " + (GameForm.SlotTimeDay[GameForm.StatusY] % 4 + 1) + "週", 120f, 105f, 2);
+					g.DrawString(GameForm.SlotName[GameForm.StatusY] + " " + (GameForm.SlotTimeDay[GameForm.StatusY] / 48 + 1) + "年 " + (GameForm.SlotTimeDay[GameForm.StatusY] / 4 - GameForm.SlotTimeDay[GameForm.StatusY] / 48 * 12 + 1) + "月 " + (GameForm.SlotTimeDay[GameForm.StatusY] % 4 + 1) + "週", 120f, 105f, 2);
 					g.DrawString("に上書き保存します", 120f, 123f, 2);
 				}
 				if (GameForm.ModeCaption < 150)
@@ -729,7 +729,7 @@ namespace form
 			_fpobj.gameWidth = main.AppData.ClampMin(view_.GetGameWidth(), 240 + _fpobj.sw * 2);
 			_fpobj.s = (_fpobj.gameWidth - _fpobj.sw * 2) / 240f;
 			//ミニマップ
-			if (GameForm.ModeForm == TITLE_HEIGHT)
+			if (GameForm.ModeForm == 16)
 			{
 				SubForm.MiniMapPainter _muchf = new SubForm.MiniMapPainter();
 				_muchf.state = _fpobj;
@@ -755,7 +755,7 @@ namespace form
 				while (_fpobj.t < GameForm.BillMax) {
 					if (GameForm.BillEnabled[_fpobj.t] > 0 && GameForm.KentikuMode[GameForm.BillKentiku[_fpobj.t]] == 4)
 					{
-						g.DrawImage(GameForm.imgDataIcon, (float)(_muchf.WX - 4 + GameForm.BillPointX[_fpobj.t] * 4 - GameForm.BillPointY[_fpobj.t] * 4 - 1), (float)(_muchf.TMapY + GameForm.BillPointX[_fpobj.t] * 2 + GameForm.BillPointY[_fpobj.t] * 2 - GameForm.MapTakasa[GameForm.BillPointX[_fpobj.t]][GameForm.BillPointY[_fpobj.t]] / 20 * 2 - 1 - TYPE_SAVE_MENU), 54, 59, 13, 14);
+						g.DrawImage(GameForm.imgDataIcon, (float)(_muchf.WX - 4 + GameForm.BillPointX[_fpobj.t] * 4 - GameForm.BillPointY[_fpobj.t] * 4 - 1), (float)(_muchf.TMapY + GameForm.BillPointX[_fpobj.t] * 2 + GameForm.BillPointY[_fpobj.t] * 2 - GameForm.MapTakasa[GameForm.BillPointX[_fpobj.t]][GameForm.BillPointY[_fpobj.t]] / 20 * 2 - 1 - 12), 54, 59, 13, 14);
 					}
 					_fpobj.t = (_fpobj.t + 1);
 				}
@@ -787,7 +787,7 @@ namespace form
 				_fpobj.t = 0;
 				while (_fpobj.t < 6) {
 					g.SetColor(0, 0, 0);
-					g.FillRect((47 + 52 * (_fpobj.t % 3)) * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -4 : 0), view_.GetGameHeight() - 240 + 180 + 27 + TITLE_HEIGHT * (_fpobj.t / 3), 9f, 9f);
+					g.FillRect((47 + 52 * (_fpobj.t % 3)) * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -4 : 0), view_.GetGameHeight() - 240 + 180 + 27 + 16 * (_fpobj.t / 3), 9f, 9f);
 					if (_fpobj.t == 0)
 					{
 						g.SetColor(191, 191, 191);
@@ -812,16 +812,16 @@ namespace form
 					{
 						g.SetColor(240, 98, 20);
 					}
-					g.FillRect((47 + 52 * (_fpobj.t % 3) + 1) * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -4 : 0), view_.GetGameHeight() - 240 + 180 + 27 + TITLE_HEIGHT * (_fpobj.t / 3) + 1, 7f, 7f);
+					g.FillRect((47 + 52 * (_fpobj.t % 3) + 1) * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -4 : 0), view_.GetGameHeight() - 240 + 180 + 27 + 16 * (_fpobj.t / 3) + 1, 7f, 7f);
 					_fpobj.t = (_fpobj.t + 1);
 				}
 				g.SetColor(5, 103, 255);
-				g.DrawString(LF("11,,+1"), "道", 60f * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -5 : 0), (float)(view_.GetGameHeight() - 7 - TITLE_HEIGHT - TYPE_SAVE_MENU));
-				g.DrawString(LF("11,,+1"), "植物", 60f * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -5 : 0), (float)(view_.GetGameHeight() - 7 - TYPE_SAVE_MENU));
-				g.DrawString(LF("11,,+1"), "お店", 112f * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -5 : 0), (float)(view_.GetGameHeight() - 7 - TITLE_HEIGHT - TYPE_SAVE_MENU));
-				g.DrawString(LF("11,,+1"), "水路", 112f * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -5 : 0), (float)(view_.GetGameHeight() - 7 - TYPE_SAVE_MENU));
-				g.DrawString(LF("11,,+1"), "住居", 164f * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -5 : 0), (float)(view_.GetGameHeight() - 7 - TITLE_HEIGHT - TYPE_SAVE_MENU));
-				g.DrawString(LF("11,,+1"), "宿", 164f * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -5 : 0), (float)(view_.GetGameHeight() - 7 - TYPE_SAVE_MENU));
+				g.DrawString(LF("11,,+1"), "道", 60f * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -5 : 0), (float)(view_.GetGameHeight() - 7 - 16 - 12));
+				g.DrawString(LF("11,,+1"), "植物", 60f * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -5 : 0), (float)(view_.GetGameHeight() - 7 - 12));
+				g.DrawString(LF("11,,+1"), "お店", 112f * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -5 : 0), (float)(view_.GetGameHeight() - 7 - 16 - 12));
+				g.DrawString(LF("11,,+1"), "水路", 112f * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -5 : 0), (float)(view_.GetGameHeight() - 7 - 12));
+				g.DrawString(LF("11,,+1"), "住居", 164f * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -5 : 0), (float)(view_.GetGameHeight() - 7 - 16 - 12));
+				g.DrawString(LF("11,,+1"), "宿", 164f * _fpobj.s + _fpobj.sw + ((!MyFormBase.Jp()) ? -5 : 0), (float)(view_.GetGameHeight() - 7 - 12));
 				g.SetColor(113, 124, 255);
 				if (touchBuildDrag_)
 				{
