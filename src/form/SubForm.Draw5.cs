@@ -14,7 +14,7 @@ namespace form
             var bririlinFont = g.GetFont(null);
             if (GameForm.ModeForm == 20)
             {
-                GameForm.DrawWindow(g, 214, 176, TYPE_TEST2, LT("<0>さん", GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
+                GameForm.DrawWindow(g, 214, 176, 11, LT("<0>さん", GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
                 GameForm.DrawBox(g, 20, 66, 220, 212);
                 g.DrawImage(GameForm.imgEvent[0], 30, 72, 0, 0, 180, 80);
                 g.DrawImage(GameForm.imgEvent[0], 110, 132, 205, 77, 25, 15);
@@ -23,7 +23,7 @@ namespace form
                 var Y = 109;
                 GameForm.DrawHuman(g, X, Y, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody((int)GameForm.HumanIndex), 6);
 
-                g.DrawImage(GameForm.imgDataIcon2, 115, 122, (TITLE_HEIGHT * (GameForm.KougeiGraph[GameForm.KougeiIndex] % 14)), (TITLE_HEIGHT * (GameForm.KougeiGraph[GameForm.KougeiIndex] / 14)), TITLE_HEIGHT, TITLE_HEIGHT);
+                g.DrawImage(GameForm.imgDataIcon2, 115, 122, (16 * (GameForm.KougeiGraph[GameForm.KougeiIndex] % 14)), (16 * (GameForm.KougeiGraph[GameForm.KougeiIndex] / 14)), 16, 16);
 
                 if (GameForm.FormX == 0)
                 {
@@ -37,7 +37,7 @@ namespace form
 
                     g.SetColor(255, 177, 159);
                     g.FillRect((54 + (72 * GameForm.StatusX)) - 2, 191, 64, 14);
-                    g.DrawImage(GameForm.imgMain, ((113 + (72 * GameForm.StatusX)) + ((GameForm.KeyAnimeT / 6) % 2)), 194, 66, 0, TITLE_HEIGHT, 10);
+                    g.DrawImage(GameForm.imgMain, ((113 + (72 * GameForm.StatusX)) + ((GameForm.KeyAnimeT / 6) % 2)), 194, 66, 0, 16, 10);
 
                     GameView.AddTouch(g, 3, 52, 191, 64, 14, 0xf0000);
                     GameView.AddTouch(g, 3, 124, 191, 64, 14, 0xf0001);
@@ -97,7 +97,7 @@ namespace form
                     smallFont.SetSize(10, true);
                     g.SetFont(smallFont);
                     g.DrawString(labelText, labelX + 3, labelY + 2);
-                    g.DrawString("％", (labelX + labelWidth) - TYPE_SAVE_MENU, labelY + 2);
+                    g.DrawString("％", (labelX + labelWidth) - 12, labelY + 2);
                     g.SetFont(bririlinFont); // reset to previous font
                     r = GameForm.ChosenPerSuccess;
                     if (r < 20)
@@ -129,7 +129,7 @@ namespace form
 
                     g.SetColor(255, 177, 159);
                     g.FillRect(104, 169, 32, 14f);
-                    g.DrawImage(GameForm.imgDataIcon, 64, 168, TITLE_HEIGHT * GameForm.ChosenKenkyuIndex, TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
+                    g.DrawImage(GameForm.imgDataIcon, 64, 168, 16 * GameForm.ChosenKenkyuIndex, 16, 16, 16);
 
                     GameForm.DrawYen(g, 122, 172, GameForm.ChosenKenkyuPoint, 0, -1, 3);
                     GameForm.DrawYen(g, 170, 172, GameForm.KenkyuPoint[GameForm.ChosenKenkyuIndex], 0, -1, 3);
@@ -139,12 +139,12 @@ namespace form
 
                     g.SetColor(255, 177, 159);
                     GameForm.DrawFillTouch(g, 70, 195, 100, 14, GameForm.KeyAnimeT);
-                    g.DrawImage(GameForm.imgMain, 167 + ((GameForm.KeyAnimeT / 6) % 2), 197, 66, 0, TITLE_HEIGHT, 10);
+                    g.DrawImage(GameForm.imgMain, 167 + ((GameForm.KeyAnimeT / 6) % 2), 197, 66, 0, 16, 10);
 
                     g.SetColor(30, 30, 30);
                     g.DrawString("決定で開始します", 120, 196, 2);
 
-                    GameView.AddTouch(g, 2, 70, 194, 100, 14, 0x20000, TouchOption.Create(TITLE_HEIGHT).Flag(2));
+                    GameView.AddTouch(g, 2, 70, 194, 100, 14, 0x20000, TouchOption.Create(16).Flag(2));
                 }
                 else if (GameForm.FormX == 2)
                 {
@@ -216,7 +216,7 @@ namespace form
                     }
                     else
                     {
-                        GameForm.DrawFukidashi(g, X + 8, (Y - 22) + 20, TYPE_SAVE_MENU, 0, 0);
+                        GameForm.DrawFukidashi(g, X + 8, (Y - 22) + 20, 12, 0, 0);
                         if (GameForm.KougeiLevel[GameForm.KougeiIndex] == 1)
                         {
                             g.DrawString("工芸品が完成しました!!", 120, 168, 2);
@@ -240,13 +240,13 @@ namespace form
             }
             if (GameForm.ModeForm == 21)
             {
-                GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("横丁図鑑") + " " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
+                GameForm.DrawWindow(g, 220, 170, 11, LT("横丁図鑑") + " " + (GameForm.StatusX + 1) + "/" + GameForm.ListMax);
 
-                GameView.AddTouch(g, 1, 24 - ((GameForm.KeyAnimeT / 4) % 3), 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                GameView.AddTouch(g, 1, 24 - ((GameForm.KeyAnimeT / 4) % 3), 53, apdat_.resCom_.seb[0], 3, 16);
                 GameView.AddTouch(g, 1, 214 + ((GameForm.KeyAnimeT / 4) % 3), 53, apdat_.resCom_.seb[0], 1, 18);
 
                 GameForm.DrawBox(g, 17, 85, 219, 195);
-                GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 0x6b, 0x100000, TouchOption.Create(new int[] { 1, 1, 0 }).Flag(2));
+                GameView.AddTouch(g, 12, 220, 86, 3, 0x6b, 0x100000, TouchOption.Create(new int[] { 1, 1, 0 }).Flag(2));
 
                 var builtFlags = new int[4];
                 for (p = 0; p < 4; p++)
@@ -264,7 +264,7 @@ namespace form
                                 builtFlags[p] = 1;
                             }
                         }
-                        else if (GameForm.KentikuPoint[(int)GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == TYPE_SAVE_MENU)
+                        else if (GameForm.KentikuPoint[(int)GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 12)
                         {
                             builtFlags[p] = 1;
                         }
@@ -459,11 +459,11 @@ namespace form
             {
                 if (GameForm.FormPageNow == 0)
                 {
-                    GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, LT("工芸品の制作") + " " + (GameForm.StatusX + 1) + "/2");
+                    GameForm.DrawWindow(g, 220, 170, 11, LT("工芸品の制作") + " " + (GameForm.StatusX + 1) + "/2");
                 }
                 else if (GameForm.FormPageNow == 1)
                 {
-                    GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "工芸品を使う");
+                    GameForm.DrawWindow(g, 220, 170, 11, "工芸品を使う");
                 }
                 GameForm.DrawBox(g, 17, 85, 219, 195);
 
@@ -472,15 +472,15 @@ namespace form
                     scrollValue_ = GameForm.FormY;
                     select_ = GameForm.StatusY + scrollValue_;
                 }
-                GameView.AddTouch(g, TYPE_SAVE_MENU, 220, 86, 3, 0x6b, 0x40000, TouchOption.Create(new int[] { GameForm.KougeiListMax, 6, 0x20000 }).Flag(4));
+                GameView.AddTouch(g, 12, 220, 86, 3, 0x6b, 0x40000, TouchOption.Create(new int[] { GameForm.KougeiListMax, 6, 0x20000 }).Flag(4));
 
                 g.SetColor(60, 100, 200);
                 g.DrawString("品物", 48, 70);
-                g.DrawImage(GameForm.imgMain, 131, 71, 77, 10, TITLE_HEIGHT, 10);
+                g.DrawImage(GameForm.imgMain, 131, 71, 77, 10, 16, 10);
 
                 if (GameForm.FormPageNow == 0)
                 {
-                    GameView.AddTouch(g, 1, 24 - (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                    GameView.AddTouch(g, 1, 24 - (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 3, 16);
                     GameView.AddTouch(g, 1, 214 + (GameForm.KeyAnimeT / 4) % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 
                     g.SetColor(60, 100, 200);
@@ -522,60 +522,60 @@ namespace form
                     }
                 }
                 g.SetColor(0xff, 0xb1, 159);
-                g.FillRect(24, (106 + ((TITLE_HEIGHT * GameForm.StatusY) - 13)), 0xbd, 14);
-                g.DrawImage(GameForm.imgMain, 213 - ((GameForm.KeyAnimeT / 5) % 3), ((106 + ((TITLE_HEIGHT * GameForm.StatusY) - 13)) + 2), 66, 0, TITLE_HEIGHT, 10);
+                g.FillRect(24, (106 + ((16 * GameForm.StatusY) - 13)), 0xbd, 14);
+                g.DrawImage(GameForm.imgMain, 213 - ((GameForm.KeyAnimeT / 5) % 3), ((106 + ((16 * GameForm.StatusY) - 13)) + 2), 66, 0, 16, 10);
 
                 for (p = 0; p < 6; p++)
                 {
                     if ((GameForm.FormY + p) < GameForm.KougeiListMax)
                     {
-                        GameView.AddTouch(g, TYPE_TEST2, 24, (106 + ((TITLE_HEIGHT * p) - 13)), 0xbd, 14, 0x20000 | (scrollValue_ + p), TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 0, 0));
-                        g.DrawImage(GameForm.imgDataIcon2, 28, (106 + ((TITLE_HEIGHT * p) - 14)), (TITLE_HEIGHT * (GameForm.KougeiGraph[GameForm.KougeiList[GameForm.FormY + p]] % 14)), (TITLE_HEIGHT * (GameForm.KougeiGraph[GameForm.KougeiList[GameForm.FormY + p]] / 14)), TITLE_HEIGHT, TITLE_HEIGHT);
+                        GameView.AddTouch(g, 11, 24, (106 + ((16 * p) - 13)), 0xbd, 14, 0x20000 | (scrollValue_ + p), TouchOption.Create(16).Margin(20, 20, 0, 0));
+                        g.DrawImage(GameForm.imgDataIcon2, 28, (106 + ((16 * p) - 14)), (16 * (GameForm.KougeiGraph[GameForm.KougeiList[GameForm.FormY + p]] % 14)), (16 * (GameForm.KougeiGraph[GameForm.KougeiList[GameForm.FormY + p]] / 14)), 16, 16);
 
                         g.SetColor(30, 30, 30);
-                        g.DrawString(GameForm.KougeiName[GameForm.KougeiList[GameForm.FormY + p]], 48, (106 + ((TITLE_HEIGHT * p) - TYPE_SAVE_MENU)));
+                        g.DrawString(GameForm.KougeiName[GameForm.KougeiList[GameForm.FormY + p]], 48, (106 + ((16 * p) - 12)));
 
                         if (GameForm.FormPageNow == 0)
                         {
                             if (GameForm.StatusX == 0)
                             {
-                                g.DrawImage(GameForm.imgDataIcon, 159, (106 + ((TITLE_HEIGHT * p) - 15)), TITLE_HEIGHT * GameForm.KougeiZairyoKen[GameForm.KougeiList[GameForm.FormY + p]], TITLE_HEIGHT, TITLE_HEIGHT, TITLE_HEIGHT);
+                                g.DrawImage(GameForm.imgDataIcon, 159, (106 + ((16 * p) - 15)), 16 * GameForm.KougeiZairyoKen[GameForm.KougeiList[GameForm.FormY + p]], 16, 16, 16);
 
                                 g.SetColor(30, 30, 30);
-                                g.DrawString(GameForm.KenkyuName[(int)GameForm.KougeiZairyoKen[GameForm.KougeiList[GameForm.FormY + p]]], 204, (106 + ((TITLE_HEIGHT * p) - TYPE_SAVE_MENU)), 4);
+                                g.DrawString(GameForm.KenkyuName[(int)GameForm.KougeiZairyoKen[GameForm.KougeiList[GameForm.FormY + p]]], 204, (106 + ((16 * p) - 12)), 4);
                             }
                             else if (GameForm.StatusX == 1)
                             {
                                 if (GameForm.KougeiEnabled[GameForm.KougeiList[GameForm.FormY + p]] == 2)
                                 {
                                     g.SetColor(30, 30, 30);
-                                    g.DrawString("？？", 210, (106 + ((TITLE_HEIGHT * p) - TYPE_SAVE_MENU)), 4);
+                                    g.DrawString("？？", 210, (106 + ((16 * p) - 12)), 4);
                                 }
                                 else
                                 {
-                                    GameForm.DrawYen(g, 208, 106 + ((TITLE_HEIGHT * p) - 10), GameForm.KougeiKokudaka(GameForm.KougeiList[GameForm.FormY + p]), 0, 1, 3);
+                                    GameForm.DrawYen(g, 208, 106 + ((16 * p) - 10), GameForm.KougeiKokudaka(GameForm.KougeiList[GameForm.FormY + p]), 0, 1, 3);
                                 }
                             }
                             if (GameForm.KougeiEnabled[(int)GameForm.KougeiList[GameForm.FormY + p]] == 2)
                             {
-                                g.DrawImage(GameForm.imgMain, 0x80, (float)(106 + ((TITLE_HEIGHT * p) - TYPE_SAVE_MENU)), 0 + (0x17 * ((GameForm.KeyAnimeT / 15) % 2)), 10, 0x17, TYPE_SAVE_MENU);
+                                g.DrawImage(GameForm.imgMain, 0x80, (float)(106 + ((16 * p) - 12)), 0 + (0x17 * ((GameForm.KeyAnimeT / 15) % 2)), 10, 0x17, 12);
                             }
                             else
                             {
-                                g.DrawImage(GameForm.imgMain, 0x87, (float)(106 + ((TITLE_HEIGHT * p) - TYPE_SAVE_MENU)), 0x83 + (10 * GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + p]]), 20 + (TYPE_SAVE_MENU * (GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + p]] / 5)), 10, TYPE_SAVE_MENU);
+                                g.DrawImage(GameForm.imgMain, 0x87, (float)(106 + ((16 * p) - 12)), 0x83 + (10 * GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + p]]), 20 + (12 * (GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + p]] / 5)), 10, 12);
                             }
                         }
                         else if (GameForm.FormPageNow == 1)
                         {
-                            g.DrawString(LT("<0>回", GameForm.KougeiHave[GameForm.KougeiList[GameForm.FormY + p]]), 210, (106 + ((TITLE_HEIGHT * p) - TYPE_SAVE_MENU)), 4);
+                            g.DrawString(LT("<0>回", GameForm.KougeiHave[GameForm.KougeiList[GameForm.FormY + p]]), 210, (106 + ((16 * p) - 12)), 4);
 
                             if (GameForm.KougeiEnabled[(int)GameForm.KougeiList[GameForm.FormY + p]] == 2)
                             {
-                                g.DrawImage(GameForm.imgMain, 0x80, (float)(106 + ((TITLE_HEIGHT * p) - TYPE_SAVE_MENU)), 0 + (0x17 * ((GameForm.KeyAnimeT / 15) % 2)), 10, 0x17, TYPE_SAVE_MENU);
+                                g.DrawImage(GameForm.imgMain, 0x80, (float)(106 + ((16 * p) - 12)), 0 + (0x17 * ((GameForm.KeyAnimeT / 15) % 2)), 10, 0x17, 12);
                             }
                             else
                             {
-                                g.DrawImage(GameForm.imgMain, 0x87, (float)(106 + ((TITLE_HEIGHT * p) - TYPE_SAVE_MENU)), 0x83 + (10 * GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + p]]), 20 + (TYPE_SAVE_MENU * (GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + p]] / 5)), 10, TYPE_SAVE_MENU);
+                                g.DrawImage(GameForm.imgMain, 0x87, (float)(106 + ((16 * p) - 12)), 0x83 + (10 * GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + p]]), 20 + (12 * (GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + p]] / 5)), 10, 12);
                             }
                         }
                     }
@@ -585,18 +585,18 @@ namespace form
             {
                 if (GameForm.StatusX == 0)
                 {
-                    GameForm.DrawWindow(g, 0xda, 180, TYPE_TEST2, " " + LT("収支情報(本年度)") + " " + (GameForm.StatusX + 1) + "/3");
+                    GameForm.DrawWindow(g, 0xda, 180, 11, " " + LT("収支情報(本年度)") + " " + (GameForm.StatusX + 1) + "/3");
                 }
                 else if (GameForm.StatusX == 1)
                 {
-                    GameForm.DrawWindow(g, 0xda, 180, TYPE_TEST2, " " + LT("収支情報(月間)") + " " + (GameForm.StatusX + 1) + "/3");
+                    GameForm.DrawWindow(g, 0xda, 180, 11, " " + LT("収支情報(月間)") + " " + (GameForm.StatusX + 1) + "/3");
                 }
                 else if (GameForm.StatusX == 2)
                 {
-                    GameForm.DrawWindow(g, 0xda, 180, TYPE_TEST2, " " + LT("収支情報(週間)") + " " + (GameForm.StatusX + 1) + "/3");
+                    GameForm.DrawWindow(g, 0xda, 180, 11, " " + LT("収支情報(週間)") + " " + (GameForm.StatusX + 1) + "/3");
                 }
 
-                GameView.AddTouch(g, 1, 24 - ((GameForm.KeyAnimeT / 4) % 3), 48, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+                GameView.AddTouch(g, 1, 24 - ((GameForm.KeyAnimeT / 4) % 3), 48, apdat_.resCom_.seb[0], 3, 16);
                 GameView.AddTouch(g, 1, 214 + ((GameForm.KeyAnimeT / 4) % 3), 48, apdat_.resCom_.seb[0], 1, 18);
 
                 GameForm.DrawBox(g, 18, 79, 0xde, 0xc9);
@@ -610,11 +610,11 @@ namespace form
                 for (p = 0; p < 7; p++)
                 {
                     g.SetColor(0xf8, 0xea, 0xda);
-                    g.FillRect((float)26, (float)(90 + (15 * p) + TYPE_TEST2), (float)185, (float)1);
+                    g.FillRect((float)26, (float)(90 + (15 * p) + 11), (float)185, (float)1);
                     g.SetColor(30, 30, 230);
-                    g.DrawString(YEN(GameForm.SyusiList[p][0][GameForm.StatusX]), 148, 101 + (15 * p) - TYPE_SAVE_MENU, 4);
+                    g.DrawString(YEN(GameForm.SyusiList[p][0][GameForm.StatusX]), 148, 101 + (15 * p) - 12, 4);
                     g.SetColor(230, 30, 30);
-                    g.DrawString(YEN(GameForm.SyusiList[p][1][GameForm.StatusX]), 211, 101 + (15 * p) - TYPE_SAVE_MENU, 4);
+                    g.DrawString(YEN(GameForm.SyusiList[p][1][GameForm.StatusX]), 211, 101 + (15 * p) - 12, 4);
                 }
                 g.SetColor(90, 50, 30);
                 g.DrawString(LF("11,,+1"), "環境 ", 28, 89);
@@ -643,7 +643,7 @@ namespace form
             }
             if (GameForm.ModeForm == 24)
             {
-                GameForm.DrawWindow(g, 214, 176, TYPE_TEST2, "工芸品の制作");
+                GameForm.DrawWindow(g, 214, 176, 11, "工芸品の制作");
 
                 GameForm.DrawBox(g, 20, 66, 220, 212);
                 g.DrawImage(GameForm.imgEvent[0], 30, 72, 0, 0, 180, 80);
@@ -674,7 +674,7 @@ namespace form
 
                     g.SetColor(255, 177, 159);
                     g.FillRect(0x58, 0xbf, 0x40, 14);
-                    g.DrawImage(GameForm.imgMain, (149 + ((GameForm.KeyAnimeT / 6) % 2)), 194, 66, 0, TITLE_HEIGHT, 10);
+                    g.DrawImage(GameForm.imgMain, (149 + ((GameForm.KeyAnimeT / 6) % 2)), 194, 66, 0, 16, 10);
 
                     GameView.AddTouch(g, 3, 0x58, 0xbf, 0x40, 14, 0x20000);
 
@@ -701,7 +701,7 @@ namespace form
                         effect = 1;
                         X = 0x7c;
                         Y = 0x86;
-                        if (time == TITLE_HEIGHT)
+                        if (time == 16)
                         {
                             GameForm.EventFukiIndex = 0x24;
                             GameForm.EventFukiTime = 15;
@@ -841,7 +841,7 @@ namespace form
 
                             if (time >= 0x87)
                             {
-                                var riseHeights = new int[] { 10, TYPE_SAVE_MENU, 14, TITLE_HEIGHT, 0x12, 0x14, 0x16, 0x18, 0x1a, 0x1c, 0x1d, 30, 30, 0x1d, 0x1c, 0x1a, 0x18, 0x16, 0x14, 0x12, TITLE_HEIGHT };
+                                var riseHeights = new int[] { 10, 12, 14, 16, 0x12, 0x14, 0x16, 0x18, 0x1a, 0x1c, 0x1d, 30, 30, 0x1d, 0x1c, 0x1a, 0x18, 0x16, 0x14, 0x12, 16 };
                                 p = time - 0x87;
                                 if (p >= (riseHeights.Length - 1))
                                 {
@@ -894,7 +894,7 @@ namespace form
                             }
                             if (GameForm.FormTime >= 0xc3)
                             {
-                                GameForm.EventFukiIndex = TYPE_SAVE_MENU;
+                                GameForm.EventFukiIndex = 12;
                                 GameForm.EventFukiTime = 50;
                             }
                         }
@@ -948,19 +948,19 @@ namespace form
 
                 if (itemState == 1)
                 {
-                    g.DrawImage(GameForm.imgEvent[0], (float)(itemX - TYPE_SAVE_MENU + 2), (float)(itemY - 10 - 2), 0xcd, 0x5d, 20, 20);
+                    g.DrawImage(GameForm.imgEvent[0], (float)(itemX - 12 + 2), (float)(itemY - 10 - 2), 0xcd, 0x5d, 20, 20);
                 }
                 else if (itemState == 2)
                 {
-                    g.DrawImage(GameForm.imgEvent[0], itemX - 8, itemY - 8f, 0xbd, 0x79, 0x11, TITLE_HEIGHT);
+                    g.DrawImage(GameForm.imgEvent[0], itemX - 8, itemY - 8f, 0xbd, 0x79, 0x11, 16);
                 }
                 else if (itemState == 3)
                 {
-                    g.DrawImage(GameForm.imgEvent[0], (float)(itemX - TYPE_SAVE_MENU), (float)(itemY - 10 - 2), 0xd1, 0x75, 0x19, 20);
+                    g.DrawImage(GameForm.imgEvent[0], (float)(itemX - 12), (float)(itemY - 10 - 2), 0xd1, 0x75, 0x19, 20);
                 }
                 if (showIcon == 1)
                 {
-                    g.DrawImage(GameForm.imgDataIcon2, (float)(iconX - TYPE_SAVE_MENU + 5), (float)(iconY - 10 - 2 + 4), TITLE_HEIGHT * (GameForm.KougeiGraph[GameForm.KougeiIndex] % 14), TITLE_HEIGHT * (GameForm.KougeiGraph[GameForm.KougeiIndex] / 14), TITLE_HEIGHT, TITLE_HEIGHT);
+                    g.DrawImage(GameForm.imgDataIcon2, (float)(iconX - 12 + 5), (float)(iconY - 10 - 2 + 4), 16 * (GameForm.KougeiGraph[GameForm.KougeiIndex] % 14), 16 * (GameForm.KougeiGraph[GameForm.KougeiIndex] / 14), 16, 16);
                 }
                 if (effect == 1)
                 {
@@ -1060,7 +1060,7 @@ namespace form
                 {
                     caption += "イベント";
                 }
-                GameForm.DrawWindow(g, 214, 176, TYPE_TEST2, caption);
+                GameForm.DrawWindow(g, 214, 176, 11, caption);
                 GameForm.DrawBox(g, 20, 66, 220, 212);
                 GameForm.DrawEvent(g, 30, 72, GameForm.EventGraphic);
                 if (((GameForm.KaiwaMax - 1) / 3) <= 1)
@@ -1083,7 +1083,7 @@ namespace form
                 }
                 else if ((GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + 1] == string.Empty) && (GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + 2] == string.Empty))
                 {
-                    offsetY = TITLE_HEIGHT;
+                    offsetY = 16;
                 }
                 else if (GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + 2] == string.Empty)
                 {
@@ -1102,9 +1102,9 @@ namespace form
                     for (var i = 0; i < 3; i++)
                     {
                         g.SetColor(220, 240, 0xff);
-                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120 - (maxWidth / 2), 108 + ((TITLE_HEIGHT * (4 + i)) + offsetY + 1) - TYPE_SAVE_MENU);
+                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120 - (maxWidth / 2), 108 + ((16 * (4 + i)) + offsetY + 1) - 12);
                         g.SetColor(30, 70, 170);
-                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120 - (maxWidth / 2), (108 + ((TITLE_HEIGHT * (4 + i)) + offsetY)) - TYPE_SAVE_MENU);
+                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120 - (maxWidth / 2), (108 + ((16 * (4 + i)) + offsetY)) - 12);
                     }
                 }
                 else
@@ -1112,9 +1112,9 @@ namespace form
                     for (var i = 0; i < 3; i++)
                     {
                         g.SetColor(220, 240, 0xff);
-                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120, 108 + ((TITLE_HEIGHT * (4 + i)) + offsetY + 1) - TYPE_SAVE_MENU, 2);
+                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120, 108 + ((16 * (4 + i)) + offsetY + 1) - 12, 2);
                         g.SetColor(30, 70, 170);
-                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120, 108 + ((TITLE_HEIGHT * (4 + i)) + offsetY) - TYPE_SAVE_MENU, 2);
+                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120, 108 + ((16 * (4 + i)) + offsetY) - 12, 2);
                     }
                 }
                 if ((GameForm.KaiwaPage >= ((GameForm.KaiwaMax - 1) / 3)) && (GameForm.EventYesNo >= 0))
@@ -1123,7 +1123,7 @@ namespace form
                     g.FillRect(70 + (60 * GameForm.EventYesNo), 191, 40, 14);
                     GameView.AddTouch(g, 3, 70, 191, 40, 14, 0xe0000);
                     GameView.AddTouch(g, 3, 130, 191, 40, 14, 0xe0001);
-                    g.DrawImage(GameForm.imgMain, ((108 + (60 * GameForm.EventYesNo)) - 1) + ((GameForm.KeyAnimeT / 6) % 2), 194, 66, 0, TITLE_HEIGHT, 10);
+                    g.DrawImage(GameForm.imgMain, ((108 + (60 * GameForm.EventYesNo)) - 1) + ((GameForm.KeyAnimeT / 6) % 2), 194, 66, 0, 16, 10);
                     g.SetColor(30, 30, 30);
                     g.DrawString("はい", 90, 192, 2);
                     g.DrawString("いいえ", 150, 192, 2);
@@ -1145,7 +1145,7 @@ namespace form
                 {
                     caption += "イベント";
                 }
-                GameForm.DrawWindow(g, 214, 176, TYPE_TEST2, caption);
+                GameForm.DrawWindow(g, 214, 176, 11, caption);
                 GameForm.DrawBox(g, 20, 66, 220, 212);
                 GameForm.DrawEvent(g, 30, 72, GameForm.EventGraphic, GameForm.RyokoBG);
                 if (((GameForm.KaiwaMax - 1) / 3) <= 1)
@@ -1168,7 +1168,7 @@ namespace form
                 }
                 else if ((GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + 1] == string.Empty) && (GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + 2] == string.Empty))
                 {
-                    offsetY = TITLE_HEIGHT;
+                    offsetY = 16;
                 }
                 else if (GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + 2] == string.Empty)
                 {
@@ -1187,9 +1187,9 @@ namespace form
                     for (var i = 0; i < 3; i++)
                     {
                         g.SetColor(220, 240, 0xff);
-                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120 - (maxWidth / 2), 108 + ((TITLE_HEIGHT * (4 + i)) + offsetY + 1) - TYPE_SAVE_MENU);
+                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120 - (maxWidth / 2), 108 + ((16 * (4 + i)) + offsetY + 1) - 12);
                         g.SetColor(30, 70, 170);
-                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120 - (maxWidth / 2), (108 + ((TITLE_HEIGHT * (4 + i)) + offsetY)) - TYPE_SAVE_MENU);
+                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120 - (maxWidth / 2), (108 + ((16 * (4 + i)) + offsetY)) - 12);
                     }
                 }
                 else
@@ -1197,9 +1197,9 @@ namespace form
                     for (var i = 0; i < 3; i++)
                     {
                         g.SetColor(220, 240, 0xff);
-                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120, 108 + ((TITLE_HEIGHT * (4 + i)) + offsetY + 1) - TYPE_SAVE_MENU, 2);
+                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120, 108 + ((16 * (4 + i)) + offsetY + 1) - 12, 2);
                         g.SetColor(30, 70, 170);
-                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120, 108 + ((TITLE_HEIGHT * (4 + i)) + offsetY) - TYPE_SAVE_MENU, 2);
+                        g.DrawString(GameForm.KaiwaLine[(GameForm.KaiwaPage * 3) + i], 120, 108 + ((16 * (4 + i)) + offsetY) - 12, 2);
                     }
                 }
                 if ((GameForm.KaiwaPage >= ((GameForm.KaiwaMax - 1) / 3)) && (GameForm.EventYesNo >= 0))
@@ -1208,7 +1208,7 @@ namespace form
                     g.FillRect(70 + (60 * GameForm.EventYesNo), 191, 40, 14);
                     GameView.AddTouch(g, 3, 70, 191, 40, 14, 0xe0000);
                     GameView.AddTouch(g, 3, 130, 191, 40, 14, 0xe0001);
-                    g.DrawImage(GameForm.imgMain, ((108 + (60 * GameForm.EventYesNo)) - 1) + ((GameForm.KeyAnimeT / 6) % 2), 194, 66, 0, TITLE_HEIGHT, 10);
+                    g.DrawImage(GameForm.imgMain, ((108 + (60 * GameForm.EventYesNo)) - 1) + ((GameForm.KeyAnimeT / 6) % 2), 194, 66, 0, 16, 10);
                     g.SetColor(30, 30, 30);
                     g.DrawString("はい", 90, 192, 2);
                     g.DrawString("いいえ", 150, 192, 2);
