@@ -15,7 +15,7 @@ int w, h;
 Font fontPrev = g.GetFont();
 //店の研究
 if(GameForm.ModeForm == 26){
-	GameForm.DrawWindow(g,214,176,TYPE_TEST2,"お店の研究");
+	GameForm.DrawWindow(g,214,176,11,"お店の研究");
 	GameForm.DrawBox(g,20,66,220,212);
 
 		//Icon
@@ -33,7 +33,7 @@ if(GameForm.ModeForm == 26){
 	GameView.AddTouch(g,3,130,191,40,14,0xf0001);
 	g.DrawImage(GameForm.imgMain
 		,(108+60*GameForm.StatusX-1+GameForm.KeyAnimeT/6%2),194
-		,66,( TITLE_HEIGHT),10,10);
+		,66,( 16),10,10);
 	g.SetColor(30,30,30);
 	g.DrawString("はい",90,192,2);
 	g.DrawString("いいえ",150,192,2);
@@ -41,7 +41,7 @@ if(GameForm.ModeForm == 26){
 
 //転職
 if(GameForm.ModeForm == 27){
-	GameForm.DrawWindow(g,220,170,TYPE_TEST2,MyFormBase.LT("<0>さん",(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]])));
+	GameForm.DrawWindow(g,220,170,11,MyFormBase.LT("<0>さん",(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]])));
 	GameForm.DrawBox(g,17,85,17+89,195);//left
 	GameForm.DrawBox(g,112,85,223,173);//right
 	g.SetColor(60,100,200);
@@ -57,31 +57,31 @@ if(GameForm.ModeForm == 27){
 	GameForm.HumanJobIndex[GameForm.HumanIndex]=(sbyte)i;
 	for(i=0;i<4;i++){
 		g.SetColor(60,100,200);
-		g.DrawImage(GameForm.imgDataIcon,120,(108+i*18-10-4),TITLE_HEIGHT*i,0,( TITLE_HEIGHT),TITLE_HEIGHT);
+		g.DrawImage(GameForm.imgDataIcon,120,(108+i*18-10-4),16*i,0,( 16),16);
 		g.SetColor(30,30,30);
-		GameForm.DrawYen(g,168,108+18*i-TYPE_TEST2,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],i),0,1);
+		GameForm.DrawYen(g,168,108+18*i-11,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],i),0,1);
 	}
 	if(GameForm.FormY+GameForm.StatusY<GameForm.ListMax){
 		g.SetColor(30,30,30);
 		g.DrawString(MyFormBase.YEN(GameForm.JobHiyou[GameForm.List[GameForm.FormY+GameForm.StatusY]]),212,70,4);
 		for(i=0;i<4;i++){
 			g.SetColor(60,100,200);
-			g.DrawImage(GameForm.imgDataIcon,120,(108+i*18-10-4),TITLE_HEIGHT*i,0,( TITLE_HEIGHT),TITLE_HEIGHT);
+			g.DrawImage(GameForm.imgDataIcon,120,(108+i*18-10-4),16*i,0,( 16),16);
 			g.SetColor(30,30,30);
-			GameForm.DrawYen(g,168,108+18*i-TYPE_TEST2,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],i),0,1);
+			GameForm.DrawYen(g,168,108+18*i-11,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],i),0,1);
 			j= GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],i);
 			a= GameForm.HumanJobIndex[GameForm.HumanIndex];GameForm.HumanJobIndex[GameForm.HumanIndex]=(sbyte)GameForm.List[GameForm.FormY+GameForm.StatusY];
 			if(j<GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],i)){
-				g.DrawImage(GameForm.imgMain,172,(108+i*18-TYPE_TEST2),46,10,10,10);
-				GameForm.DrawYen(g,212,108+18*i-TYPE_TEST2,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],i),0,1,1);
+				g.DrawImage(GameForm.imgMain,172,(108+i*18-11),46,10,10,10);
+				GameForm.DrawYen(g,212,108+18*i-11,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],i),0,1,1);
 			}
 			else if(j>GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],i)){
-				g.DrawImage(GameForm.imgMain,172,(108+i*18-TYPE_TEST2),56,10,10,10);
-				GameForm.DrawYen(g,212,108+18*i-TYPE_TEST2,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],i),0,1,2);
+				g.DrawImage(GameForm.imgMain,172,(108+i*18-11),56,10,10,10);
+				GameForm.DrawYen(g,212,108+18*i-11,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],i),0,1,2);
 			}
 			else{
-				g.DrawImage(GameForm.imgMain,172,(108+i*18-TYPE_TEST2),66,10,10,10);
-				GameForm.DrawYen(g,212,108+18*i-TYPE_TEST2,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],i),0,1);
+				g.DrawImage(GameForm.imgMain,172,(108+i*18-11),66,10,10,10);
+				GameForm.DrawYen(g,212,108+18*i-11,GameForm.ZyuminParaNow_(GameForm.HumanZyumin[GameForm.HumanIndex],i),0,1);
 			}
 			GameForm.HumanJobIndex[GameForm.HumanIndex]=(sbyte)a;
 		}
@@ -96,13 +96,13 @@ if(GameForm.ModeForm == 27){
 		if(GameForm.FormY+i<GameForm.ListMax){
 			if(GameForm.HumanJobIndex[GameForm.HumanIndex]==GameForm.List[i]){
 				g.SetColor(168,255,168);
-				g.FillRect(23,90+19*(1+i)-TYPE_SAVE_MENU-2-1,76,18);
+				g.FillRect(23,90+19*(1+i)-12-2-1,76,18);
 			}
 
 			g.SetColor(255,245,255);
-			g.FillRect(24,90+19*(1+i)-TYPE_SAVE_MENU-2,74,16);
-			GameView.AddTouch(g,TYPE_TEST2,24,90+19*(1+i)-TYPE_SAVE_MENU-2,74,TITLE_HEIGHT,0x20000|(scrollValue_+i),
-				TouchOption.Create(TITLE_HEIGHT).Margin(20,20,0,0)
+			g.FillRect(24,90+19*(1+i)-12-2,74,16);
+			GameView.AddTouch(g,11,24,90+19*(1+i)-12-2,74,16,0x20000|(scrollValue_+i),
+				TouchOption.Create(16).Margin(20,20,0,0)
 					);
 
 			if(GameForm.StatusY==i){
@@ -110,20 +110,20 @@ if(GameForm.ModeForm == 27){
 				g.FillRect(24,90+19*(1+i)-14,74,16);
 			}
 			g.SetColor(60,100,200);
-			g.DrawString(GameForm.JobName[i],26,(90+19*(1+i)-TYPE_SAVE_MENU));
+			g.DrawString(GameForm.JobName[i],26,(90+19*(1+i)-12));
 			//RPG ShokugyoLevel mark
 			if(((GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]])[GameForm.List[i]])>0){
 				g.SetColor(30,30,30);
-				g.DrawImage(GameForm.imgMain,72,(90+19*(1+i)-TYPE_SAVE_MENU+2),77,10,13,10);
-				g.DrawImage(GameForm.imgMain,86,(90+19*(1+i)-TYPE_SAVE_MENU+1),((131+10*(GameForm.ZyuminJobLevel[((int)
-GameForm.HumanZyumin[GameForm.HumanIndex])])[GameForm.List[i]])),(20+(GameForm.ZyuminJobLevel[((int)GameForm.HumanZyumin[GameForm.HumanIndex])])[GameForm.List[i]]/5*TYPE_SAVE_MENU),10,TYPE_SAVE_MENU);
+				g.DrawImage(GameForm.imgMain,72,(90+19*(1+i)-12+2),77,10,13,10);
+				g.DrawImage(GameForm.imgMain,86,(90+19*(1+i)-12+1),((131+10*(GameForm.ZyuminJobLevel[((int)
+GameForm.HumanZyumin[GameForm.HumanIndex])])[GameForm.List[i]])),(20+(GameForm.ZyuminJobLevel[((int)GameForm.HumanZyumin[GameForm.HumanIndex])])[GameForm.List[i]]/5*12),10,12);
 			} else {
 				g.SetColor(30,30,255);
-				g.DrawString("初",90,(90+19*(1+i)-TYPE_SAVE_MENU),4);
+				g.DrawString("初",90,(90+19*(1+i)-12),4);
 			}
 		}
 	}
-	g.DrawImage(GameForm.imgMain,96-GameForm.KeyAnimeT/5%3,90+19*(1+GameForm.StatusY)-14+3,66,0,(TITLE_HEIGHT),10);
+	g.DrawImage(GameForm.imgMain,96-GameForm.KeyAnimeT/5%3,90+19*(1+GameForm.StatusY)-14+3,66,0,(16),10);
 	w= 170;h=168;
 	i= 38;
 	if(GameForm.FormY+GameForm.StatusY<GameForm.ListMax){
@@ -134,10 +134,10 @@ GameForm.HumanZyumin[GameForm.HumanIndex])])[GameForm.List[i]])),(20+(GameForm.Z
 if(	(GameForm.ModeForm == 28)
 	){
 	if(GameForm.ItemHuman>=0){
-		GameForm.DrawWindow(g,214,176,(TYPE_TEST2),GameForm.Seibetu(GameForm.HumanZyumin[GameForm.ItemHuman]));
+		GameForm.DrawWindow(g,214,176,(11),GameForm.Seibetu(GameForm.HumanZyumin[GameForm.ItemHuman]));
 	}
 	else if(GameForm.ItemBill>=0){
-		GameForm.DrawWindow(g,214,176,(TYPE_TEST2),MyFormBase.LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.ItemBill]])+" "+GameForm.BillName[GameForm.ItemBill]);
+		GameForm.DrawWindow(g,214,176,(11),MyFormBase.LT(GameForm.KentikuName[GameForm.BillKentiku[GameForm.ItemBill]])+" "+GameForm.BillName[GameForm.ItemBill]);
 	}
 	GameForm.DrawBox(g,20,66,220,212);
 
@@ -171,7 +171,7 @@ if(	(GameForm.ModeForm == 28)
 	g.SetClip(w,h,180,80);
 	int[] index = new int[]{
 		 3,6,9,
-		 TYPE_SAVE_MENU,
+		 12,
 		15,18,
 		21,24,27,30,33,
 		36,39,42,44,46,
@@ -182,7 +182,7 @@ if(	(GameForm.ModeForm == 28)
 		j = index.Length - 1;
 	}
 	if(GameForm.FormTime<20){
-		g.DrawImage(GameForm.imgDataIcon2,113,h-15+index[j],TITLE_HEIGHT*(GameForm.KougeiGraph[GameForm.KougeiIndex]%14),TITLE_HEIGHT*(GameForm.KougeiGraph[GameForm.KougeiIndex]/14),TITLE_HEIGHT,TITLE_HEIGHT);
+		g.DrawImage(GameForm.imgDataIcon2,113,h-15+index[j],16*(GameForm.KougeiGraph[GameForm.KougeiIndex]%14),16*(GameForm.KougeiGraph[GameForm.KougeiIndex]/14),16,16);
 	}
 	if(GameForm.FormTime==20){
 		GameForm.SoundPlay(1);
@@ -227,36 +227,36 @@ if(	(GameForm.ModeForm == 28)
 		if(c==0)
 		{
 			g.SetColor(30,30,30);
-			g.DrawString("特に効果がありませんでした…",120,h-TYPE_SAVE_MENU,2);
+			g.DrawString("特に効果がありませんでした…",120,h-12,2);
 		}
 		if(GameForm.ItemHuman>=0){
 			if(GameForm.KougeiUseHanbai!=0){
 				g.SetColor(30,30,255);
-				g.DrawString(MyFormBase.LT("財布の中身が <0>アップ!!",(MyFormBase.YEN(GameForm.KougeiUseHanbai))),120,h+TITLE_HEIGHT*a-TYPE_SAVE_MENU,2);
+				g.DrawString(MyFormBase.LT("財布の中身が <0>アップ!!",(MyFormBase.YEN(GameForm.KougeiUseHanbai))),120,h+16*a-12,2);
 				a++;
 			}
 		}
 		else if(GameForm.ItemBill>=0){
 			if(GameForm.KougeiUseHanbai!=0){
 				g.SetColor(30,30,255);
-				g.DrawString(MyFormBase.LT("最大商品価格が <0>アップ!!",(MyFormBase.YEN(GameForm.KougeiUseHanbai))),120,h+TITLE_HEIGHT*a-TYPE_SAVE_MENU,2);
+				g.DrawString(MyFormBase.LT("最大商品価格が <0>アップ!!",(MyFormBase.YEN(GameForm.KougeiUseHanbai))),120,h+16*a-12,2);
 				a++;
 			}
 		}
 		for(i=0;i<4;i++){
 			if(GameForm.KougeiUsePara[i]!=0){
 				g.SetColor(30,30,255);
-				g.DrawString(MyFormBase.LT("<0>が <1>アップしました!!",MyFormBase.LT(GameForm.ParaName[i])+"\t"+GameForm.KougeiUsePara[i]),120,h+TITLE_HEIGHT*a-TYPE_SAVE_MENU,2);
+				g.DrawString(MyFormBase.LT("<0>が <1>アップしました!!",MyFormBase.LT(GameForm.ParaName[i])+"\t"+GameForm.KougeiUsePara[i]),120,h+16*a-12,2);
 				a++;
 			}
 		}
 		if(GameForm.KougeiUseKokudaka!=0){
 			g.SetColor(30,30,255);
-			g.DrawString(MyFormBase.LT("石高が <0>アップしました!!",(long)(GameForm.KougeiUseKokudaka)),120,h+TITLE_HEIGHT*a-TYPE_SAVE_MENU,2);
+			g.DrawString(MyFormBase.LT("石高が <0>アップしました!!",(long)(GameForm.KougeiUseKokudaka)),120,h+16*a-12,2);
 			a++;
 		}
 		if(GameForm.ItemHuman>=0 && GameForm.FormTime>70 && c>0){
-			GameForm.DrawFukidashi(g,142,112,TYPE_SAVE_MENU,0);
+			GameForm.DrawFukidashi(g,142,112,12,0);
 		}
 		GameForm.FormUnload = 1;
 	}
@@ -269,14 +269,14 @@ if(	(GameForm.ModeForm == 28)
 
 //年貢収入
 if(GameForm.ModeForm == 29){
-	GameForm.DrawWindow(g,220,170,TYPE_TEST2,"年貢収入");
+	GameForm.DrawWindow(g,220,170,11,"年貢収入");
 	GameForm.DrawBox(g,17,85,219,195);
 	if(GameForm.StatusY!=select_-scrollValue_ || GameForm.FormY!=scrollValue_){
 		scrollValue_ = GameForm.FormY;
 		select_ = GameForm.StatusY + scrollValue_;
 	}
 
-	GameView.AddTouch(g,TYPE_SAVE_MENU,220,85,3,110,0x40000,
+	GameView.AddTouch(g,12,220,85,3,110,0x40000,
 		TouchOption.Create(new int[]{GameForm.ListMax,3,0x20000}).Flag(0x04)
 	);	//KETTEI
 
@@ -295,8 +295,8 @@ if(GameForm.ModeForm == 29){
 					GameForm.BillKentiku[GameForm.HumanHome[b]]==GameForm.List[GameForm.FormY+i]){
 					c += GameForm.CallHumanKokudaka(b)*(GameForm.KentikuShort[GameForm.List[GameForm.FormY+i]])[0]/100;
 					if(a<6){
-						g.SetClip(0,(106+TITLE_HEIGHT*(i*2)-15),240,17);
-						GameForm.DrawHuman(g,(118+a*TITLE_HEIGHT),(106+TITLE_HEIGHT*(i*2)-15),GameForm.HumanFace[b],GameForm.HumanBody(b),3);
+						g.SetClip(0,(106+16*(i*2)-15),240,17);
+						GameForm.DrawHuman(g,(118+a*16),(106+16*(i*2)-15),GameForm.HumanFace[b],GameForm.HumanBody(b),3);
 						g.ClearClip();
 					}
 					a++;
@@ -304,12 +304,12 @@ if(GameForm.ModeForm == 29){
 				}
 			}
 			g.SetColor(60,100,200);
-			g.DrawString(LF("11,-2,+1"),"▼"+MyFormBase.LT(GameForm.KentikuName[GameForm.List[GameForm.FormY+i]]),28,(106+TITLE_HEIGHT*(i*2)-TYPE_SAVE_MENU));
+			g.DrawString(LF("11,-2,+1"),"▼"+MyFormBase.LT(GameForm.KentikuName[GameForm.List[GameForm.FormY+i]]),28,(106+16*(i*2)-12));
 			g.SetColor(30,30,30);
-			g.DrawString(LF("11,,+1"),MyFormBase.LT("石高の <0>%",((long)((GameForm.KentikuShort[GameForm.List[GameForm.FormY+i]])[0]))),110,(106+TITLE_HEIGHT*(i*2+1)-TYPE_SAVE_MENU),4);
-			g.DrawString(LF("11,,+1"),"=",158,(106+TITLE_HEIGHT*(i*2+1)-TYPE_SAVE_MENU),4);
-			g.DrawString(LF("11,,+1"),MyFormBase.LT("<0>人",(long)((GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY+i]]]))),140,(106+TITLE_HEIGHT*(i*2+1)-TYPE_SAVE_MENU),4);
-			g.DrawString(LF("11,,+1"),MyFormBase.YEN(c),212,(106+TITLE_HEIGHT*(i*2+1)-TYPE_SAVE_MENU),4);
+			g.DrawString(LF("11,,+1"),MyFormBase.LT("石高の <0>%",((long)((GameForm.KentikuShort[GameForm.List[GameForm.FormY+i]])[0]))),110,(106+16*(i*2+1)-12),4);
+			g.DrawString(LF("11,,+1"),"=",158,(106+16*(i*2+1)-12),4);
+			g.DrawString(LF("11,,+1"),MyFormBase.LT("<0>人",(long)((GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY+i]]]))),140,(106+16*(i*2+1)-12),4);
+			g.DrawString(LF("11,,+1"),MyFormBase.YEN(c),212,(106+16*(i*2+1)-12),4);
 		}
 	}
 	g.SetColor(30,30,30);
@@ -320,10 +320,10 @@ if(GameForm.ModeForm == 29){
 
 //クリアポイント画面(エンディング)
 if(GameForm.ModeForm == 30){
-	GameForm.DrawWindow(g,220,170,TYPE_TEST2,"エンディング");
+	GameForm.DrawWindow(g,220,170,11,"エンディング");
 	GameForm.DrawBox(g,17,85,219,195);
 
-	GameView.AddTouch(g,TYPE_SAVE_MENU,220,67,3,130,0x100000,
+	GameView.AddTouch(g,12,220,67,3,130,0x100000,
 		TouchOption.Create(new int[]{1,1,0}).Flag(0x02)
 	);	//KETTEI
 
@@ -360,7 +360,7 @@ if(GameForm.ModeForm == 30){
 
 		g.SetColor(255,177,159);
 		g.FillRect(166,197,46,14);
-		g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,(TITLE_HEIGHT),10);
+		g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,(16),10);
 		g.SetColor(30,30,30);
 		g.DrawString("次へ >>",168,198);
 
@@ -392,7 +392,7 @@ if(GameForm.ModeForm == 30){
 
 		g.SetColor(255,177,159);
 		g.FillRect(136,197,76,14)				;
-		g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,(TITLE_HEIGHT),10);
+		g.DrawImage(GameForm.imgMain,210+GameForm.KeyAnimeT/6%2,199,66,0,(16),10);
 		g.SetColor(30,30,30);
 		g.DrawString("おつかれさま",174,198,2);
 
@@ -404,23 +404,23 @@ if(GameForm.ModeForm == 30){
 //はじめから(ゲーム選択画面)
 if(GameForm.ModeForm == 31){
 	if(GameForm.FormX==0){
-		GameForm.DrawWindow(g,214,182,(TYPE_TEST2),"はじめから");
+		GameForm.DrawWindow(g,214,182,(11),"はじめから");
 	}
 	if(GameForm.FormX==1){
 		if(GameForm.StatusY==0){
-			GameForm.DrawWindow(g,214,182,(TYPE_TEST2),"上下で移動 決定で名前変更");
+			GameForm.DrawWindow(g,214,182,(11),"上下で移動 決定で名前変更");
 		}
 		else if(GameForm.StatusY==1){
-			GameForm.DrawWindow(g,214,182,(TYPE_TEST2),"決定で名前を変更");
+			GameForm.DrawWindow(g,214,182,(11),"決定で名前を変更");
 		}
 		else if(GameForm.StatusY==2){
-			GameForm.DrawWindow(g,214,182,(TYPE_TEST2),"左右ボタンで性別を変更");
+			GameForm.DrawWindow(g,214,182,(11),"左右ボタンで性別を変更");
 		}
 		else if(GameForm.StatusY==3){
-			GameForm.DrawWindow(g,214,182,(TYPE_TEST2),"左右ボタンで 顔 を変更");
+			GameForm.DrawWindow(g,214,182,(11),"左右ボタンで 顔 を変更");
 		}
 		else if(GameForm.StatusY==4){
-			GameForm.DrawWindow(g,214,182,(TYPE_TEST2),"決定でゲーム開始");
+			GameForm.DrawWindow(g,214,182,(11),"決定でゲーム開始");
 		}
 	}
 	GameForm.DrawBox(g,20,63,220,202);
@@ -434,14 +434,14 @@ if(GameForm.ModeForm == 31){
 			GameForm.DrawYorokobi(g,180-0,101-1,0+0,2,0);
 			GameForm.DrawHuman(g, (23+17), 102, 53,51, 3);
 			GameForm.DrawHuman(g, (23+31), 102, 29,51, (03*100+02));
-			GameForm.DrawHuman(g,(23+77), 102, TYPE_TEST2,0, (03*100));
+			GameForm.DrawHuman(g,(23+77), 102, 11,0, (03*100));
 		}
 		else if(GameForm.StatusY==1){
 			GameForm.DrawHuman(g, (23+17), 103, 39,0, (1*100+90));
 			GameForm.DrawYorokobi(g,116+0,101,1+0,2,0);
 			GameForm.DrawHuman(g,(23+159), 102, 53,51, 3+3);
 			GameForm.DrawHuman(g, (23+123), 102, 0,0, (03*100+03));
-			GameForm.DrawHuman(g,  (23+57), 102, TYPE_TEST2,0, (03*42+01));
+			GameForm.DrawHuman(g,  (23+57), 102, 11,0, (03*42+01));
 		}
 		else if(GameForm.StatusY==2){
 			GameForm.DrawHuman(g, (23+13), 102, 102,0, 3);
@@ -461,22 +461,22 @@ if(GameForm.ModeForm == 31){
 		g.SetColor(255,177,159);
 		g.FillRect(30,161+18*GameForm.StatusY-13-4,180,14);
 		g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,161+(18*GameForm.StatusY)
-			-13+2-4,66,0,(TITLE_HEIGHT),10);
+			-13+2-4,66,0,(16),10);
 		for(i=0;i<3;i++){
 			g.SetColor(30,30,30);
-			g.DrawString((""+(i+1)+".")+MyFormBase.LT((GameForm.MapFieldName[i])),32,161+(18*i)-(TYPE_SAVE_MENU)-4);
+			g.DrawString((""+(i+1)+".")+MyFormBase.LT((GameForm.MapFieldName[i])),32,161+(18*i)-(12)-4);
 			if(GameForm.MapFieldClear[i]==0){
 				g.SetColor(255,30,30);
-				g.DrawString("未ｸﾘｱ ",208,161+(18*i)-(TYPE_SAVE_MENU)-4,4);
+				g.DrawString("未ｸﾘｱ ",208,161+(18*i)-(12)-4,4);
 			}
 			else{
 				g.DrawImage(GameForm.imgDataIcon,122,161+(18*i)-15+1-4,129-15*GameForm.MapFieldToro[i],77,15,15);
 				g.SetColor(30,30,30);
-				g.DrawString(MyFormBase.YENP(GameForm.MapFieldClear[i])+"点",208,161+(18*i)-(TYPE_SAVE_MENU)-4,4);
+				g.DrawString(MyFormBase.YENP(GameForm.MapFieldClear[i])+"点",208,161+(18*i)-(12)-4,4);
 			}
 
-			GameView.AddTouch(g,TYPE_TEST2,(23+7),161+(18*i)-13-4,180,14,0x20000|i,
-				TouchOption.Create(TITLE_HEIGHT).Margin(20,20,1,1)
+			GameView.AddTouch(g,11,(23+7),161+(18*i)-13-4,180,14,0x20000|i,
+				TouchOption.Create(16).Margin(20,20,1,1)
 			);	//mapselect
 
 
@@ -497,29 +497,29 @@ if(GameForm.ModeForm == 31){
 		g.DrawString(LF("11,-15,+1"),"第一移住者",44,141);
 		g.DrawString(LF("11,-27,+1"),"性別変更",56,162);
 		g.DrawString(LF("11,-27,+1"),"顔を変更",56,183);
-		GameForm.DrawFukidashi(g,(23+97),(141-38),TITLE_HEIGHT);
+		GameForm.DrawFukidashi(g,(23+97),(141-38),16);
 		GameForm.DrawHuman(g,(16+96),(141-37),GameForm.ZyuminFace[0],(GameForm.ZyuminSeibetu[0]),3+GameForm.WalkAnime[GameForm.KeyAnimeT/6%4]);
 
 		g.SetColor(255,177,159);
 		if(GameForm.StatusY==0){
 			g.FillRect(110,67,100,14);
-			g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,69,66,0,(TITLE_HEIGHT),10);
+			g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,69,66,0,(16),10);
 		}
 		else if(GameForm.StatusY==1){
 			g.FillRect(110,139,100,14);
-			g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,141,66,0,(TITLE_HEIGHT),10);
+			g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,141,66,0,(16),10);
 		}
 		else if(GameForm.StatusY==2){
 			g.FillRect(130,160,60,14);
-			g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,162,66,0,(TITLE_HEIGHT),10);
+			g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,162,66,0,(16),10);
 		}
 		else if(GameForm.StatusY==3){
 			g.FillRect(130,181,60,14);
-			g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,183,66,0,(TITLE_HEIGHT),10);
+			g.DrawImage(GameForm.imgMain,209-GameForm.KeyAnimeT/5%3,183,66,0,(16),10);
 		}
 		else if(GameForm.StatusY==4){
 			g.FillRect(70,205,100,14);
-			g.DrawImage(GameForm.imgMain,(209-40)-GameForm.KeyAnimeT/5%3,207,66,0,(TITLE_HEIGHT),10);
+			g.DrawImage(GameForm.imgMain,(209-40)-GameForm.KeyAnimeT/5%3,207,66,0,(16),10);
 		}
 		g.SetColor(255,177,159);
 		GameForm.DrawFillTouch(g,110,67,100,14,GameForm.KeyAnimeT);
@@ -559,9 +559,9 @@ if(GameForm.ModeForm == 31){
 }
 
 if(GameForm.ModeForm == 32){
-	GameForm.DrawWindow(g,220,170,(TYPE_TEST2),MyFormBase.LT("<0> 年間推移",(GameForm.TownName)));
+	GameForm.DrawWindow(g,220,170,(11),MyFormBase.LT("<0> 年間推移",(GameForm.TownName)));
 	GameForm.DrawBox(g,17,85,219,195);
-	GameView.AddTouch(g, 1,20-GameForm.KeyAnimeT/4%3,53,apdat_.resCom_.seb[0],3,TITLE_HEIGHT);//keycur_yoko
+	GameView.AddTouch(g, 1,20-GameForm.KeyAnimeT/4%3,53,apdat_.resCom_.seb[0],3,16);//keycur_yoko
 	GameView.AddTouch(g, 1,220+GameForm.KeyAnimeT/4%3,53,apdat_.resCom_.seb[0],1,18);//keycur_yoko
 	g.SetColor(60,100,200);
 	if(GameForm.TownKakoKokudaka[GameForm.StatusX]>0){
@@ -585,28 +585,28 @@ if(GameForm.ModeForm == 32){
 	g.FillRect(38,120,163,1);
 	g.FillRect(38,160,163,1);
 	for(i=0;i<GameForm.TownKakoKokudaka.Length;i=i+1){
-		GameView.AddTouch(g, 29,194-i*(TYPE_TEST2),100,7,80,0xf0000|i,
+		GameView.AddTouch(g, 29,194-i*(11),100,7,80,0xf0000|i,
 			TouchOption.Create().Margin(2,2,15,35)
 		);
 		g.SetColor(30,255,30);
 		j=80*GameForm.TownKakoKokudaka[i]/w;
-		g.DrawImage(GameForm.imgMain,194-i*TYPE_TEST2,180-j,123,10,7,j);
+		g.DrawImage(GameForm.imgMain,194-i*11,180-j,123,10,7,j);
 		if(GameForm.TownKakoUriage[i]>0){
 			c = 80*GameForm.TownKakoUriage[i]/h;
 			g.SetColor(30,30,255);
-			g.FillRect(194-i*TYPE_TEST2+2,179-c,3,3);
+			g.FillRect(194-i*11+2,179-c,3,3);
 			g.SetColor(255,255,255);
-			g.FillRect(194-i*TYPE_TEST2+2+1,179-c+1,1,1);
+			g.FillRect(194-i*11+2+1,179-c+1,1,1);
 		}
 		}
 	for(i=0;i<GameForm.TownKakoKokudaka.Length;i=i+1){
 		g.SetColor(30,64,255);
 		if(i<GameForm.TownKakoKokudaka.Length-1 && GameForm.TownKakoUriage[i+1]!=0){
-			g.DrawLine(194-i*TYPE_TEST2+2+1,179-(80*GameForm.TownKakoUriage[i]/h)+1,194-(i+1)*TYPE_TEST2+2+1,179-(80*GameForm.TownKakoUriage[i+1]/h)+1,2);
+			g.DrawLine(194-i*11+2+1,179-(80*GameForm.TownKakoUriage[i]/h)+1,194-(i+1)*11+2+1,179-(80*GameForm.TownKakoUriage[i+1]/h)+1,2);
 		}
 	}
-	g.DrawImage(GameForm.imgMain,(195-GameForm.StatusX*TYPE_TEST2),84-GameForm.KeyAnimeT/4%3,131,0,10,(TITLE_HEIGHT));
-	g.DrawImage(GameForm.imgMain,(194-GameForm.StatusX*TYPE_TEST2-1),183+GameForm.KeyAnimeT/5%3,82,4,8,4);
+	g.DrawImage(GameForm.imgMain,(195-GameForm.StatusX*11),84-GameForm.KeyAnimeT/4%3,131,0,10,(16));
+	g.DrawImage(GameForm.imgMain,(194-GameForm.StatusX*11-1),183+GameForm.KeyAnimeT/5%3,82,4,8,4);
 
 	g.DrawImage(GameForm.imgDataIcon,32,68,53,58,15,15);
 	g.SetColor(30,30,30);
@@ -648,9 +648,9 @@ if(GameForm.ModeForm == 32){
 //旅客名簿
 if(GameForm.ModeForm == 33){
 	w= GameForm.List[GameForm.StatusX];
-	GameForm.DrawWindow(g,220,170,(TYPE_TEST2),MyFormBase.LT("旅客名簿")+" "+(GameForm.StatusX+1)+"/"+GameForm.ListMax);
+	GameForm.DrawWindow(g,220,170,(11),MyFormBase.LT("旅客名簿")+" "+(GameForm.StatusX+1)+"/"+GameForm.ListMax);
 	GameForm.DrawBox(g,17,85,223,195);
-	GameView.AddTouch(g, 1,24-GameForm.KeyAnimeT/4%3,53,apdat_.resCom_.seb[0],3,TITLE_HEIGHT);//keycur_yoko
+	GameView.AddTouch(g, 1,24-GameForm.KeyAnimeT/4%3,53,apdat_.resCom_.seb[0],3,16);//keycur_yoko
 	GameView.AddTouch(g, 1,214+GameForm.KeyAnimeT/4%3,53,apdat_.resCom_.seb[0],1,18);//keycur_yoko
 
 	g.SetColor(30,30,30);

@@ -15,9 +15,9 @@ namespace form {
 			if(GameForm.ModeForm==34)
 			{
 				if( GameForm.KentikuMode[GameForm.KentikuIndex]==2)
-					GameForm.DrawWindow(g,220, 170,TYPE_TEST2, LT("建物情報")+" "+LT(GameForm.KentikuName[GameForm.KentikuIndex])+" "+LT("Lv.<0>",GameForm.KentikuLevel[GameForm.KentikuIndex]));
+					GameForm.DrawWindow(g,220, 170,11, LT("建物情報")+" "+LT(GameForm.KentikuName[GameForm.KentikuIndex])+" "+LT("Lv.<0>",GameForm.KentikuLevel[GameForm.KentikuIndex]));
 				else
-					GameForm.DrawWindow(g,220, 170,TYPE_TEST2, LT("建物情報")+" "+LT(GameForm.KentikuName[GameForm.KentikuIndex]));
+					GameForm.DrawWindow(g,220, 170,11, LT("建物情報")+" "+LT(GameForm.KentikuName[GameForm.KentikuIndex]));
 				GameForm.DrawBox(g,17, 85,219, 195);
 				if(GameForm.KentikuMode[GameForm.KentikuIndex]==3)
 					GameForm.FormScrollMax = 1;
@@ -44,7 +44,7 @@ namespace form {
 					select_ = GameForm.StatusY + scrollValue_;
 				}
 
-				GameView.AddTouch(g, TYPE_SAVE_MENU,  220, 85, 3, 110, 262144, TouchOption.Create(new int[]{GameForm.FormScrollMax, 1, 131072}).Flag(4));
+				GameView.AddTouch(g, 12,  220, 85, 3, 110, 262144, TouchOption.Create(new int[]{GameForm.FormScrollMax, 1, 131072}).Flag(4));
 						
 				if(GameForm.FormY<=1 && GameForm.KentikuMode[GameForm.KentikuIndex]==2)
 				{
@@ -134,14 +134,14 @@ namespace form {
 						{
 							g.SetColor(60,100, 200);
 							g.DrawString(GameForm.ParaName[i],148,107+18*i-12);
-							g.DrawImage(GameForm.imgDataIcon,128,108+i*18-10-4, TITLE_HEIGHT*i,0, TITLE_HEIGHT, TITLE_HEIGHT);
+							g.DrawImage(GameForm.imgDataIcon,128,108+i*18-10-4, 16*i,0, 16, 16);
 							j = GameForm.CallSeikakuPower(GameForm.SubKentikuPara(1, GameForm.KentikuIndex, i));
 							if(j>=0)
 							{for(n=0;n<j;n++)
 									if(n>=3)
 										g.DrawImage(GameForm.imgNum,175+10*(n-3),107+i*18-9, 92, 31, 8,9);
 									else
-										g.DrawImage(GameForm.imgNum,175+10*n,107+i*18-9,92, TYPE_TEST2, 8,9);
+										g.DrawImage(GameForm.imgNum,175+10*n,107+i*18-9,92, 11, 8,9);
 							}
 							else if(j<0)
 							{for(n=0;n<-j;n++)
@@ -234,14 +234,14 @@ namespace form {
 							n=5;
 						for(j=0;j<n;j++)
 						{
-							g.DrawImage(GameForm.imgDataIcon,128+j*TITLE_HEIGHT,108+(1+i)*18-10-4, TITLE_HEIGHT*i,17, TITLE_HEIGHT, 15);
+							g.DrawImage(GameForm.imgDataIcon,128+j*16,108+(1+i)*18-10-4, 16*i,17, 16, 15);
 						}
 					}
 				}
 			}
 			if(GameForm.ModeForm==35)
 			{
-				GameForm.DrawWindow(g,192, 186,TYPE_TEST2, LT("かわら版")+" "+(GameForm.KaiwaPage+1)+"/"+((GameForm.KaiwaMax-1)/6+1));
+				GameForm.DrawWindow(g,192, 186,11, LT("かわら版")+" "+(GameForm.KaiwaPage+1)+"/"+((GameForm.KaiwaMax-1)/6+1));
 				GameView.AddTouch(2);
 				GameView.AddTouch(g, 1, 036 - GameForm.KeyAnimeT / 4 % 3, 45, 
 										apdat_.resCom_.seb[0], 3, 16);
