@@ -67,12 +67,12 @@ namespace form
 				{
 					g.SetColor(60, 40, 10);
 				}
-				g.DrawString(this.LF("11,-2"), T_Menu[i], tx + 10, ty + 20 - 18 - 1 + 26 * i + TYPE_SAVE_MENU + 4 - 7);
+				g.DrawString(this.LF("11,-2"), T_Menu[i], tx + 10, ty + 20 - 18 - 1 + 26 * i + 12 + 4 - 7);
 			}
 
 			canvas_.SetLinearFilterEnable(saveFilter);
 
-			g.DrawImage(GameForm.imgMain, tx - 51 + 120 + GameForm.KeyAnimeT / 7 % 2, ty + 20 - 18 - 1 + TStatusY * 26 + 7, 66, 0, TITLE_HEIGHT, 10);
+			g.DrawImage(GameForm.imgMain, tx - 51 + 120 + GameForm.KeyAnimeT / 7 % 2, ty + 20 - 18 - 1 + TStatusY * 26 + 7, 66, 0, 16, 10);
 
 			g.SetOrigin(ka, oy);
 
@@ -187,7 +187,7 @@ namespace form
 				if (canvas_.CheckKeyState(Canvas.KEY_UP)) oshicnt++;
 				if (canvas_.CheckKeyState(Canvas.KEY_LEFT)) oshicnt++;
 				if (canvas_.CheckKeyState(Canvas.KEY_RIGHT)) oshicnt++;
-				if (oshicnt > 1 && GameForm.ModeForm != TITLE_HEIGHT) // でもタイトル画面では消さないで
+				if (oshicnt > 1 && GameForm.ModeForm != 16) // でもタイトル画面では消さないで
 				{
 					canvas_.ClearKeyBuffer();
 				}
@@ -209,7 +209,7 @@ namespace form
 
 
 				int loopCount = 1;
-				if (bririlin.common.cfg.Config.DEBUG && canvas_.CheckKeyState(TITLE_HEIGHT))
+				if (bririlin.common.cfg.Config.DEBUG && canvas_.CheckKeyState(16))
 				{
 					GameForm.ModeFormZenkai = -1;
 					loopCount = 20;
