@@ -232,7 +232,7 @@ public partial class GameForm : MyFormBase
 						case 86: bodyImage = 20; bodyOffX = 1.2f; break;
 						case 87: bodyImage = 29; bodyOffX = 1.5f; break;
 						case 88: bodyImage = 21; bodyOffX = 0.7f; break;
-						case 89: bodyImage = PINCH_SACLE_PADDING; bodyOffX = 0.8f; break;
+						case 89: bodyImage = 40; bodyOffX = 0.8f; break;
 					}
 					g.DrawImage(imgBodyOp[bodyImage],
 						x + (int) BodyFace[TMode][0] + BodyX + DebugBodyX + bodyOffX,
@@ -317,7 +317,7 @@ public partial class GameForm : MyFormBase
 					x + (int) BodyFace[TMode][6] + TAnime + BodyX - 2,
 					y + (int) BodyFace[TMode][7] + TAnimeK + BodyY - 4,
 					60 - (int) BodyFace[TMode][8] / 16 * 20 +
-					(TFace - 45 - 45) % 45 / 10 * PINCH_SACLE_PADDING, (int) BodyFace[TMode][9] +
+					(TFace - 45 - 45) % 45 / 10 * 40, (int) BodyFace[TMode][9] +
 					                                  (TFace - 45 - 45) % 45 % 10 * 20, 20, 20);
 				g.SetFlipMode(0);
 			}
@@ -327,7 +327,7 @@ public partial class GameForm : MyFormBase
 					x + (int) BodyFace[TMode][6] + TAnime + BodyX - 2,
 					y + (int) BodyFace[TMode][7] + TAnimeK + BodyY - 4,
 					(int) BodyFace[TMode][8] / 16 * 20 +
-					(TFace - 45 - 45) % 45 / 10 * PINCH_SACLE_PADDING, (int) BodyFace[TMode][9] +
+					(TFace - 45 - 45) % 45 / 10 * 40, (int) BodyFace[TMode][9] +
 					                                  (TFace - 45 - 45) % 45 % 10 * 20, 20, 20);
 			}
 		}

@@ -239,7 +239,7 @@ namespace form
 								int tx = -CameraX + (ObjecX[ObjecUpDown[i]] + ObjecWX[ObjecUpDown[i]] / 2);
 								int ty = -CameraY + (ObjecY[ObjecUpDown[i]] - ObjecTakasa[ObjecUpDown[i]]) - 14;
 
-								int waku = PINCH_SACLE_PADDING;
+								int waku = 40;
 								j = ObjecFukidasiTime[ObjecUpDown[i]][3] - 1;
 								if (j >= ue.Length - 1) j = ue.Length - 1;
 
@@ -249,7 +249,7 @@ namespace form
 									//枠
 									if (ObjecFukidasiIndex[ObjecUpDown[i]][3] == 1)
 									{
-										g.DrawImage(imgMain, tx + 3 - waku / 2, ty - getTakasa[1], 19, 213, PINCH_SACLE_PADDING, 15); //SCALE - 1
+										g.DrawImage(imgMain, tx + 3 - waku / 2, ty - getTakasa[1], 19, 213, 40, 15); //SCALE - 1
 									}
 								}
 							}
@@ -288,7 +288,7 @@ namespace form
 										if (j >= 0) {
 											getTakasa[0] = (sbyte)(ue[j] - 10);//SCALE
 											int w = 32;
-											if (ObjecFukidasiPlus[ObjecUpDown[i]][3] >= 10) w = PINCH_SACLE_PADDING;
+											if (ObjecFukidasiPlus[ObjecUpDown[i]][3] >= 10) w = 40;
 											g.DrawImage(imgDataIcon, tx - (w + 14) / 2, ty - getTakasa[0] + 12, 4, 42, (w + 16) / 2 + 1, 17);
 											g.DrawImage(imgDataIcon, tx - (w + 14) / 2 + (w + 14) - (w + 14) / 2, ty - getTakasa[0] + 12, 51 - (w + 14) / 2, 42, (w + 14) / 2, 17);
 											bririlin.unity.ui.Font fo2 = new bririlin.unity.ui.Font();

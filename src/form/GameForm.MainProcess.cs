@@ -75,7 +75,7 @@ namespace form
                             if (ObjecFukidasiTime[i][j] > 0)
                             {
                                 ObjecFukidasiTime[i][j]++;
-                                if (ObjecFukidasiTime[i][j] >= PINCH_SACLE_PADDING)
+                                if (ObjecFukidasiTime[i][j] >= 40)
                                 {
                                     ObjecFukidasiTime[i][j] = 0;
                                 }
@@ -696,7 +696,7 @@ namespace form
                                 newsTalkExec[3] = 1;
                             }
                             // 家
-                            if (NewsTalk[4] == 0 && kentikuMax[PINCH_SACLE_PADDING] > 0)
+                            if (NewsTalk[4] == 0 && kentikuMax[40] > 0)
                             {
                                 newsTalkExec[4] = 1;
                             }
@@ -839,9 +839,9 @@ namespace form
                                 newsTalkExec[61] = 1;
                             }
                             // 幼稚園
-                            if (NewsTalk[PINCH_SACLE_PADDING] == 0 && (KentikuEnabled[(int)KentikuPointIndex[120]] == 3))
+                            if (NewsTalk[40] == 0 && (KentikuEnabled[(int)KentikuPointIndex[120]] == 3))
                             {
-                                newsTalkExec[PINCH_SACLE_PADDING] = 1;
+                                newsTalkExec[40] = 1;
                             }
                             // 美術館出来た
                             if (NewsTalk[41] == 0 && (KentikuEnabled[(int)KentikuPointIndex[35]] >= 2))

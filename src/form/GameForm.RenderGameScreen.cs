@@ -495,7 +495,7 @@ namespace form
 										}
 									}
 								}
-								else if (ObjecSyurui[ObjecUpDown[l]] >= 30 && ObjecSyurui[ObjecUpDown[l]] < PINCH_SACLE_PADDING)
+								else if (ObjecSyurui[ObjecUpDown[l]] >= 30 && ObjecSyurui[ObjecUpDown[l]] < 40)
 								{
 									if (ObjecSyurui[ObjecUpDown[l]] == 30)
 									{
@@ -517,7 +517,7 @@ namespace form
 							}
 							if (BillKaziTime[ObjecBill[ObjecUpDown[l]]] / 5 % 8 < 4)
 							{
-								g.DrawImage(imgKazi, -CameraX + ObjecX[ObjecUpDown[l]] + ObjecWX[ObjecUpDown[l]] / 2 - 4 + 1 - 8, -CameraY + ObjecY[ObjecUpDown[l]] + ObjecWY[ObjecUpDown[l]] - 39 - 10 + AnimeKemuriY[BillKaziTime[ObjecBill[ObjecUpDown[l]]] % PINCH_SACLE_PADDING], 0 + 16 * (BillKaziTime[ObjecBill[ObjecUpDown[l]]] / 5 % 8), 0, 16, 21);
+								g.DrawImage(imgKazi, -CameraX + ObjecX[ObjecUpDown[l]] + ObjecWX[ObjecUpDown[l]] / 2 - 4 + 1 - 8, -CameraY + ObjecY[ObjecUpDown[l]] + ObjecWY[ObjecUpDown[l]] - 39 - 10 + AnimeKemuriY[BillKaziTime[ObjecBill[ObjecUpDown[l]]] % 40], 0 + 16 * (BillKaziTime[ObjecBill[ObjecUpDown[l]]] / 5 % 8), 0, 16, 21);
 							}
 						}
 					}
@@ -878,11 +878,11 @@ namespace form
 									}
 									else if (MapTakasa[tx][ty] % 20 == 1)
 									{
-										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 0, 60, 60, PINCH_SACLE_PADDING);
+										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 0, 60, 60, 40);
 									}
 									else if (MapTakasa[tx][ty] % 20 == 2)
 									{
-										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 60, 60, 60, PINCH_SACLE_PADDING);
+										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 60, 60, 60, 40);
 									}
 									else if (MapTakasa[tx][ty] % 20 == 3)
 									{
@@ -911,11 +911,11 @@ namespace form
 									}
 									else if (MapTakasa[tx][ty] % 20 == 1)
 									{
-										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 0, 60, 60, PINCH_SACLE_PADDING);
+										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 0, 60, 60, 40);
 									}
 									else if (MapTakasa[tx][ty] % 20 == 2)
 									{
-										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 60, 60, 60, PINCH_SACLE_PADDING);
+										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 60, 60, 60, 40);
 									}
 									else if (MapTakasa[tx][ty] % 20 == 3)
 									{
@@ -944,11 +944,11 @@ namespace form
 									}
 									else if (MapTakasa[tx][ty] % 20 == 1)
 									{
-										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 0, 60, 60, PINCH_SACLE_PADDING);
+										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 0, 60, 60, 40);
 									}
 									else if (MapTakasa[tx][ty] % 20 == 2)
 									{
-										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 60, 60, 60, PINCH_SACLE_PADDING);
+										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 60, 60, 60, 40);
 									}
 									else if (MapTakasa[tx][ty] % 20 == 3)
 									{
@@ -977,11 +977,11 @@ namespace form
 									}
 									else if (MapTakasa[tx][ty] % 20 == 1)
 									{
-										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 0, 60, 60, PINCH_SACLE_PADDING);
+										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 0, 60, 60, 40);
 									}
 									else if (MapTakasa[tx][ty] % 20 == 2)
 									{
-										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 60, 60, 60, PINCH_SACLE_PADDING);
+										g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 60, 60, 60, 40);
 									}
 									else if (MapTakasa[tx][ty] % 20 == 3)
 									{
@@ -1006,11 +1006,11 @@ namespace form
 							}
 							else if (MapTakasa[tx][ty] % 20 == 1)
 							{
-								g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 0, 60, 60, PINCH_SACLE_PADDING);
+								g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 0, 60, 60, 40);
 							}
 							else if (MapTakasa[tx][ty] % 20 == 2)
 							{
-								g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 60, 60, 60, PINCH_SACLE_PADDING);
+								g.DrawImage(imgComTouch_, -CameraX + tx * 30 - ty * 30, -CameraY + tx * 15 + ty * 15 - 15 * (MapTakasa[tx][ty] / 20) - 12, 60, 60, 60, 40);
 							}
 							else if (MapTakasa[tx][ty] % 20 == 3)
 							{

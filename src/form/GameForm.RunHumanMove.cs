@@ -490,19 +490,19 @@ if (HumanStop[a] == 0 && HumanChangeTime[a] == 0) {
                         ay = 0;
                         bi = BillPointX[HumanHome[a]];
                         bm = BillPointY[HumanHome[a]];
-                        if (MapIndex[bi][bm - 1] == 1 && MapData[bi][bm - 1] >= PINCH_SACLE_PADDING && MapData[bi][bm - 1] < 60) {
+                        if (MapIndex[bi][bm - 1] == 1 && MapData[bi][bm - 1] >= 40 && MapData[bi][bm - 1] < 60) {
                             ax = 1;
                         }
 
-                        if (MapIndex[bi + 1][bm] == 1 && MapData[bi + 1][bm] >= PINCH_SACLE_PADDING && MapData[bi + 1][bm] < 60) {
+                        if (MapIndex[bi + 1][bm] == 1 && MapData[bi + 1][bm] >= 40 && MapData[bi + 1][bm] < 60) {
                             ax = 1;
                         }
 
-                        if (MapIndex[bi][bm + 1] == 1 && MapData[bi][bm + 1] >= PINCH_SACLE_PADDING && MapData[bi][bm + 1] < 60) {
+                        if (MapIndex[bi][bm + 1] == 1 && MapData[bi][bm + 1] >= 40 && MapData[bi][bm + 1] < 60) {
                             ax = 1;
                         }
 
-                        if (MapIndex[bi - 1][bm] == 1 && MapData[bi - 1][bm] >= PINCH_SACLE_PADDING && MapData[bi - 1][bm] < 60) {
+                        if (MapIndex[bi - 1][bm] == 1 && MapData[bi - 1][bm] >= 40 && MapData[bi - 1][bm] < 60) {
                             ax = 1;
                         }
 
@@ -965,26 +965,26 @@ if (HumanStop[a] == 0 && HumanChangeTime[a] == 0) {
                 @is = sintbl[(HumanDegree[a] + 90 + 360) * 2 / 3 % 240] * ip / 100;
                 ix = costbl[(HumanDegree[a] + 90 + 360) * 2 / 3 % 240] * ip / 100;
                 if (@is == 38) {
-                    HumanX[a] = (short)(HumanX[a] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                    HumanY[a] = (short)(HumanY[a] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                    @is = PINCH_SACLE_PADDING;
+                    HumanX[a] = (short)(HumanX[a] / 40 * 40);
+                    HumanY[a] = (short)(HumanY[a] / 40 * 40);
+                    @is = 40;
                 }
 
                 if (@is == -38) {
-                    HumanX[a] = (short)(HumanX[a] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                    HumanY[a] = (short)(HumanY[a] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                    HumanX[a] = (short)(HumanX[a] / 40 * 40);
+                    HumanY[a] = (short)(HumanY[a] / 40 * 40);
                     @is = -40;
                 }
 
                 if (ix == 38) {
-                    HumanX[a] = (short)(HumanX[a] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                    HumanY[a] = (short)(HumanY[a] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                    ix = PINCH_SACLE_PADDING;
+                    HumanX[a] = (short)(HumanX[a] / 40 * 40);
+                    HumanY[a] = (short)(HumanY[a] / 40 * 40);
+                    ix = 40;
                 }
 
                 if (ix == -38) {
-                    HumanX[a] = (short)(HumanX[a] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
-                    HumanY[a] = (short)(HumanY[a] / PINCH_SACLE_PADDING * PINCH_SACLE_PADDING);
+                    HumanX[a] = (short)(HumanX[a] / 40 * 40);
+                    HumanY[a] = (short)(HumanY[a] / 40 * 40);
                     ix = -40;
                 }
 
