@@ -153,7 +153,7 @@ namespace form
 							while (_fpobj.t < GameForm.ListMax) {
 								_fpobj.t2 = 0;
 								while (_fpobj.t2 < GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[_fpobj.t]]]) {
-									val3 += GameForm.BillRieki[(int)GameForm.KaishaPList[GameForm.KentikuPoint[GameForm.List[_fpobj.t]]][_fpobj.t2]];
+									val3 += GameForm.BillRieki[GameForm.KaishaPList[GameForm.KentikuPoint[GameForm.List[_fpobj.t]]][_fpobj.t2]];
 									_fpobj.t2 = (_fpobj.t2 + 1);
 								}
 								_fpobj.t = (_fpobj.t + 1);
@@ -270,7 +270,7 @@ namespace form
 								g.SetColor(30, 30, 30);
 								g.DrawString(GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.List[GameForm.FormY + _fpobj.t]]], 48f, (float)(106 + 16 * _fpobj.t - 12));
 								GameForm.DrawYen(g, 164, 106 + 16 * _fpobj.t - 10, GameForm.HumanChokin[GameForm.List[GameForm.FormY + _fpobj.t]], 1, 1);
-								if ((int)GameForm.HumanHome[GameForm.List[GameForm.FormY + _fpobj.t]] >= 0)
+								if (GameForm.HumanHome[GameForm.List[GameForm.FormY + _fpobj.t]] >= 0)
 								{
 									GameForm.DrawYen(g, 212, 106 + 16 * _fpobj.t - 10, GameForm.CallHumanKokudaka(GameForm.List[GameForm.FormY + _fpobj.t]), 0, 1, 3);
 								}
@@ -312,7 +312,7 @@ namespace form
 									val2 = 0;
 									_fpobj.t2 = 0;
 									while (_fpobj.t2 < GameForm.KaishaPListMax[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + _fpobj.t]]]) {
-										val2 += GameForm.BillRieki[(int)GameForm.KaishaPList[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + _fpobj.t]]][_fpobj.t2]];
+										val2 += GameForm.BillRieki[GameForm.KaishaPList[GameForm.KentikuPoint[GameForm.List[GameForm.FormY + _fpobj.t]]][_fpobj.t2]];
 										_fpobj.t2 = (_fpobj.t2 + 1);
 									}
 									if (val2 < 0)
@@ -452,7 +452,7 @@ namespace form
 						val2 = 0;
 						_fpobj.t = 0;
 						while (_fpobj.t < GameForm.HumanMax) {
-							if (((GameForm.HumanEnabled[_fpobj.t] > 0 && (int)GameForm.HumanHome[_fpobj.t] >= 0) && GameForm.KentikuMode[GameForm.BillKentiku[(int)GameForm.HumanHome[_fpobj.t]]] == 1) && val2 < GameForm.CallHumanKokudaka(_fpobj.t))
+							if (((GameForm.HumanEnabled[_fpobj.t] > 0 && GameForm.HumanHome[_fpobj.t] >= 0) && GameForm.KentikuMode[GameForm.BillKentiku[GameForm.HumanHome[_fpobj.t]]] == 1) && val2 < GameForm.CallHumanKokudaka(_fpobj.t))
 							{
 								val2 = GameForm.CallHumanKokudaka(_fpobj.t);
 							}
@@ -505,7 +505,7 @@ namespace form
 							val2 = 0;
 							_fpobj.t2 = 0;
 							while (_fpobj.t2 < GameForm.HumanMax) {
-								if (((GameForm.HumanEnabled[_fpobj.t2] > 0 && GameForm.HumanJobIndex[_fpobj.t2] == _fpobj.t) && (int)GameForm.HumanHome[_fpobj.t2] >= 0) && GameForm.KentikuMode[GameForm.BillKentiku[(int)GameForm.HumanHome[_fpobj.t2]]] == 1)
+								if (((GameForm.HumanEnabled[_fpobj.t2] > 0 && GameForm.HumanJobIndex[_fpobj.t2] == _fpobj.t) && GameForm.HumanHome[_fpobj.t2] >= 0) && GameForm.KentikuMode[GameForm.BillKentiku[GameForm.HumanHome[_fpobj.t2]]] == 1)
 								{
 									val2++;
 								}

@@ -21,7 +21,7 @@ namespace form
 
                 var X = 142;
                 var Y = 109;
-                GameForm.DrawHuman(g, X, Y, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody((int)GameForm.HumanIndex), 6);
+                GameForm.DrawHuman(g, X, Y, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 6);
 
                 g.DrawImage(GameForm.imgDataIcon2, 115, 122, (16 * (GameForm.KougeiGraph[GameForm.KougeiIndex] % 14)), (16 * (GameForm.KougeiGraph[GameForm.KougeiIndex] / 14)), 16, 16);
 
@@ -221,7 +221,7 @@ namespace form
                         {
                             g.DrawString("工芸品が完成しました!!", 120, 168, 2);
                             g.SetColor(30, 30, 0xff);
-                            g.DrawString(LT("<0>　石高 <1>", LT(GameForm.KougeiName[(int)GameForm.KougeiIndex]) + "\t" + GameForm.KougeiKokudaka(GameForm.KougeiIndex)), 120, 184, 2);
+                            g.DrawString(LT("<0>　石高 <1>", LT(GameForm.KougeiName[GameForm.KougeiIndex]) + "\t" + GameForm.KougeiKokudaka(GameForm.KougeiIndex)), 120, 184, 2);
                         }
                         else
                         {
@@ -251,20 +251,20 @@ namespace form
                 var builtFlags = new int[4];
                 for (p = 0; p < 4; p++)
                 {
-                    if (GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]] > 0)
+                    if (GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]] > 0)
                     {
-                        if (GameForm.KentikuPoint[(int)GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 6)
+                        if (GameForm.KentikuPoint[GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 6)
                         {
                             builtFlags[p] = 1;
                         }
-                        else if (((((GameForm.KentikuMode[(int)GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 0) || (GameForm.KentikuMode[(int)GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 2)) || ((GameForm.KentikuMode[(int)GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 3) || (GameForm.KentikuMode[(int)GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 4))) || (((GameForm.KentikuMode[(int)GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 5) || (GameForm.KentikuMode[(int)GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 7)) || ((GameForm.KentikuMode[(int)GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 8) || (GameForm.KentikuMode[(int)GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 10)))))
+                        else if (((((GameForm.KentikuMode[GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 0) || (GameForm.KentikuMode[GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 2)) || ((GameForm.KentikuMode[GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 3) || (GameForm.KentikuMode[GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 4))) || (((GameForm.KentikuMode[GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 5) || (GameForm.KentikuMode[GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 7)) || ((GameForm.KentikuMode[GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 8) || (GameForm.KentikuMode[GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 10)))))
                         {
-                            if (GameForm.KentikuEnabled[(int)GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] >= 2)
+                            if (GameForm.KentikuEnabled[GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] >= 2)
                             {
                                 builtFlags[p] = 1;
                             }
                         }
-                        else if (GameForm.KentikuPoint[(int)GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 12)
+                        else if (GameForm.KentikuPoint[GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]]] == 12)
                         {
                             builtFlags[p] = 1;
                         }
@@ -282,28 +282,28 @@ namespace form
                 {
                     if ((GameForm.SenmonPointList[GameForm.SenmonPoint[GameForm.List[GameForm.StatusX]]] > 0) || (canBuild > 0))
                     {
-                        g.DrawString(GameForm.SenmonName[(int)GameForm.List[GameForm.StatusX]] + " 建設可能", 120, 70, 2);
+                        g.DrawString(GameForm.SenmonName[GameForm.List[GameForm.StatusX]] + " 建設可能", 120, 70, 2);
                         g.SetColor(0, 0x24, 170);
-                        g.DrawString(" 建設可能", 120 + (bririlinFont.StringWidth(GameForm.SenmonName[(int)GameForm.List[GameForm.StatusX]]) / 2), 70, 2);
+                        g.DrawString(" 建設可能", 120 + (bririlinFont.StringWidth(GameForm.SenmonName[GameForm.List[GameForm.StatusX]]) / 2), 70, 2);
                     }
                     else
                     {
-                        g.DrawString(GameForm.SenmonName[(int)GameForm.List[GameForm.StatusX]] + " 現在建設不可", 120, 70, 2);
+                        g.DrawString(GameForm.SenmonName[GameForm.List[GameForm.StatusX]] + " 現在建設不可", 120, 70, 2);
                         g.SetColor(0xcd, 0x1a, 0x27);
-                        g.DrawString(" 現在建設不可", 120 + (bririlinFont.StringWidth(GameForm.SenmonName[(int)GameForm.List[GameForm.StatusX]]) / 2), 70, 2);
+                        g.DrawString(" 現在建設不可", 120 + (bririlinFont.StringWidth(GameForm.SenmonName[GameForm.List[GameForm.StatusX]]) / 2), 70, 2);
                     }
                 }
                 else
                 {
                     if ((GameForm.SenmonPointList[GameForm.SenmonPoint[GameForm.List[GameForm.StatusX]]] > 0) || (canBuild > 0))
                     {
-                        g.DrawString(LF("11,-2,+1"), GameForm.SenmonName[(int)GameForm.List[GameForm.StatusX]], 42, 70);
+                        g.DrawString(LF("11,-2,+1"), GameForm.SenmonName[GameForm.List[GameForm.StatusX]], 42, 70);
                         g.SetColor(0, 0x24, 170);
                         g.DrawString(LF("10,,+2"), "建設可能", 218, 70, 4);
                     }
                     else
                     {
-                        g.DrawString(LF("11,-2,+1"), GameForm.SenmonName[(int)GameForm.List[GameForm.StatusX]], 42, 70);
+                        g.DrawString(LF("11,-2,+1"), GameForm.SenmonName[GameForm.List[GameForm.StatusX]], 42, 70);
                         g.SetColor(0xcd, 0x1a, 0x27);
                         g.DrawString(LF("10,,+2"), "現在建設不可", 218, 70, 4);
                     }
@@ -314,7 +314,7 @@ namespace form
                 {
                     g.ClearClip();
                     var showOr = 0;
-                    if ((p == 2) && (GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][3]] != 0))
+                    if ((p == 2) && (GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][3]] != 0))
                     {
                         if ((GameForm.FormTime >= 15) && (GameForm.FormTime < 20))
                         {
@@ -332,15 +332,15 @@ namespace form
                     if (showOr == 0)
                     {
                         g.SetClip(24 + (p * 64), 111f, 63f, 65f);
-                        int index = GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]];
-                        if ((p == 2) && (GameForm.FormTime >= 20) && (GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][3]] != 0))
+                        int index = GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][p]];
+                        if ((p == 2) && (GameForm.FormTime >= 20) && (GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][3]] != 0))
                         {
-                            index = GameForm.KentikuPointIndex[(int)GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][3]];
+                            index = GameForm.KentikuPointIndex[GameForm.SenmonKentikuP[GameForm.List[GameForm.StatusX]][3]];
                         }
 
                         if (index >= 0)
                         {
-                            if ((((GameForm.KentikuGraph[(int)index] >= 0) || (GameForm.KentikuGraph[(int)index] == -5)) || ((GameForm.KentikuGraph[(int)index] == -6) || (GameForm.KentikuGraph[(int)index] == -8))) || ((GameForm.KentikuGraph[(int)index] == -9) || (GameForm.KentikuGraph[(int)index] == -15)))
+                            if ((((GameForm.KentikuGraph[index] >= 0) || (GameForm.KentikuGraph[index] == -5)) || ((GameForm.KentikuGraph[index] == -6) || (GameForm.KentikuGraph[index] == -8))) || ((GameForm.KentikuGraph[index] == -9) || (GameForm.KentikuGraph[index] == -15)))
                             {
                                 int offsetX = 0;
                                 if (GameForm.KentikuKatati[index] == 1)
@@ -352,7 +352,7 @@ namespace form
                                     offsetX = -15;
                                 }
 
-                                GameForm.DrawBillSample(g, 24 + (0x40 * p) + offsetX, 140, (int)index);
+                                GameForm.DrawBillSample(g, 24 + (0x40 * p) + offsetX, 140, index);
                             }
                             else if (GameForm.KentikuGraph[index] == -3)
                             {
@@ -499,7 +499,7 @@ namespace form
                             g.SetColor(60, 100, 200);
                             g.DrawString("最高ﾚﾍﾞﾙまで磨かれています", 120, 198, 2);
                         }
-                        else if (GameForm.KougeiLevel[(int)GameForm.KougeiList[GameForm.FormY + GameForm.StatusY]] > 0)
+                        else if (GameForm.KougeiLevel[GameForm.KougeiList[GameForm.FormY + GameForm.StatusY]] > 0)
                         {
                             g.SetColor(30, 30, 30);
                             g.DrawString("磨きをかけてﾚﾍﾞﾙｱｯﾌﾟします", 120, 198, 2);
@@ -542,7 +542,7 @@ namespace form
                                 g.DrawImage(GameForm.imgDataIcon, 159, (106 + ((16 * p) - 15)), 16 * GameForm.KougeiZairyoKen[GameForm.KougeiList[GameForm.FormY + p]], 16, 16, 16);
 
                                 g.SetColor(30, 30, 30);
-                                g.DrawString(GameForm.KenkyuName[(int)GameForm.KougeiZairyoKen[GameForm.KougeiList[GameForm.FormY + p]]], 204, (106 + ((16 * p) - 12)), 4);
+                                g.DrawString(GameForm.KenkyuName[GameForm.KougeiZairyoKen[GameForm.KougeiList[GameForm.FormY + p]]], 204, (106 + ((16 * p) - 12)), 4);
                             }
                             else if (GameForm.StatusX == 1)
                             {
@@ -556,7 +556,7 @@ namespace form
                                     GameForm.DrawYen(g, 208, 106 + ((16 * p) - 10), GameForm.KougeiKokudaka(GameForm.KougeiList[GameForm.FormY + p]), 0, 1, 3);
                                 }
                             }
-                            if (GameForm.KougeiEnabled[(int)GameForm.KougeiList[GameForm.FormY + p]] == 2)
+                            if (GameForm.KougeiEnabled[GameForm.KougeiList[GameForm.FormY + p]] == 2)
                             {
                                 g.DrawImage(GameForm.imgMain, 0x80, (float)(106 + ((16 * p) - 12)), 0 + (0x17 * ((GameForm.KeyAnimeT / 15) % 2)), 10, 0x17, 12);
                             }
@@ -569,7 +569,7 @@ namespace form
                         {
                             g.DrawString(LT("<0>回", GameForm.KougeiHave[GameForm.KougeiList[GameForm.FormY + p]]), 210, (106 + ((16 * p) - 12)), 4);
 
-                            if (GameForm.KougeiEnabled[(int)GameForm.KougeiList[GameForm.FormY + p]] == 2)
+                            if (GameForm.KougeiEnabled[GameForm.KougeiList[GameForm.FormY + p]] == 2)
                             {
                                 g.DrawImage(GameForm.imgMain, 0x80, (float)(106 + ((16 * p) - 12)), 0 + (0x17 * ((GameForm.KeyAnimeT / 15) % 2)), 10, 0x17, 12);
                             }
@@ -985,17 +985,17 @@ namespace form
                 else if (pose == 1)
                 {
                     g.DrawImage(GameForm.imgEvent[0], (float)(humanX - 8), (float)(humanY + 1), 0, 0x56, 0x18, 0x1c);
-                    GameForm.DrawHuman(g, humanX, humanY, GameForm.HumanFace[GameForm.HumanIndex], (int)GameForm.HumanBody(GameForm.HumanIndex), 0x16);
+                    GameForm.DrawHuman(g, humanX, humanY, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 0x16);
                 }
                 else if (pose == 2)
                 {
-                    GameForm.DrawHuman(g, humanX + 1, humanY, GameForm.HumanFace[GameForm.HumanIndex], (int)GameForm.HumanBody(GameForm.HumanIndex), 0x16);
+                    GameForm.DrawHuman(g, humanX + 1, humanY, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 0x16);
                     g.DrawImage(GameForm.imgEvent[0], (float)(humanX + 1), (float)(humanY - 5), 0x18, 80, 15, 0x22);
                 }
                 else if (pose == 3)
                 {
                     g.DrawImage(GameForm.imgEvent[0], (float)(humanX - 14), (float)((humanY + 13) + 2), 0x27, 100, 0x1d, 14);
-                    GameForm.DrawHuman(g, humanX - 2, (humanY + 2), GameForm.HumanFace[GameForm.HumanIndex], (int)GameForm.HumanBody(GameForm.HumanIndex), 0x16);
+                    GameForm.DrawHuman(g, humanX - 2, (humanY + 2), GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 0x16);
                 }
                 else if (pose == 4)
                 {
@@ -1004,17 +1004,17 @@ namespace form
                 else if (pose == 5)
                 {
                     g.DrawImage(GameForm.imgEvent[0], (float)humanX, (float)(humanY + 1), 0, 120, 0x18, 0x1c);
-                    GameForm.DrawHuman(g, humanX, humanY, GameForm.HumanFace[GameForm.HumanIndex], (int)GameForm.HumanBody(GameForm.HumanIndex), 0x15);
+                    GameForm.DrawHuman(g, humanX, humanY, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 0x15);
                 }
                 else if (pose == 6)
                 {
-                    GameForm.DrawHuman(g, humanX - 1, humanY, GameForm.HumanFace[GameForm.HumanIndex], (int)GameForm.HumanBody(GameForm.HumanIndex), 0x15);
+                    GameForm.DrawHuman(g, humanX - 1, humanY, GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 0x15);
                     g.DrawImage(GameForm.imgEvent[0], (float)((humanX + 1) - 1), (float)(humanY - 5), 0x18, 0x72, 15, 0x22);
                 }
                 else if (pose == 7)
                 {
                     g.DrawImage(GameForm.imgEvent[0], (float)((humanX - 1) + 2), (float)((humanY + 13) + 2), 0x27, 0x86, 0x1d, 14);
-                    GameForm.DrawHuman(g, humanX + 2, (humanY + 2), GameForm.HumanFace[GameForm.HumanIndex], (int)GameForm.HumanBody(GameForm.HumanIndex), 0x15);
+                    GameForm.DrawHuman(g, humanX + 2, (humanY + 2), GameForm.HumanFace[GameForm.HumanIndex], GameForm.HumanBody(GameForm.HumanIndex), 0x15);
                 }
                 else if (pose == 8)
                 {
