@@ -1123,7 +1123,7 @@ if ( GameForm.ModeForm==11 ){
 			);
 			GameForm.DrawYen(g,
 			112,200,
-			(int)GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 0, 1,0);
+			GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 0, 1,0);
 			GameForm.DrawYen(g,
 			208+(Jp()?0:4),200,
 			GameForm.CallBillKokudaka(GameForm.BillIndex)-GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 2, 1,1);
@@ -1149,7 +1149,7 @@ if ( GameForm.ModeForm==11 ){
 			);
 			GameForm.DrawYen(g,
 			112,200,
-			(int)GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 0, 1,0);
+			GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 0, 1,0);
 			GameForm.DrawYen(g,
 			208+(Jp()?0:4),200,
 			GameForm.CallBillKokudaka(GameForm.BillIndex)-GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 2, 1,1);
@@ -1175,7 +1175,7 @@ if ( GameForm.ModeForm==11 ){
 			);
 			GameForm.DrawYen(g,
 			112,200,
-			(int)GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 0, 1,0);
+			GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 0, 1,0);
 			GameForm.DrawYen(g,
 			208+(Jp()?0:10),200,
 			GameForm.CallBillKokudaka(GameForm.BillIndex)-GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 2, 1,1);
@@ -1202,7 +1202,7 @@ if ( GameForm.ModeForm==11 ){
 			);
 			GameForm.DrawYen(g,
 			112,200,
-			(int)GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 0, 1,0);
+			GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 0, 1,0);
 			GameForm.DrawYen(g,
 			208+(Jp()?0:4),200,
 			GameForm.CallBillKokudaka(GameForm.BillIndex)-GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 2, 1,1);
@@ -1254,7 +1254,7 @@ if ( GameForm.ModeForm==11 ){
 			);
 			GameForm.DrawYen(g,
 			112,200,
-			(int)GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 0, 1,0);
+			GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 0, 1,0);
 			GameForm.DrawYen(g,
 			208+(Jp()?0:4),200,
 			GameForm.CallBillKokudaka(GameForm.BillIndex)-GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 2, 1,1);
@@ -1281,7 +1281,7 @@ if ( GameForm.ModeForm==11 ){
 			);
 			GameForm.DrawYen(g,
 			112,200,
-			(int)GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 0, 1,0);
+			GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 0, 1,0);
 			GameForm.DrawYen(g,
 			208+(Jp()?0:4),200,
 			GameForm.CallBillKokudaka(GameForm.BillIndex)-GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 2, 1,1);
@@ -1457,7 +1457,7 @@ if ( GameForm.ModeForm==11 ){
 			);
 			GameForm.DrawYen(g,
 			112,200,
-			(int)GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 0, 1,0);
+			GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 0, 1,0);
 			GameForm.DrawYen(g,
 			208+(Jp()?0:4),200,
 			GameForm.CallBillKokudaka(GameForm.BillIndex)-GameForm.KentikuKokudaka[GameForm.BillKentiku[GameForm.BillIndex]], 2, 1,1);
