@@ -150,11 +150,11 @@ namespace form
                         {
                             if (
                                 (HumanEnabled[i] > 0) &&
-                                (ObjecVisible[(int)HumanObjec[i]] == 1) &&
-                                (PointerX >= ObjecX[(int)HumanObjec[i]]) &&
-                                (PointerX <= ObjecX[(int)HumanObjec[i]] + 16) &&
-                                (PointerY >= ObjecY[(int)HumanObjec[i]] - ObjecTakasa[(int)HumanObjec[i]]) &&
-                                (PointerY <= ObjecY[(int)HumanObjec[i]] - ObjecTakasa[(int)HumanObjec[i]] + 29)
+                                (ObjecVisible[HumanObjec[i]] == 1) &&
+                                (PointerX >= ObjecX[HumanObjec[i]]) &&
+                                (PointerX <= ObjecX[HumanObjec[i]] + 16) &&
+                                (PointerY >= ObjecY[HumanObjec[i]] - ObjecTakasa[HumanObjec[i]]) &&
+                                (PointerY <= ObjecY[HumanObjec[i]] - ObjecTakasa[HumanObjec[i]] + 29)
                             )
                             {
                                 humanObjecDepth = i;
@@ -189,7 +189,7 @@ namespace form
                             PointerObjec = HumanObjec[humanObjecDepth];
                             if (HumanGyoretu[humanObjecDepth] >= 0)
                             {
-                                PointerObjec = HumanObjec[(int)GyoretuHuman[(int)HumanGyoretu[humanObjecDepth]][0]];
+                                PointerObjec = HumanObjec[GyoretuHuman[HumanGyoretu[humanObjecDepth]][0]];
                             }
                             PointerBill = -1;
                         }
@@ -240,7 +240,7 @@ namespace form
                         DebugCode = 100061;
                         if (ObjecHuman[PointerObjec] >= 0)
                         {
-                            if (HumanEnabled[(int)ObjecHuman[PointerObjec]] == 0)
+                            if (HumanEnabled[ObjecHuman[PointerObjec]] == 0)
                             {
                                 DebugCode = 100062;
                                 PointerObjec = -1;
@@ -349,7 +349,7 @@ namespace form
                                 {
                                     if (HumanEnabled[i] > 0 && HumanHome[i] >= 0)
                                     {
-                                        BillHomeMax[(int)HumanHome[i]]++;
+                                        BillHomeMax[HumanHome[i]]++;
                                     }
                                 }
 
@@ -370,9 +370,9 @@ namespace form
                                             if (
                                                 (HumanEnabled[j] > 0) && 
                                                 (HumanGyoretu[j] >= 0) && 
-                                                (GyoretuEnabled[(int)HumanGyoretu[j]] > 0) && 
-                                                (GyoretuHuman[(int)HumanGyoretu[j]][0] == j) && 
-                                                (GyoretuRyoko[(int)HumanGyoretu[j]] == i)
+                                                (GyoretuEnabled[HumanGyoretu[j]] > 0) && 
+                                                (GyoretuHuman[HumanGyoretu[j]][0] == j) && 
+                                                (GyoretuRyoko[HumanGyoretu[j]] == i)
                                             )
                                             {
                                                 ryoko = j;
@@ -408,7 +408,7 @@ namespace form
                                         if (
                                             (BillEnabled[i] > 0) && 
                                             (BillKouzi[i] == 0) && 
-                                            (KentikuMode[(int)BillKentiku[i]] == 8) && 
+                                            (KentikuMode[BillKentiku[i]] == 8) && 
                                             (BillHomeMax[i] == 0)
                                         )
                                         {
@@ -436,7 +436,7 @@ namespace form
                                                     for (int j = 0; j < RyokoZyuminMax[i]; j++)
                                                     {
                                                         if (
-                                                            (RyokoZyuminPoint[i][j] > 0 && ZyuminEnabled[(int)ZyuminPointIndex[(int)RyokoZyuminPoint[i][j]]] != 2)
+                                                            (RyokoZyuminPoint[i][j] > 0 && ZyuminEnabled[ZyuminPointIndex[RyokoZyuminPoint[i][j]]] != 2)
                                                             )
                                                         {
                                                             check = 1;
@@ -628,9 +628,9 @@ namespace form
                             {
                                 if (HumanEnabled[i] > 0 && HumanHome[i] >= 0)
                                 {
-                                    if (KentikuMode[(int)BillKentiku[(int)HumanHome[i]]] == 1)
+                                    if (KentikuMode[BillKentiku[HumanHome[i]]] == 1)
                                     {
-                                        newsJobCount[(int)HumanJobIndex[i]]++;
+                                        newsJobCount[HumanJobIndex[i]]++;
                                         humanMax++;
                                         if (ZyuminParaNow_(HumanZyumin[i], 0) >= 45)
                                         {
@@ -669,7 +669,7 @@ namespace form
                             {
                                 if (BillKouzi[i] == 0)
                                 {
-                                    kentikuMax[KentikuPoint[(int)BillKentiku[i]]]++;
+                                    kentikuMax[KentikuPoint[BillKentiku[i]]]++;
                                 }
                             }
                             for (int i = 0; i < KougeiMax; i++)
@@ -686,7 +686,7 @@ namespace form
                                 newsTalkExec[0] = 1;
                             }
                             // 温泉回復
-                            if (NewsTalk[2] == 0 && (KentikuEnabled[(int)KentikuPointIndex[63]] >= 3))
+                            if (NewsTalk[2] == 0 && (KentikuEnabled[KentikuPointIndex[63]] >= 3))
                             {
                                 newsTalkExec[2] = 1;
                             }
@@ -749,7 +749,7 @@ namespace form
                                 newsTalkExec[13] = 1;
                             }
                             // 工場
-                            if (NewsTalk[14] == 0 && (KentikuEnabled[(int)KentikuPointIndex[70]] >= 2))
+                            if (NewsTalk[14] == 0 && (KentikuEnabled[KentikuPointIndex[70]] >= 2))
                             {
                                 newsTalkExec[14] = 1;
                             }
@@ -760,7 +760,7 @@ namespace form
                                 {
                                     if (BillEnabled[i] > 0 && BillKouzi[i] == 0)
                                     {
-                                        if (KentikuMode[(int)BillKentiku[i]] == 6)
+                                        if (KentikuMode[BillKentiku[i]] == 6)
                                         {
                                             // 施設
                                             if (CallBillKokudaka(i) >= 80)
@@ -779,17 +779,17 @@ namespace form
                                 newsTalkExec[17] = 1;
                             }
                             // 森計画スタートニュース
-                            if (NewsTalk[18] == 0 && (KentikuEnabled[(int)KentikuPointIndex[125]] == 3))
+                            if (NewsTalk[18] == 0 && (KentikuEnabled[KentikuPointIndex[125]] == 3))
                             {
                                 newsTalkExec[18] = 1;
                             }
                             // 屋外アトリエ
-                            if (NewsTalk[19] == 0 && (KentikuEnabled[(int)KentikuPointIndex[41]] >= 2))
+                            if (NewsTalk[19] == 0 && (KentikuEnabled[KentikuPointIndex[41]] >= 2))
                             {
                                 newsTalkExec[19] = 1;
                             }
                             // ガス
-                            if (NewsTalk[21] == 0 && TimeDay >= 49 && (KentikuEnabled[(int)KentikuPointIndex[50]] >= 2) && kentikuMax[50] == 0)
+                            if (NewsTalk[21] == 0 && TimeDay >= 49 && (KentikuEnabled[KentikuPointIndex[50]] >= 2) && kentikuMax[50] == 0)
                             {
                                 newsTalkExec[21] = 1;
                             }
@@ -839,12 +839,12 @@ namespace form
                                 newsTalkExec[61] = 1;
                             }
                             // 幼稚園
-                            if (NewsTalk[40] == 0 && (KentikuEnabled[(int)KentikuPointIndex[120]] == 3))
+                            if (NewsTalk[40] == 0 && (KentikuEnabled[KentikuPointIndex[120]] == 3))
                             {
                                 newsTalkExec[40] = 1;
                             }
                             // 美術館出来た
-                            if (NewsTalk[41] == 0 && (KentikuEnabled[(int)KentikuPointIndex[35]] >= 2))
+                            if (NewsTalk[41] == 0 && (KentikuEnabled[KentikuPointIndex[35]] >= 2))
                             {
                                 newsTalkExec[41] = 1;
                             }
@@ -1228,7 +1228,7 @@ namespace form
                                     {
                                         if (HumanEnabled[i] > 0 && HumanHome[i] >= 0)
                                         {
-                                            if (KentikuMode[(int)BillKentiku[(int)HumanHome[i]]] == 1)
+                                            if (KentikuMode[BillKentiku[HumanHome[i]]] == 1)
                                             {
                                                 if (HumanJobIndex[i] == 2)
                                                 {
@@ -1247,7 +1247,7 @@ namespace form
                                     {
                                         if (HumanEnabled[i] > 0 && HumanHome[i] >= 0)
                                         {
-                                            if (KentikuMode[(int)BillKentiku[(int)HumanHome[i]]] == 1)
+                                            if (KentikuMode[BillKentiku[HumanHome[i]]] == 1)
                                             {
                                                 if (HumanJobIndex[i] == 1)
                                                 {
@@ -1270,9 +1270,9 @@ namespace form
                             {
                                 if (BillEnabled[i] > 0)
                                 {
-                                    BillRieki[i] -= KentikuIzihi[(int)BillKentiku[i]];
-                                    rieki += KentikuIzihi[(int)BillKentiku[i]];
-                                    Calcu(-KentikuIzihi[(int)BillKentiku[i]], KentikuFormX[(int)BillKentiku[i]]);
+                                    BillRieki[i] -= KentikuIzihi[BillKentiku[i]];
+                                    rieki += KentikuIzihi[BillKentiku[i]];
+                                    Calcu(-KentikuIzihi[BillKentiku[i]], KentikuFormX[BillKentiku[i]]);
                                 }
                             }
                             if (HelpTalk[4] == 0)
@@ -1609,7 +1609,7 @@ namespace form
                         {
                             if ((HumanEnabled[i] > 0) && (HumanGoMeet[i] >= 0))
                             {
-                                meetHumanMax[(int)HumanGoMeet[i]]++;
+                                meetHumanMax[HumanGoMeet[i]]++;
                             }
                         }
 
@@ -1645,8 +1645,8 @@ namespace form
                                         for (int j = 0; j < MeetHumanMax[i]; j++)
                                         {
                                             if (
-                                                (HumanEnabled[(int)MeetHumanMaxList[i][j]] > 0) &&
-                                                (HumanMode[(int)MeetHumanMaxList[i][j]] == 4)
+                                                (HumanEnabled[MeetHumanMaxList[i][j]] > 0) &&
+                                                (HumanMode[MeetHumanMaxList[i][j]] == 4)
                                             )
                                             {
                                                 TList[TListMax++] = MeetHumanMaxList[i][j];
@@ -1660,12 +1660,12 @@ namespace form
                                         {
                                             if 
                                             (
-                                                (HumanEnabled[(int)MeetHumanMaxList[i][j]] > 0) &&
-                                                (HumanMode[(int)MeetHumanMaxList[i][j]] == 4)
+                                                (HumanEnabled[MeetHumanMaxList[i][j]] > 0) &&
+                                                (HumanMode[MeetHumanMaxList[i][j]] == 4)
                                             )
                                             {
-                                                ptMax += ZyuminParaNow_(HumanZyumin[(int)MeetHumanMaxList[i][j]], 1) / 20;
-                                                ptMax += ZyuminParaNow_(HumanZyumin[(int)MeetHumanMaxList[i][j]], 2) / 10;
+                                                ptMax += ZyuminParaNow_(HumanZyumin[MeetHumanMaxList[i][j]], 1) / 20;
+                                                ptMax += ZyuminParaNow_(HumanZyumin[MeetHumanMaxList[i][j]], 2) / 10;
                                             }
                                         }
 
