@@ -193,7 +193,7 @@ namespace form
 					{	GameForm.ModeForm=0;
 						GameForm.KeyTime=-999;
 					}
-					if(canvas_.CheckKeyPulse(2097152) && GameForm.ListMax>GameForm.FormPageNow*2+GameForm.StatusY*2+GameForm.StatusX)
+					if(canvas_.CheckKeyPulse(Canvas.KEY_SOFT_1) && GameForm.ListMax>GameForm.FormPageNow*2+GameForm.StatusY*2+GameForm.StatusX)
 						{	GameForm.SaveForm(GameForm.ModeForm);
 						 	int k=GameForm.List[GameForm.FormPageNow*2+GameForm.StatusY*2+GameForm.StatusX];
 							if(GameForm.KentikuMode[k]==2 ||GameForm.KentikuMode[k]==3

@@ -1,5 +1,6 @@
 
 using java.lang;
+using Canvas = bririlin.unity.ui.Canvas;
 
 namespace form {
 		public partial class SubForm: MyFormBase {
@@ -11,17 +12,17 @@ namespace form {
 				if( GameForm.ModeForm == 10 ){
 					if( GameForm.FormPageNow == 0 ){
 						if( GameForm.FormY == 0 ){
-							if( canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536) ){
+							if( canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) ){
 								GameForm.StatusX ++;
 								GameForm.StatusX %= 2;
 							}
-							if( canvas_.CheckKeyRepeat(131072) ){
+							if( canvas_.CheckKeyRepeat(Canvas.KEY_UP) ){
 								GameForm.StatusY --;
 								if( GameForm.StatusY < 0 ){
 									GameForm.StatusY = 0;
 								}
 							}
-							if( canvas_.CheckKeyRepeat(524288) ){
+							if( canvas_.CheckKeyRepeat(Canvas.KEY_DOWN) ){
 								GameForm.StatusY ++;
 								if( GameForm.StatusY > 0 ){
 									GameForm.StatusY = 0;
@@ -29,20 +30,20 @@ namespace form {
 								}
 							}
 						}else if( GameForm.FormY >= 1 ){
-							if( canvas_.CheckKeyRepeat(131072) ){
+							if( canvas_.CheckKeyRepeat(Canvas.KEY_UP) ){
 								GameForm.FormY --;
 								if( GameForm.FormY < 0 ){
 									GameForm.FormY = 0;
 								}
 							}
-							if( canvas_.CheckKeyRepeat(524288) ){
+							if( canvas_.CheckKeyRepeat(Canvas.KEY_DOWN) ){
 								GameForm.FormY ++;
 								if( GameForm.FormY > 1 ){
 									GameForm.FormY = 1;
 								}
 							}
 						}
-						if( canvas_.CheckKeyPulse(2097152) ){
+						if( canvas_.CheckKeyPulse(Canvas.KEY_SOFT_1) ){
 							GameForm.HosokuTime = 1;
 							GameForm.HosokuSX = GameForm.PointerX;
 							GameForm.HosokuSY = GameForm.PointerY;
@@ -55,10 +56,10 @@ namespace form {
 							GameForm.AddMessage(0, 0, LT("<0>さんを追跡開始", GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
 							GameForm.SoftKeyChange();
 						}
-						if( canvas_.CheckKeyPulse(4194304) ){
+						if( canvas_.CheckKeyPulse(Canvas.KEY_B) ){
 							GameForm.ModeForm = 0;
 						}
-						if( canvas_.CheckKeyPulse(1048576) ){
+						if( canvas_.CheckKeyPulse(Canvas.KEY_A) ){
 							if( GameForm.FormY == 0 ){
 								if( GameForm.StatusX == 0 ){ //転職
 									if( GameForm.KaishaPListMax[26] == 0 ){
@@ -114,13 +115,13 @@ namespace form {
 						}
 					}else if( GameForm.FormPageNow == 1 ){
 						if( GameForm.FormY == 0 ){
-							if( canvas_.CheckKeyRepeat(131072) ){
+							if( canvas_.CheckKeyRepeat(Canvas.KEY_UP) ){
 								GameForm.StatusY --;
 								if( GameForm.StatusY < 0 ){
 									GameForm.StatusY = 0;
 								}
 							}
-							if( canvas_.CheckKeyRepeat(524288) ){
+							if( canvas_.CheckKeyRepeat(Canvas.KEY_DOWN) ){
 								GameForm.StatusY ++;
 								if( GameForm.StatusY > 0 ){
 									GameForm.StatusY = 0;
@@ -128,36 +129,36 @@ namespace form {
 								}
 							}
 						}else if( GameForm.FormY >= 1 ){
-							if( canvas_.CheckKeyRepeat(131072) ){
+							if( canvas_.CheckKeyRepeat(Canvas.KEY_UP) ){
 								GameForm.FormY --;
 								if( GameForm.FormY < 0 ){
 									GameForm.FormY = 0;
 								}
 							}
-							if( canvas_.CheckKeyRepeat(524288) ){
+							if( canvas_.CheckKeyRepeat(Canvas.KEY_DOWN) ){
 								GameForm.FormY ++;
 								if( GameForm.FormY > 1 ){
 									GameForm.FormY = 1;
 								}
 							}
 						}
-						if( canvas_.CheckKeyRepeat(262144) ){
+						if( canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) ){
 							GameForm.StatusX ++;
 							if( GameForm.StatusX > GameForm.ListMax - 1 ){
 								GameForm.StatusX = 0;
 							}
 						}
-						if( canvas_.CheckKeyRepeat(65536) ){
+						if( canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) ){
 							GameForm.StatusX --;
 							if( GameForm.StatusX < 0 ){
 								GameForm.StatusX = GameForm.ListMax - 1;
 							}
 						}
-						if( canvas_.CheckKeyPulse(4194304) ){
+						if( canvas_.CheckKeyPulse(Canvas.KEY_B) ){
 							GameForm.ModeForm = 22;
 							GameForm.LoadForm(GameForm.ModeForm);
 						}
-						if( canvas_.CheckKeyPulse(1048576) ){//工芸品振替
+						if( canvas_.CheckKeyPulse(Canvas.KEY_A) ){//工芸品振替
 							GameForm.HumanIndex = GameForm.List[GameForm.StatusX];
 							GameForm.SaveForm(GameForm.ModeForm);
 							GameForm.StatusX = 0;
@@ -179,19 +180,19 @@ namespace form {
 					}
 					return true;
 				}else if( GameForm.ModeForm == TYPE_TEST2 ){
-					if( canvas_.CheckKeyRepeat(131072) ){
+					if( canvas_.CheckKeyRepeat(Canvas.KEY_UP) ){
 						GameForm.FormY --;
 						if( GameForm.FormY < 0 ){
 							GameForm.FormY = 0;
 						}
 					}
-					if( canvas_.CheckKeyRepeat(524288) ){
+					if( canvas_.CheckKeyRepeat(Canvas.KEY_DOWN) ){
 						GameForm.FormY ++;
 						if( GameForm.FormY > GameForm.FormScrollMax - 1 ){
 							GameForm.FormY = GameForm.FormScrollMax - 1;
 						}
 					}
-					if( canvas_.CheckKeyPulse(2097152) ){
+					if( canvas_.CheckKeyPulse(Canvas.KEY_SOFT_1) ){
 						GameForm.PanelMode = 2;
 						kfw.panel.MainPanel panel = new kfw.panel.MainPanel("建物の名前",GameForm.BillName[GameForm.BillIndex],10);
 						panel.Show(canvas_, delegate(string name) {
@@ -203,7 +204,7 @@ namespace form {
 						});
 						return true;
 					}
-					if( canvas_.CheckKeyPulse(1048576) ){
+					if( canvas_.CheckKeyPulse(Canvas.KEY_A) ){
 						if(GameForm.KentikuMode[GameForm.BillKentiku[GameForm.BillIndex]] == 2 && GameForm.FormY == 0){ //工芸品配布
 							GameForm.SaveForm(GameForm.ModeForm);
 							GameForm.KougeiListMax = 0;
@@ -229,13 +230,13 @@ namespace form {
 					return true;
 				}else if( GameForm.ModeForm == TYPE_SAVE_MENU ){
 					if( GameForm.FormPageNow == 0 ){
-						if( canvas_.CheckKeyRepeat(262144) ){
+						if( canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) ){
 							GameForm.FormX ++;
 							if( GameForm.FormX > 1 ){
 								GameForm.FormX = 0;
 							}
 						}
-						if( canvas_.CheckKeyRepeat(65536) ){
+						if( canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) ){
 							GameForm.FormX --;
 							if( GameForm.FormX < 0 ){
 								GameForm.FormX = 1;
@@ -243,20 +244,20 @@ namespace form {
 						}
 					}
 					if( GameForm.FormPageNow == 1 ){
-						if( canvas_.CheckKeyRepeat(262144) ){
+						if( canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) ){
 							GameForm.FormX ++;
 							if( GameForm.FormX > 1 ){
 								GameForm.FormX = 0;
 							}
 						}
-						if( canvas_.CheckKeyRepeat(65536) ){
+						if( canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) ){
 							GameForm.FormX --;
 							if( GameForm.FormX < 0 ){
 								GameForm.FormX = 1;
 							}
 						}
 					}
-					if( canvas_.CheckKeyRepeat(131072) ){
+					if( canvas_.CheckKeyRepeat(Canvas.KEY_UP) ){
 						GameForm.StatusY --;
 						if( GameForm.StatusY < 0 ){
 							GameForm.StatusY = 0;
@@ -270,7 +271,7 @@ namespace form {
 							}
 						}
 					}
-					if( canvas_.CheckKeyRepeat(524288) ){
+					if( canvas_.CheckKeyRepeat(Canvas.KEY_DOWN) ){
 						GameForm.StatusY ++;
 						if( GameForm.StatusY > 5 ){
 							GameForm.StatusY = 5;
@@ -281,7 +282,7 @@ namespace form {
 							}
 						}
 					}
-					if( canvas_.CheckKeyPulse(4194304) ){
+					if( canvas_.CheckKeyPulse(Canvas.KEY_B) ){
 						if( GameForm.FormPageNow == 0 ){
 							GameForm.FormZyuminX = GameForm.FormX;
 							GameForm.PointerObjec = -1;
@@ -305,7 +306,7 @@ namespace form {
 							GameForm.ModeForm = 0;
 						}
 					}
-					if( canvas_.CheckKeyPulse(1048576) && GameForm.FormY + GameForm.StatusY < GameForm.ListMax ){
+					if( canvas_.CheckKeyPulse(Canvas.KEY_A) && GameForm.FormY + GameForm.StatusY < GameForm.ListMax ){
 						if( GameForm.FormPageNow == 0 ){
 							GameForm.HumanIndex = GameForm.List[GameForm.FormY + GameForm.StatusY];
 							if( GameForm.FormX == 0 ){
@@ -409,23 +410,23 @@ namespace form {
 				}else if( GameForm.ModeForm == 13 ){
 					if( GameForm.StatusX < 2){
 						if( GameForm.StatusX == 0){
-							if( canvas_.CheckKeyRepeat(131072) ){
+							if( canvas_.CheckKeyRepeat(Canvas.KEY_UP) ){
 								GameForm.StatusY --;
 								if( GameForm.StatusY < 0 ){
 									GameForm.StatusY = 2;
 								}
 							}
-							if( canvas_.CheckKeyRepeat(524288) ){
+							if( canvas_.CheckKeyRepeat(Canvas.KEY_DOWN) ){
 								GameForm.StatusY ++;
 								if( GameForm.StatusY > 2 ){
 									GameForm.StatusY = 0;
 								}
 							}
 						}
-						if( canvas_.CheckKeyPulse(4194304) ){
+						if( canvas_.CheckKeyPulse(Canvas.KEY_B) ){
 							GameForm.ModeForm = 0;
 						}
-						if( canvas_.CheckKeyPulse(1048576) ){
+						if( canvas_.CheckKeyPulse(Canvas.KEY_A) ){
 							if( GameForm.StatusY == 0 ){
 								GameForm.StatusX = 2;
 							}else if( GameForm.StatusY == 1 ){
@@ -493,17 +494,17 @@ namespace form {
 							}
 						}
 					}else if( GameForm.StatusX == 2 ){
-						if( canvas_.CheckKeyPulse(4194304) ){
+						if( canvas_.CheckKeyPulse(Canvas.KEY_B) ){
 							GameForm.StatusX = 0;
 						}
-						if( canvas_.CheckKeyPulse(1048576) ){ //年間推移
+						if( canvas_.CheckKeyPulse(Canvas.KEY_A) ){ //年間推移
 							GameForm.StatusX = 0;
 							GameForm.ModeForm = 32;
 						}
 					}
 					return true;
 				}else if( GameForm.ModeForm == 14 ){
-					if( canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))) {
+					if( canvas_.CheckKeyPulse(Canvas.KEY_A) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))) {
 						if( StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+0]) + StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+1])
 								 + StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+2])+ StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+3]) > GameForm.KaiwaTime ){
 							GameForm.KaiwaTime = StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage*4+0])
@@ -679,14 +680,14 @@ namespace form {
 					}
 					return true;
 				}else if( GameForm.ModeForm == 15 ){
-					if( canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536) ){
+					if( canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) ){
 						GameForm.YesNoX ++;
 						if( GameForm.YesNoX > 1 ){
 							GameForm.YesNoX = 0;
 						}
 					}
-					if( (canvas_.CheckKeyPulse(4194304) && GameForm.ModeCaption < 150) || canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))){
-						if( GameForm.ModeCaption >= 150 && canvas_.CheckKeyState(1048576) && GameForm.YesNoX == 0 ){
+					if( (canvas_.CheckKeyPulse(Canvas.KEY_B) && GameForm.ModeCaption < 150) || canvas_.CheckKeyPulse(Canvas.KEY_A) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))){
+						if( GameForm.ModeCaption >= 150 && canvas_.CheckKeyState(Canvas.KEY_A) && GameForm.YesNoX == 0 ){
 							if( GameForm.ModeCaption == 150 ){ //終了
 								GameForm.Print("終了");
 								return formMan_.RemoveAllForms();
@@ -703,28 +704,28 @@ namespace form {
 				}else if( GameForm.ModeForm == TITLE_HEIGHT ){
 					int r = 30;
 					int u = 20;
-					if( canvas_.CheckKeyState(131072) && canvas_.CheckKeyState(262144) ){
+					if( canvas_.CheckKeyState(Canvas.KEY_UP) && canvas_.CheckKeyState(Canvas.KEY_RIGHT) ){
 						GameForm.PointerX += u;
 						GameForm.PointerY -= u/2;
-					}else if( canvas_.CheckKeyState(524288) && canvas_.CheckKeyState(262144) ){
+					}else if( canvas_.CheckKeyState(Canvas.KEY_DOWN) && canvas_.CheckKeyState(Canvas.KEY_RIGHT) ){
 						GameForm.PointerX += u;
 						GameForm.PointerY += u/2;
-					}else if( canvas_.CheckKeyState(524288) && canvas_.CheckKeyState(65536) ){
+					}else if( canvas_.CheckKeyState(Canvas.KEY_DOWN) && canvas_.CheckKeyState(Canvas.KEY_LEFT) ){
 						GameForm.PointerX -= u;
 						GameForm.PointerY += u/2;
-					}else if( canvas_.CheckKeyState(131072) && canvas_.CheckKeyState(65536) ){
+					}else if( canvas_.CheckKeyState(Canvas.KEY_UP) && canvas_.CheckKeyState(Canvas.KEY_LEFT) ){
 						GameForm.PointerX -= u;
 						GameForm.PointerY -= u/2;
-					}else if( canvas_.CheckKeyState(131072) ){
+					}else if( canvas_.CheckKeyState(Canvas.KEY_UP) ){
 						GameForm.PointerY -= r;
-					}else if( canvas_.CheckKeyState(524288) ){
+					}else if( canvas_.CheckKeyState(Canvas.KEY_DOWN) ){
 						GameForm.PointerY += r;
-					}else if( canvas_.CheckKeyState(262144) ){
+					}else if( canvas_.CheckKeyState(Canvas.KEY_RIGHT) ){
 						GameForm.PointerX += r;
-					}else if( canvas_.CheckKeyState(65536) ){
+					}else if( canvas_.CheckKeyState(Canvas.KEY_LEFT) ){
 						GameForm.PointerX -= r;
 					}
-					if( canvas_.CheckKeyPulse(4194304) || canvas_.CheckKeyPulse(1048576) ){
+					if( canvas_.CheckKeyPulse(Canvas.KEY_B) || canvas_.CheckKeyPulse(Canvas.KEY_A) ){
 						GameForm.MapDrawFlag = 0;
 						GameForm.KeyTime = -999;
 						GameForm.ModeForm = 0;
@@ -757,24 +758,24 @@ namespace form {
 					}
 					return true;
 				}else if( GameForm.ModeForm == 17 ){
-					if( canvas_.CheckKeyRepeat(131072) ){
+					if( canvas_.CheckKeyRepeat(Canvas.KEY_UP) ){
 						GameForm.StatusY --;
 						if( GameForm.StatusY < 0 ){
 							GameForm.StatusY = 1;
 						}
 					}
-					if( canvas_.CheckKeyRepeat(524288) ){
+					if( canvas_.CheckKeyRepeat(Canvas.KEY_DOWN) ){
 						GameForm.StatusY ++;
 						if( GameForm.StatusY > 1 ){
 							GameForm.StatusY = 0;
 						}
 					}
-					if( canvas_.CheckKeyPulse(4194304) || canvas_.CheckKeyRepeat(65536) ){
+					if( canvas_.CheckKeyPulse(Canvas.KEY_B) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) ){
 						GameForm.ModeForm = 0;
 						GameForm.KeyPress = 0;
 						GameForm.KeyTime = -999;
 					}
-					if( canvas_.CheckKeyPulse(1048576) || canvas_.CheckKeyRepeat(262144) ){
+					if( canvas_.CheckKeyPulse(Canvas.KEY_A) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) ){
 						GameForm.ModeMenu = 0;
 					}
 					return true;

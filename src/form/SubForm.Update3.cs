@@ -1,5 +1,6 @@
 using UnityEngine;
 using form;
+using Canvas = bririlin.unity.ui.Canvas;
 namespace form
 {
 	public partial class  SubForm : MyFormBase
@@ -8,7 +9,7 @@ namespace form
 		{
 			if ((GameForm.ModeForm == 19))
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					(GameForm.StatusY)--;
 					if ((GameForm.StatusY < 0))
@@ -16,7 +17,7 @@ namespace form
 						GameForm.StatusY = 2;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					GameForm.StatusY++;
 					if ((GameForm.StatusY > 2))
@@ -24,13 +25,13 @@ namespace form
 						GameForm.StatusY = 0;
 					}
 				}
-				if ((canvas_.CheckKeyPulse(4194304) || canvas_.CheckKeyRepeat(65536)))
+				if ((canvas_.CheckKeyPulse(Canvas.KEY_B) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)))
 				{
 					GameForm.ModeForm = 0;
 					GameForm.KeyPress = 0;
 					GameForm.KeyTime = -999;
 				}
-				if ((canvas_.CheckKeyPulse(1048576) || canvas_.CheckKeyPulse(262144)))
+				if ((canvas_.CheckKeyPulse(Canvas.KEY_A) || canvas_.CheckKeyPulse(Canvas.KEY_RIGHT)))
 				{
 					GameForm.ModeMenu = 0;
 					if ((GameForm.StatusY == 0))
@@ -119,12 +120,12 @@ namespace form
 			{
 				if ((GameForm.FormX == 0))
 				{
-					if ((canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)))
+					if ((canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)))
 					{
 						GameForm.StatusX++;
 						GameForm.StatusX %= 2;
 					}
-					if (canvas_.CheckKeyPulse(1048576))
+					if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 					{
 						if ((GameForm.StatusX == 0))
 						{
@@ -143,7 +144,7 @@ namespace form
 				}
 				else if ((GameForm.FormX == 1))
 				{
-					if (canvas_.CheckKeyRepeat(262144))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 					{
 						GameForm.ChosenKenkyuPoint++;
 						if ((GameForm.ChosenKenkyuPoint > GameForm.KenkyuPoint[GameForm.ChosenKenkyuIndex]))
@@ -151,7 +152,7 @@ namespace form
 							GameForm.ChosenKenkyuPoint = GameForm.KenkyuPoint[GameForm.ChosenKenkyuIndex];
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 					{
 						GameForm.ChosenKenkyuPoint--;
 						if ((GameForm.ChosenKenkyuPoint < 1))
@@ -159,12 +160,12 @@ namespace form
 							GameForm.ChosenKenkyuPoint = 1;
 						}
 					}
-					if (canvas_.CheckKeyPulse(4194304))
+					if (canvas_.CheckKeyPulse(Canvas.KEY_B))
 					{
 						GameForm.ModeForm = 10;
 						GameForm.LoadForm(GameForm.ModeForm);
 					}
-					if (canvas_.CheckKeyPulse(1048576))
+					if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 					{
 						GameForm.EventCall[13]++;
 						GameForm.KenkyuPoint[GameForm.ChosenKenkyuIndex] -= GameForm.ChosenKenkyuPoint;
@@ -244,7 +245,7 @@ namespace form
 				}
 				else if ((GameForm.FormX == 3))
 				{
-					if ((canvas_.CheckKeyPulse(1048576) && (GameForm.FormUnload == 1)))
+					if ((canvas_.CheckKeyPulse(Canvas.KEY_A) && (GameForm.FormUnload == 1)))
 					{
 						GameForm.FormUnload = 0;
 						GameForm.ModeForm = 0;
@@ -266,7 +267,7 @@ namespace form
 			}
 			if ((GameForm.ModeForm == 21))
 			{
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					GameForm.StatusX++;
 					if ((GameForm.StatusX > (GameForm.ListMax - 1)))
@@ -274,7 +275,7 @@ namespace form
 						GameForm.StatusX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					GameForm.StatusX--;
 					if ((GameForm.StatusX < 0))
@@ -288,13 +289,13 @@ namespace form
 			{
 				if ((GameForm.FormPageNow == 0))
 				{
-					if ((canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)))
+					if ((canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)))
 					{
 						GameForm.StatusX++;
 						GameForm.StatusX %= 2;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					GameForm.StatusY--;
 					if ((GameForm.StatusY < 0))
@@ -312,7 +313,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					GameForm.StatusY++;
 					if ((GameForm.StatusY > 5))
@@ -326,7 +327,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_B))
 				{
 					if ((GameForm.FormPageNow == 0))
 					{
@@ -350,7 +351,7 @@ namespace form
 						GameForm.ModeForm = 0;
 					}
 				}
-				if ((canvas_.CheckKeyPulse(1048576) && ((GameForm.FormY + GameForm.StatusY) < GameForm.KougeiListMax)))
+				if ((canvas_.CheckKeyPulse(Canvas.KEY_A) && ((GameForm.FormY + GameForm.StatusY) < GameForm.KougeiListMax)))
 				{
 					GameForm.KougeiIndex = GameForm.KougeiList[(GameForm.FormY + GameForm.StatusY)];
 					if ((GameForm.FormPageNow == 0))
@@ -555,7 +556,7 @@ namespace form
 			}
 			if ((GameForm.ModeForm == 23))
 			{
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					GameForm.StatusX++;
 					if ((GameForm.StatusX > 2))
@@ -563,7 +564,7 @@ namespace form
 						GameForm.StatusX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					GameForm.StatusX--;
 					if ((GameForm.StatusX < 0))
@@ -571,7 +572,7 @@ namespace form
 						GameForm.StatusX = 2;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_B))
 				{
 					GameForm.ModeForm = 0;
 				}
@@ -581,12 +582,12 @@ namespace form
 			{
 				if ((GameForm.FormX == 0))
 				{
-					if (canvas_.CheckKeyPulse(4194304))
+					if (canvas_.CheckKeyPulse(Canvas.KEY_B))
 					{
 						GameForm.ModeForm = 10;
 						GameForm.LoadForm(GameForm.ModeForm);
 					}
-					if (canvas_.CheckKeyPulse(1048576))
+					if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 					{
 						if ((GameForm.Shikin < GameForm.ChosenHiyou))
 						{
@@ -614,7 +615,7 @@ namespace form
 				}
 				else if ((GameForm.FormX == 1))
 				{
-					if ((canvas_.CheckKeyPulse(1048576) && (GameForm.FormUnload == 1)))
+					if ((canvas_.CheckKeyPulse(Canvas.KEY_A) && (GameForm.FormUnload == 1)))
 					{
 						GameForm.FormUnload = 0;
 						GameForm.ModeForm = 0;
@@ -634,7 +635,7 @@ namespace form
 			}
 			if (((GameForm.ModeForm == 25) || (GameForm.ModeForm == 101)))
 			{
-				if ((canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)))
+				if ((canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)))
 				{
 					if (((GameForm.KaiwaPage >= ((GameForm.KaiwaMax - 1) / 3)) && (GameForm.EventYesNo >= 0)))
 					{
@@ -642,7 +643,7 @@ namespace form
 						GameForm.EventYesNo %= 2;
 					}
 				}
-				if ((canvas_.CheckKeyPulse(1048576) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))))
+				if ((canvas_.CheckKeyPulse(Canvas.KEY_A) || (bririlin.common.cfg.Config.DEBUG_CMD && canvas_.CheckKeyState(64))))
 				{
 					if ((GameForm.EventTextTime >= 17))
 					{
@@ -742,17 +743,17 @@ namespace form
 			}
 			if ((GameForm.ModeForm == 26))
 			{
-				if ((canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)))
+				if ((canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)))
 				{
 					GameForm.StatusX++;
 					GameForm.StatusX %= 2;
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_B))
 				{
 					GameForm.ModeForm = 3;
 					GameForm.LoadForm(GameForm.ModeForm);
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 				{
 					if ((GameForm.StatusX == 0))
 					{
@@ -775,7 +776,7 @@ namespace form
 			}
 			if ((GameForm.ModeForm == 27))
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					GameForm.StatusY--;
 					if ((GameForm.StatusY < 0))
@@ -793,7 +794,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					GameForm.StatusY++;
 					if ((GameForm.StatusY > 4))
@@ -807,12 +808,12 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_B))
 				{
 					GameForm.ModeForm = GameForm.ModeFormBack;
 					GameForm.LoadForm(GameForm.ModeForm);
 				}
-				if ((canvas_.CheckKeyPulse(1048576) && ((GameForm.FormY + GameForm.StatusY) < GameForm.ListMax)))
+				if ((canvas_.CheckKeyPulse(Canvas.KEY_A) && ((GameForm.FormY + GameForm.StatusY) < GameForm.ListMax)))
 				{
 					GameForm.JobIndex = GameForm.List[(GameForm.FormY + GameForm.StatusY)];
 					int buf_sum = 0;
@@ -882,7 +883,7 @@ namespace form
 			}
 			if ((GameForm.ModeForm == 28))
 			{
-				if ((canvas_.CheckKeyPulse(1048576) && (GameForm.FormUnload == 1)))
+				if ((canvas_.CheckKeyPulse(Canvas.KEY_A) && (GameForm.FormUnload == 1)))
 				{
 					GameForm.FormUnload = 0;
 					GameForm.ModeForm = 22;

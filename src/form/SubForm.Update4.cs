@@ -5,6 +5,7 @@ using kfw.panel;
 using main;
 using bririlin.unity.ui;
 using bririlin.common.cfg;
+using Canvas = bririlin.unity.ui.Canvas;
 
 namespace form
 {
@@ -20,7 +21,7 @@ namespace form
 			if (GameForm.ModeForm == 29)
 			{
 				// 年貢の納入処理
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					// 上
 					GameForm.FormY--;
@@ -29,7 +30,7 @@ namespace form
 						GameForm.FormY = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					// 下
 					GameForm.FormY++;
@@ -42,7 +43,7 @@ namespace form
 						GameForm.FormY = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304) || (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_B) || (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					// 決定　or Cheat
 					// 年貢納入
@@ -76,7 +77,7 @@ namespace form
 			if (GameForm.ModeForm == 30)
 			{
 				// 将軍からの褒美
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 				{
 					// 選択
 					if (GameForm.FormX == 0 && GameForm.FormUnload == 1)
@@ -173,7 +174,7 @@ namespace form
 				// ニューゲーム設定
 				if (GameForm.FormX == 0)
 				{
-					if (canvas_.CheckKeyRepeat(131072))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 					{
 						// 上
 						GameForm.StatusY--;
@@ -182,7 +183,7 @@ namespace form
 							GameForm.StatusY = 2;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(524288))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 					{
 						// 下
 						GameForm.StatusY++;
@@ -195,7 +196,7 @@ namespace form
 					{
 						GameForm.StatusY = 0;
 					}
-					if (canvas_.CheckKeyRepeat(131072) || canvas_.CheckKeyRepeat(524288))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_UP) || canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 					{
 						// 上下
 						if (GameForm.StatusY == 0)
@@ -211,14 +212,14 @@ namespace form
 							GameForm.EventGChange(0, 7);
 						}
 					}
-					if (canvas_.CheckKeyPulse(4194304))
+					if (canvas_.CheckKeyPulse(Canvas.KEY_B))
 					{
 						// 終了
 						GameForm.ModeForm = 0;
 						// Form表示情報
 						GameForm.StatusY = 0;
 					}
-					if (canvas_.CheckKeyPulse(1048576))
+					if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 					{
 						// 選択
 						if (!Config.TRIAL_VERSION || GameForm.StatusY == 0)
@@ -235,7 +236,7 @@ namespace form
 					if (GameForm.StatusY == 2)
 					{
 						// 領主の性別
-						if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 						{
 							GameForm.ZyuminSeibetu[0]++;
 							GameForm.ZyuminSeibetu[0] %= 2;
@@ -246,7 +247,7 @@ namespace form
 					if (GameForm.StatusY == 3)
 					{
 						// 領主の顔
-						if (canvas_.CheckKeyRepeat(262144))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 						{
 							GameForm.SetFaceIndex++;
 							if (GameForm.SetFaceIndex >= GameForm.ZyuminNewFace[(System.Int32)(GameForm.ZyuminSeibetu[0])].Length)
@@ -254,7 +255,7 @@ namespace form
 								GameForm.SetFaceIndex = 0;
 							}
 						}
-						if (canvas_.CheckKeyRepeat(65536))
+						if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 						{
 							GameForm.SetFaceIndex--;
 							if (GameForm.SetFaceIndex < 0)
@@ -265,7 +266,7 @@ namespace form
 					}
 					// 領主の顔を常に代入
 					GameForm.ZyuminFace[0] = (System.SByte)GameForm.ZyuminNewFace[(System.Int32)(GameForm.ZyuminSeibetu[0])][GameForm.SetFaceIndex];
-					if (canvas_.CheckKeyRepeat(131072))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 					{
 						// 上
 						GameForm.StatusY--;
@@ -274,7 +275,7 @@ namespace form
 							GameForm.StatusY = 4;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(524288))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 					{
 						// 下
 						GameForm.StatusY++;
@@ -283,14 +284,14 @@ namespace form
 							GameForm.StatusY = 0;
 						}
 					}
-					if (canvas_.CheckKeyPulse(4194304))
+					if (canvas_.CheckKeyPulse(Canvas.KEY_B))
 					{
 						// 終了
 						GameForm.FormX = 0;
 						// Form表示情報
 						GameForm.StatusY = GameForm.MapFieldIndex;
 					}
-					if (canvas_.CheckKeyRepeat(1048576))
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_A))
 					{
 						// 選択
 						if (GameForm.StatusY == 0)
@@ -378,7 +379,7 @@ namespace form
 			if (GameForm.ModeForm == 32)
 			{
 				// 施設一覧
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					// 左
 					GameForm.StatusX--;
@@ -387,7 +388,7 @@ namespace form
 						GameForm.StatusX = 14;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					// 右
 					GameForm.StatusX++;
@@ -396,7 +397,7 @@ namespace form
 						GameForm.StatusX = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304) || (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_B) || (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					// 終了　or Cheat
 					GameForm.ModeForm = 0;
@@ -407,7 +408,7 @@ namespace form
 			if (GameForm.ModeForm == 33)
 			{
 				// 旅人一覧（人）
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					// 右
 					GameForm.StatusX++;
@@ -417,7 +418,7 @@ namespace form
 					}
 					GameForm.FormTime = 0;
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					// 左
 					GameForm.StatusX--;
@@ -427,7 +428,7 @@ namespace form
 					}
 					GameForm.FormTime = 0;
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 				{
 					// 選択
 					// リストの旅人を決める
@@ -477,7 +478,7 @@ namespace form
 			if (GameForm.ModeForm == 34)
 			{
 				// ヘルプ表示
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 				{
 					// 上
 					GameForm.FormY--;
@@ -486,7 +487,7 @@ namespace form
 						GameForm.FormY = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
 				{
 					// 下
 					GameForm.FormY++;
@@ -495,7 +496,7 @@ namespace form
 						GameForm.FormY = GameForm.FormScrollMax - 1;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_B))
 				{
 					// 終了
 					GameForm.ModeForm = 1;
@@ -508,7 +509,7 @@ namespace form
 			{
 				// お知らせ -> はじめにも使用
 				System.Int32 ni = 0;
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					// 右
 					GameForm.KaiwaPage++;
@@ -517,7 +518,7 @@ namespace form
 						GameForm.KaiwaPage = 0;
 					}
 				}
-				else if (canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
+				else if (canvas_.CheckKeyPulse(Canvas.KEY_A) || (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					// 決定 or Cheat
 					GameForm.KaiwaPage++;
@@ -527,7 +528,7 @@ namespace form
 						ni = 1;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					// 左
 					GameForm.KaiwaPage--;
@@ -536,7 +537,7 @@ namespace form
 						GameForm.KaiwaPage = (GameForm.KaiwaMax - 1) / 6;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304) || ni == 1)
+				if (canvas_.CheckKeyPulse(Canvas.KEY_B) || ni == 1)
 				{
 					// 終了
 					if (GameForm.NewsNextMode > 0)
@@ -575,7 +576,7 @@ namespace form
 			if (GameForm.ModeForm == 91)
 			{
 				// ハイスコア
-				if (canvas_.CheckKeyRepeat(65536) || canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT) || canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					// 左右
 					GameForm.StatusX++;
@@ -585,7 +586,7 @@ namespace form
 						GameForm.KeyAnimeT = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_B))
 				{
 					// 終了
 					GameForm.ModeForm = 0;
@@ -597,7 +598,7 @@ namespace form
 			if (GameForm.ModeForm == 96)
 			{
 				// タウン宿情報
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					// 右
 					GameForm.StatusX++;
@@ -607,7 +608,7 @@ namespace form
 					}
 					GameForm.FormTime = 0;
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					// 左
 					GameForm.StatusX--;
@@ -617,7 +618,7 @@ namespace form
 					}
 					GameForm.FormTime = 0;
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(Canvas.KEY_A))
 				{
 					// 選択
 					// リストの旅人を決める
@@ -679,7 +680,7 @@ namespace form
 			if (GameForm.ModeForm == 97)
 			{
 				// タウン施設情報
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 				{
 					// 右
 					GameForm.StatusX++;
@@ -689,7 +690,7 @@ namespace form
 					}
 					GameForm.FormTime = 0;
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 				{
 					// 左
 					GameForm.StatusX--;

@@ -13,13 +13,13 @@ public partial class SubForm : MyFormBase
 		if (GameForm.ModeForm == 98) { // デバッグメニュー(ゲームに影響のあるデバッグ)
 			if (GameForm.DebugScrollBar == 0) {
 				/* 上下キーで選択行変更 */
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP)) {
 					GameForm.DebugStatusY--;
 					if (GameForm.DebugStatusY < 0) {
 						GameForm.DebugStatusY = 4;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN)) {
 					GameForm.DebugStatusY++;
 					if (GameForm.DebugStatusY > 5) {
 						GameForm.DebugStatusY = 5;
@@ -28,13 +28,13 @@ public partial class SubForm : MyFormBase
 				}
 
 				if (GameForm.DebugStatusY == 0) { /* 人間変更 */
-					if (canvas_.CheckKeyRepeat(262144)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 						GameForm.DebugFaceIndex++;
 						if (GameForm.DebugFaceIndex >= GameForm.DDFaceMax) {
 							GameForm.DebugFaceIndex = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.DebugFaceIndex--;
 						if (GameForm.DebugFaceIndex < 0) {
 							GameForm.DebugFaceIndex = GameForm.DDFaceMax - 1;
@@ -42,13 +42,13 @@ public partial class SubForm : MyFormBase
 					}
 				}
 				if (GameForm.DebugStatusY == 1) { /* 動物変更 */
-					if (canvas_.CheckKeyRepeat(262144)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 						GameForm.DebugBodyIndex++;
 						if (GameForm.DebugBodyIndex >= GameForm.DDBodyMax) {
 							GameForm.DebugBodyIndex = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.DebugBodyIndex--;
 						if (GameForm.DebugBodyIndex < 0) {
 							GameForm.DebugBodyIndex = GameForm.DDBodyMax - 1;
@@ -57,13 +57,13 @@ public partial class SubForm : MyFormBase
 				}
 
 				if (GameForm.DebugStatusY == 2) { /* 発射設定 */
-					if (canvas_.CheckKeyRepeat(262144)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 						GameForm.DebugHumanFire += 3;
 						if (GameForm.DebugHumanFire > TYPE_SAVE_MENU) {
 							GameForm.DebugHumanFire = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.DebugHumanFire -= 3;
 						if (GameForm.DebugHumanFire < 0) {
 							GameForm.DebugHumanFire = TYPE_SAVE_MENU;
@@ -71,13 +71,13 @@ public partial class SubForm : MyFormBase
 					}
 				}
 				if (GameForm.DebugStatusY == 3) { /* 左右設定 */
-					if (canvas_.CheckKeyRepeat(262144)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 						GameForm.DebugHumanDirec++;
 						if (GameForm.DebugHumanDirec >= 4) {
 							GameForm.DebugHumanDirec = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.DebugHumanDirec--;
 						if (GameForm.DebugHumanDirec < 0) {
 							GameForm.DebugHumanDirec = 3;
@@ -85,7 +85,7 @@ public partial class SubForm : MyFormBase
 					}
 				}
 				if (GameForm.DebugStatusY == 4) { /* 可視 */
-					if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.DebugVisNumber++;
 						if (GameForm.DebugVisNumber >= 2) {
 							GameForm.DebugVisNumber = 0;
@@ -93,7 +93,7 @@ public partial class SubForm : MyFormBase
 					}
 				}
 				if (GameForm.DebugStatusY == 5) { /* Alpha */
-					if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.DebugHumanAlpha++;
 						if (GameForm.DebugHumanAlpha >= 2) {
 							GameForm.DebugHumanAlpha = 0;
@@ -102,65 +102,65 @@ public partial class SubForm : MyFormBase
 				}
 			}
 			else if (GameForm.DebugScrollBar == 1) {
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP)) {
 					GameForm.DebugScrollBar = 0;
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN)) {
 					GameForm.DebugScrollBar = 2;
 				}
 			}
 			else if (GameForm.DebugScrollBar == 2) {
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP)) {
 					GameForm.DebugScrollBar = 1;
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN)) {
 					GameForm.DebugScrollBar = 3;
 				}
 			}
 			else if (GameForm.DebugScrollBar == 3) {
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP)) {
 					GameForm.DebugScrollBar = 2;
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN)) {
 					GameForm.DebugScrollBar = 4;
 				}
 			}
 			else if (GameForm.DebugScrollBar == 4) {
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP)) {
 					GameForm.DebugScrollBar = 3;
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN)) {
 					GameForm.DebugScrollBar = 5;
 				}
 			}
 			else if (GameForm.DebugScrollBar == 5) {
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP)) {
 					GameForm.DebugScrollBar = 4;
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN)) {
 					GameForm.DebugScrollBar = 6;
 				}
 			}
 			else if (GameForm.DebugScrollBar == 6) {
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP)) {
 					GameForm.DebugScrollBar = 5;
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN)) {
 					GameForm.DebugScrollBar = 7;
 				}
 			}
 			else if (GameForm.DebugScrollBar == 7) {
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP)) {
 					GameForm.DebugScrollBar = 6;
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN)) {
 				}
 			}
 		}
 		if (GameForm.ModeForm == 99) { // デバッグメニュー(ゲームに影響を及ぼさないデバッグ)
 			if (GameForm.DebugFormY == 0) {
 				/* 上下キーで選択行変更 */
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP)) {
 					GameForm.DebugStatusY--;
 					if (GameForm.DebugStatusY < 0) {
 						GameForm.DebugStatusY = 10;
@@ -171,7 +171,7 @@ public partial class SubForm : MyFormBase
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN)) {
 					GameForm.DebugStatusY++;
 					if (GameForm.DebugStatusY > 10) {
 						GameForm.DebugStatusY = 0;
@@ -182,7 +182,7 @@ public partial class SubForm : MyFormBase
 					}
 				}
 				if (GameForm.DebugStatusY >= 1 && GameForm.DebugStatusY <= 3) { /* オンオフ */
-					if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.DM_On[GameForm.DebugStatusY - 1]++;
 						if (GameForm.DM_On[GameForm.DebugStatusY - 1] > 1) {
 							GameForm.DM_On[GameForm.DebugStatusY - 1] = 0;
@@ -190,13 +190,13 @@ public partial class SubForm : MyFormBase
 					}
 				}
 				if (GameForm.DebugStatusY == 4) { /* BGM演奏設定 */
-					if (canvas_.CheckKeyRepeat(262144)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 						GameForm.DM_On[GameForm.DebugStatusY]++;
 						if (GameForm.DM_On[GameForm.DebugStatusY] > GameForm.DDBGM) {
 							GameForm.DM_On[GameForm.DebugStatusY] = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.DM_On[GameForm.DebugStatusY]--;
 						if (GameForm.DM_On[GameForm.DebugStatusY] < 0) {
 							GameForm.DM_On[GameForm.DebugStatusY] = GameForm.DDBGM;
@@ -204,13 +204,13 @@ public partial class SubForm : MyFormBase
 					}
 				}
 				if (GameForm.DebugStatusY == 5) { /* SE演奏設定 */
-					if (canvas_.CheckKeyRepeat(262144)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 						GameForm.DM_On[GameForm.DebugStatusY]++;
 						if (GameForm.DM_On[GameForm.DebugStatusY] > GameForm.DDSE) {
 							GameForm.DM_On[GameForm.DebugStatusY] = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.DM_On[GameForm.DebugStatusY]--;
 						if (GameForm.DM_On[GameForm.DebugStatusY] < 0) {
 							GameForm.DM_On[GameForm.DebugStatusY] = GameForm.DDSE;
@@ -219,13 +219,13 @@ public partial class SubForm : MyFormBase
 				}
 				if (GameForm.DebugStatusY == 6) { /* 増額設定 */
 					int DDZGKMax = 9;
-					if (canvas_.CheckKeyRepeat(262144)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 						GameForm.DebugZougakuX++;
 						if (GameForm.DebugZougakuX >= DDZGKMax) {
 							GameForm.DebugZougakuX = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.DebugZougakuX--;
 						if (GameForm.DebugZougakuX < 0) {
 							GameForm.DebugZougakuX = DDZGKMax - 1;
@@ -234,13 +234,13 @@ public partial class SubForm : MyFormBase
 				}
 				if (GameForm.DebugStatusY == 7) { /* サンプルイベント設定 */
 					int DDEVTMax = 7;
-					if (canvas_.CheckKeyRepeat(262144)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 						GameForm.DebugEventX++;
 						if (GameForm.DebugEventX >= DDEVTMax) {
 							GameForm.DebugEventX = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.DebugEventX--;
 						if (GameForm.DebugEventX < 0) {
 							GameForm.DebugEventX = DDEVTMax - 1;
@@ -249,20 +249,20 @@ public partial class SubForm : MyFormBase
 				}
 				if (GameForm.DebugStatusY == 8) { /* チンパンカーの設定 */
 					int DDCHNMax = 5;
-					if (canvas_.CheckKeyRepeat(262144)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 						GameForm.DebugEventStartX++;
 						if (GameForm.DebugEventStartX >= DDCHNMax) {
 							GameForm.DebugEventStartX = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.DebugEventStartX--;
 						if (GameForm.DebugEventStartX < 0) {
 							GameForm.DebugEventStartX = DDCHNMax - 1;
 						}
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576)) {
+				if (canvas_.CheckKeyPulse(Canvas.KEY_A)) {
 					if (GameForm.DebugStatusY == 0) { /* マップ消し */
 						
 					}
@@ -410,13 +410,13 @@ public partial class SubForm : MyFormBase
 				/* 上下5行制限付キー移動 */
 				if (GameForm.DebugStatusY == 1) { /* 旅行先選択秒数 */
 					int DDRYKMax = GameForm.RyokoMax;
-					if (canvas_.CheckKeyRepeat(262144)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 						GameForm.DebugRyokoX++;
 						if (GameForm.DebugRyokoX > DDRYKMax - 1) {
 							GameForm.DebugRyokoX = 0;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.DebugRyokoX--;
 						if (GameForm.DebugRyokoX < 0) {
 							GameForm.DebugRyokoX = DDRYKMax - 1;
@@ -424,7 +424,7 @@ public partial class SubForm : MyFormBase
 					}
 				}
 				/* 上下キーで選択行変更 */
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP)) {
 					GameForm.DebugStatusY--;
 					if (GameForm.DebugStatusY < 0) {
 						GameForm.DebugStatusY = 10;
@@ -435,7 +435,7 @@ public partial class SubForm : MyFormBase
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN)) {
 					GameForm.DebugStatusY++;
 					if (GameForm.DebugStatusY > 10) {
 						GameForm.DebugStatusY = 0;
@@ -445,7 +445,7 @@ public partial class SubForm : MyFormBase
 						}
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576)) {
+				if (canvas_.CheckKeyPulse(Canvas.KEY_A)) {
 					if (GameForm.DebugStatusY == 0) { /* デバッグモード変更 */
 						GameForm.MainMode = 99; /* 影響のないデバッグメニューへ移行 */
 						GameForm.ModeForm = 0;
@@ -603,12 +603,12 @@ public partial class SubForm : MyFormBase
 				}
 				if (GameForm.DebugStatusY == 8) { /* チンパンカー調整 */
 					int DDFKDMax = GameForm.FukiText.Length;
-					if (canvas_.CheckKeyRepeat(262144)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 						if (++debugFukidashiId >= DDFKDMax) {
 							debugFukidashiId = 0;
 						}
 					}
-					else if (canvas_.CheckKeyRepeat(65536)) {
+					else if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						if (--debugFukidashiId < 0) {
 							debugFukidashiId = DDFKDMax - 1;
 						}
@@ -616,7 +616,7 @@ public partial class SubForm : MyFormBase
 				}
 			}
 			else if (GameForm.DebugFormY == 2) { /* マップ縦横変更 */
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_UP)) {
 					GameForm.DebugStatusY--;
 					if (GameForm.DebugStatusY < 0) {
 						GameForm.DebugStatusY = 10;
@@ -627,7 +627,7 @@ public partial class SubForm : MyFormBase
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN)) {
 					GameForm.DebugStatusY++;
 					if (GameForm.DebugStatusY > 10) {
 						GameForm.DebugStatusY = 0;
@@ -638,19 +638,19 @@ public partial class SubForm : MyFormBase
 					}
 				}
 				if (GameForm.DebugStatusY == 0) {
-					if (canvas_.CheckKeyRepeat(262144)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 						GameForm.MapMaxX += 2;
 						if (GameForm.MapMaxX >= 32) {
 							GameForm.MapMaxX = 32;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.MapMaxX -= 2;
 						if (GameForm.MapMaxX <= 22) {
 							GameForm.MapMaxX = 22;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)) { /* 範囲外の整地を行う */
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) { /* 範囲外の整地を行う */
 						for (int x = 0; x < GameForm.MapMaxY; x++) {
 							for (int y = 0; y < GameForm.MapMaxX; y++) {
 								if (GameForm.MapIndex[y][x] == 0) {
@@ -670,19 +670,19 @@ public partial class SubForm : MyFormBase
 					}
 				}
 				if (GameForm.DebugStatusY == 1) {
-					if (canvas_.CheckKeyRepeat(262144)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 						GameForm.MapMaxY += 2;
 						if (GameForm.MapMaxY >= 32) {
 							GameForm.MapMaxY = 32;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.MapMaxY -= 2;
 						if (GameForm.MapMaxY <= 22) {
 							GameForm.MapMaxY = 22;
 						}
 					}
-					if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) || canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						for (int x = 0; x < GameForm.MapMaxY; x++) {
 							for (int y = 0; y < GameForm.MapMaxX; y++) {
 								if (GameForm.MapIndex[y][x] == 0) {
@@ -701,13 +701,13 @@ public partial class SubForm : MyFormBase
 						}
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576)) {
+				if (canvas_.CheckKeyPulse(Canvas.KEY_A)) {
 					if (GameForm.DebugStatusY == 0) {
 
 					}
 				}
 			}
-			if (canvas_.CheckKeyPulse(4194304)) {
+			if (canvas_.CheckKeyPulse(Canvas.KEY_B)) {
 				GameForm.ModeForm = 0;
 				GameForm.KeyTime = -999;
 			}
@@ -740,10 +740,10 @@ public partial class SubForm : MyFormBase
 		}
 		formMan_.DrawAllForms();
 		
-		if (canvas_.CheckKeyRepeat(131072)) {
+		if (canvas_.CheckKeyRepeat(Canvas.KEY_UP)) {
 			select_ = (select_ + menus_.Length - 1) % menus_.Length;
 		}
-		if (canvas_.CheckKeyRepeat(524288)) {
+		if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN)) {
 			select_ = (select_ + 1) % menus_.Length;
 		}
 		bool enter = false;
@@ -759,12 +759,12 @@ public partial class SubForm : MyFormBase
 			}
 		}
 		
-		if (canvas_.CheckKeyPulse(1048576) || (enter && canvas_.CheckKeyPulse(262144))) {
+		if (canvas_.CheckKeyPulse(Canvas.KEY_A) || (enter && canvas_.CheckKeyPulse(Canvas.KEY_RIGHT))) {
 			frame_ = 3;
 			formMan_.DrawAllForms();
 			return menus_[select_];
 		}
-		if (apdat_.IsPushSoftLabel(3) || (enter && canvas_.CheckKeyPulse(65536))) {
+		if (apdat_.IsPushSoftLabel(3) || (enter && canvas_.CheckKeyPulse(Canvas.KEY_LEFT))) {
 			result_ = -1;
 			Pop();
 		}
