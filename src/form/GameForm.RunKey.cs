@@ -4,6 +4,7 @@ using bririlin.common.cfg;
 using bririlin.unity.util;
 using bririlin.unity.surface;
 using UnityEngine;
+using Canvas = bririlin.unity.ui.Canvas;
 
 namespace form
 {
@@ -48,10 +49,10 @@ namespace form
 					}
 				}
 
-				bool u = (canvas_.CheckKeyState(131072));
-				bool m = (canvas_.CheckKeyState(524288));
-				bool l = (canvas_.CheckKeyState(65536));
-				bool r = (canvas_.CheckKeyState(262144));
+				bool u = (canvas_.CheckKeyState(Canvas.KEY_UP));
+				bool m = (canvas_.CheckKeyState(Canvas.KEY_DOWN));
+				bool l = (canvas_.CheckKeyState(Canvas.KEY_LEFT));
+				bool r = (canvas_.CheckKeyState(Canvas.KEY_RIGHT));
 
 				bool touchCameraMove = (false);
 
@@ -298,7 +299,7 @@ namespace form
 				{
 					CameraY = (0 - GameHeight / 2);
 				}
-				if ((canvas_.CheckKeyPulse(2097152)) != false)
+				if ((canvas_.CheckKeyPulse(Canvas.KEY_SOFT_1)) != false)
 				{
 					if (PointerMode == 0)
 					{
@@ -345,7 +346,7 @@ namespace form
 					return;
 				}
 
-				if ((canvas_.CheckKeyPulse(4194304)) != false)
+				if ((canvas_.CheckKeyPulse(Canvas.KEY_B)) != false)
 				{
 					if (PointerMode == 0)
 					{
@@ -383,7 +384,7 @@ namespace form
 					return;
 				}
 
-				if ((canvas_.CheckKeyPulse(1048576)) != false)
+				if ((canvas_.CheckKeyPulse(Canvas.KEY_A)) != false)
 				{
 					if (PointerMode == 0)
 					{
