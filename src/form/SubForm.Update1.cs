@@ -26,7 +26,7 @@ namespace form
 				formMan_.DrawAllForms();
 			if(GameForm.ModeForm==1)
 				formMan_.DrawAllForms();
-			if(GameForm.ModeForm==TITLE_HEIGHT)
+			if(GameForm.ModeForm==16)
 				formMan_.DrawAllForms();
 
 			if(((GameForm.ModeForm==0)&&(GameForm.ModeMenu==1))||(GameForm.ModeForm>0))
@@ -35,11 +35,11 @@ namespace form
 			    GameForm.ModeForm!=6&&
 			    GameForm.ModeForm!=8&&GameForm.ModeForm!=9&&
 			    GameForm.ModeForm!=10&&
-			    GameForm.ModeForm!=TYPE_SAVE_MENU&&
+			    GameForm.ModeForm!=12&&
 			    GameForm.ModeForm!=13&&
 			    GameForm.ModeForm!=14&&
 			    GameForm.ModeForm!=15&&
-			   GameForm.ModeForm!=TITLE_HEIGHT&&
+			   GameForm.ModeForm!=16&&
 			    GameForm.ModeForm!=18&&
 			    GameForm.ModeForm!=19&&
 
@@ -74,7 +74,7 @@ namespace form
 				if(GameForm.MenuSubY<0) GameForm.MenuSubY=4;
 				if(GameForm.MenuSubY>4) GameForm.MenuSubY=0;
 				if(canvas_.CheckKeyPulse(Canvas.KEY_B)){GameForm.ModeMenu=0;GameForm.KeyPress=0;}
-				if(apdat_.IsPushSoftLabel(TYPE_TEST2))
+				if(apdat_.IsPushSoftLabel(11))
 				{	Canvas.OpenBrowser(GameDefines.URL_SITE);
 					return true;
 				}
@@ -322,7 +322,7 @@ namespace form
 					if(GameForm.StatusY>4) GameForm.StatusY=0;
 				}
 
-				if(apdat_.IsPushSoftLabel(TYPE_TEST2))
+				if(apdat_.IsPushSoftLabel(11))
 				{	Canvas.OpenBrowser(GameDefines.URL_SITE);
 					return true;
 				}
@@ -402,7 +402,7 @@ namespace form
 							 if(GameForm.HumanEnabled[i]>0 && GameForm.HumanHome[i]>=0)
 							  if(GameForm.KentikuMode[GameForm.BillKentiku[GameForm.HumanHome[i]]]==1)
 							  if(GameForm.HumanZyumin[i]!=0) GameForm.List[GameForm.ListMax++]=i;
-							GameForm.ModeForm=TYPE_SAVE_MENU;
+							GameForm.ModeForm=12;
 						}else if(GameForm.StatusY==1)
 						{	GameForm.CheckTown();GameForm.CheckBillKokudaka();
 							GameForm.StatusX=GameForm.StatusY=0;
@@ -415,14 +415,14 @@ namespace form
 							for(int i=0;i<GameForm.KentikuMax;i++)
 							 if(GameForm.KentikuPointMax[GameForm.KentikuPoint[i]]>0 &&GameForm.KentikuMode[i]!=1 && GameForm.KentikuMode[i]!=5)
 								GameForm.List[GameForm.ListMax++]=i;
-							GameForm.ModeForm=TYPE_SAVE_MENU;
+							GameForm.ModeForm=12;
 						}else if(GameForm.StatusY==3)
 						{	GameForm.StatusX=GameForm.StatusY=0;
 							GameForm.FormX=GameForm.FormY=0;GameForm.FormPageNow=0;
 							GameForm.ModeForm=23;
 						}else if(GameForm.StatusY==4)
 						{	GameForm.RefreshMode=0;
-							GameForm.ModeForm=TITLE_HEIGHT;
+							GameForm.ModeForm=16;
 					}	}
 				return true;
 			}else
@@ -448,7 +448,7 @@ namespace form
 					}
 				}
 				int preValue=value;
-				if((select_!=CONFIG_SPEED || apdat_.sysSave_.ints[TYPE_TEST2]!=0) && (select_!=CONFIG_ORIENTATION || !Config.TRIAL_VERSION)) {
+				if((select_!=CONFIG_SPEED || apdat_.sysSave_.ints[11]!=0) && (select_!=CONFIG_ORIENTATION || !Config.TRIAL_VERSION)) {
 					if(canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 						value=(value-1+CONFIG_VALUE_MAX[select_])%CONFIG_VALUE_MAX[select_];
 					if(canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))

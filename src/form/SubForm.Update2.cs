@@ -179,7 +179,7 @@ namespace form {
 						}
 					}
 					return true;
-				}else if( GameForm.ModeForm == TYPE_TEST2 ){
+				}else if( GameForm.ModeForm == 11 ){
 					if( canvas_.CheckKeyRepeat(Canvas.KEY_UP) ){
 						GameForm.FormY --;
 						if( GameForm.FormY < 0 ){
@@ -228,7 +228,7 @@ namespace form {
 						}
 					}
 					return true;
-				}else if( GameForm.ModeForm == TYPE_SAVE_MENU ){
+				}else if( GameForm.ModeForm == 12 ){
 					if( GameForm.FormPageNow == 0 ){
 						if( canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT) ){
 							GameForm.FormX ++;
@@ -294,7 +294,7 @@ namespace form {
 									GameForm.List[GameForm.ListMax ++] = i;
 								}
 							}
-							GameForm.ModeForm = TYPE_SAVE_MENU;
+							GameForm.ModeForm = 12;
 							GameForm.LoadForm(GameForm.ModeForm);
 						}else if( GameForm.FormPageNow == 3 ){
 							GameForm.ModeForm = 13;
@@ -363,7 +363,7 @@ namespace form {
 							GameForm.FormY = 0;
 							GameForm.StatusY = 0;
 							GameForm.FormPageNow = 2;
-							GameForm.ModeForm = TYPE_SAVE_MENU;
+							GameForm.ModeForm = 12;
 						}else if( GameForm.FormPageNow == 2 ){
 							GameForm.PointerBill = GameForm.List[GameForm.FormY + GameForm.StatusY];
 							GameForm.BillIndex = GameForm.PointerBill;
@@ -458,7 +458,7 @@ namespace form {
 								GameForm.FormX = 0;
 								GameForm.FormY = 0;
 								GameForm.FormPageNow = 3;
-								GameForm.ModeForm = TYPE_SAVE_MENU;
+								GameForm.ModeForm = 12;
 							}else if( GameForm.StatusY == 2 ){
 								GameForm.SaveForm(GameForm.ModeForm);
 								GameForm.ListMax = 0;
@@ -490,7 +490,7 @@ namespace form {
 								GameForm.FormX = 0;
 								GameForm.FormY = 0;
 								GameForm.FormPageNow = 4;
-								GameForm.ModeForm = TYPE_SAVE_MENU;
+								GameForm.ModeForm = 12;
 							}
 						}
 					}else if( GameForm.StatusX == 2 ){
@@ -618,7 +618,7 @@ namespace form {
 											if( GameForm.TownRank[0] <= 28 && GameForm.KentikuBillMax[GameForm.KentikuPointIndex[71]] < 99 ){
 												GameForm.TList[GameForm.TListMax ++] = GameForm.KentikuPointIndex[71];
 											}
-											if( GameForm.TownRank[0] <= TITLE_HEIGHT && GameForm.KentikuBillMax[GameForm.KentikuPointIndex[71]] < 99 ){
+											if( GameForm.TownRank[0] <= 16 && GameForm.KentikuBillMax[GameForm.KentikuPointIndex[71]] < 99 ){
 												GameForm.TList[GameForm.TListMax ++] = GameForm.KentikuPointIndex[71];
 											}
 											if( GameForm.TownRank[0] <= 1 && GameForm.KentikuBillMax[GameForm.KentikuPointIndex[103]] < 99 ){
@@ -701,7 +701,7 @@ namespace form {
 						GameForm.KeyNext107 = 1;
 						return true;
 					}
-				}else if( GameForm.ModeForm == TITLE_HEIGHT ){
+				}else if( GameForm.ModeForm == 16 ){
 					int r = 30;
 					int u = 20;
 					if( canvas_.CheckKeyState(Canvas.KEY_UP) && canvas_.CheckKeyState(Canvas.KEY_RIGHT) ){

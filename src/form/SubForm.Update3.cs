@@ -202,7 +202,7 @@ namespace form
 						{
 							GameForm.ChosenSuccess = 1;
 						}
-						if ((((GameForm.ChosenSuccess == 0) && (GameForm.EventCall[TITLE_HEIGHT] >= 1)) && (buf_seikakuritu >= 87)))
+						if ((((GameForm.ChosenSuccess == 0) && (GameForm.EventCall[16] >= 1)) && (buf_seikakuritu >= 87)))
 						{
 							GameForm.ChosenSuccess = 1;
 							GameForm.Print("補正で成功");
@@ -233,11 +233,11 @@ namespace form
 							{
 								GameForm.AddMessage(0, 0, LT("<0>の石高が <1> ｱｯﾌﾟ!!", (LT(GameForm.KougeiName[GameForm.KougeiIndex]) + ("\t" + (GameForm.KougeiKokudaka(GameForm.KougeiIndex) - buffer_)))));
 							}
-							GameForm.EventCall[TITLE_HEIGHT] = 0;
+							GameForm.EventCall[16] = 0;
 						}
 						else
 						{
-							GameForm.EventCall[TITLE_HEIGHT]++;
+							GameForm.EventCall[16]++;
 						}
 						GameForm.FormTime = 0;
 						GameForm.FormX = 2;
@@ -342,7 +342,7 @@ namespace form
 						}
 						else if ((GameForm.ItemBill >= 0))
 						{
-							GameForm.ModeForm = TYPE_TEST2;
+							GameForm.ModeForm = 11;
 							GameForm.LoadForm(GameForm.ModeForm);
 						}
 					}
@@ -828,12 +828,12 @@ namespace form
 					}
 					else if ((GameForm.JobPoint[GameForm.JobIndex] == 3))
 					{
-						if ((((GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][3] == 0) && (buf_sum < TYPE_SAVE_MENU))))
+						if ((((GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][3] == 0) && (buf_sum < 12))))
 						{
 							buf_mode = 1;
 						}
 					}
-					else if ((((GameForm.JobPoint[GameForm.JobIndex] == 4) && (GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][4] == 0)) && (buf_sum < TITLE_HEIGHT)))
+					else if ((((GameForm.JobPoint[GameForm.JobIndex] == 4) && (GameForm.ZyuminJobLevel[GameForm.HumanZyumin[GameForm.HumanIndex]][4] == 0)) && (buf_sum < 16)))
 					{
 						buf_mode = 1;
 					}

@@ -328,7 +328,7 @@ namespace form
 							// 領主の名前
 							// パネル同期を開く
 							GameForm.PanelMode = 3;
-							MainPanel panel = new MainPanel("名前", GameForm.ZyuminNewName[(System.Int32)(GameForm.ZyuminSeibetu[0])], TYPE_SAVE_MENU);
+							MainPanel panel = new MainPanel("名前", GameForm.ZyuminNewName[(System.Int32)(GameForm.ZyuminSeibetu[0])], 12);
 							panel.Show(canvas_, delegate(System.String name)
 							{
 								GameForm.ModeFormZenkai = -1;

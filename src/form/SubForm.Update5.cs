@@ -59,14 +59,14 @@ public partial class SubForm : MyFormBase
 				if (GameForm.DebugStatusY == 2) { /* 発射設定 */
 					if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT)) {
 						GameForm.DebugHumanFire += 3;
-						if (GameForm.DebugHumanFire > TYPE_SAVE_MENU) {
+						if (GameForm.DebugHumanFire > 12) {
 							GameForm.DebugHumanFire = 0;
 						}
 					}
 					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT)) {
 						GameForm.DebugHumanFire -= 3;
 						if (GameForm.DebugHumanFire < 0) {
-							GameForm.DebugHumanFire = TYPE_SAVE_MENU;
+							GameForm.DebugHumanFire = 12;
 						}
 					}
 				}
@@ -363,7 +363,7 @@ public partial class SubForm : MyFormBase
 							GameForm.AddEvent(7, 0, 0);
 						}
 						else if (GameForm.DebugEventX == 3) {
-							GameForm.AddEvent(TYPE_TEST2, 1, 0);
+							GameForm.AddEvent(11, 1, 0);
 							GameForm.ModeForm = 0;
 						}
 					}
