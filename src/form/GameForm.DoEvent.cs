@@ -465,7 +465,7 @@ namespace form
                             });
                             AddKenP(134);
                         }
-                        else if (EventSuzi == PINCH_SACLE_PADDING)
+                        else if (EventSuzi == 40)
                         {
                             
                             NewsTitle = MyFormBase.LT("じゃり道と家");
@@ -562,7 +562,7 @@ namespace form
                             NewsTalk[EventSuzi] = 2;
                             if (EventSuzi == 50)
                             {
-                                IzyuList[PINCH_SACLE_PADDING] = 1;
+                                IzyuList[40] = 1;
                                 NewsTitle = MyFormBase.LT("森の妖精");
                                 article = MyFormBase.LT("", new string[]
                                 {
@@ -1199,11 +1199,11 @@ namespace form
                         }
                         else if (TownKokudaka >= 30000)
                         {
-                            rank = PINCH_SACLE_PADDING - (TownKokudaka - 30000) * 30 / 30000;
+                            rank = 40 - (TownKokudaka - 30000) * 30 / 30000;
                         }
                         else if (TownKokudaka >= 10000)
                         {
-                            rank = 80 - (TownKokudaka - 10000) * PINCH_SACLE_PADDING / 20000;
+                            rank = 80 - (TownKokudaka - 10000) * 40 / 20000;
                         }
                         else if (TownKokudaka >= 5000)
                         {

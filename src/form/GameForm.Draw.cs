@@ -43,7 +43,7 @@ namespace form
 				Font font = g.GetFont(null);
 				errorFunc_ = 5400;
 				if (view_.CheckFirstTouch(17)) {
-					GameView.AddTouch(g, 17, -1000, -1000, 2000, 2000, 0, TouchOption.Drag(1, 1).Flag(PINCH_SACLE_PADDING));
+					GameView.AddTouch(g, 17, -1000, -1000, 2000, 2000, 0, TouchOption.Drag(1, 1).Flag(40));
 				} else {
 					GameView.AddTouch(g, 17, 0, 0, VIEW_W, VIEW_H + 23, 0, TouchOption.Drag(1, 1));
 				}

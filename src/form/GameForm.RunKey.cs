@@ -234,7 +234,7 @@ namespace form
 				{
 					KeyPointerPower++;
 					KeyCameraTime++;
-					PointerTime = PINCH_SACLE_PADDING;
+					PointerTime = 40;
 					if ((touchCameraMove) == false)
 					{
 						CameraControl();
