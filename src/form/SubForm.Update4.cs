@@ -250,7 +250,7 @@ namespace form
 						if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
 						{
 							GameForm.SetFaceIndex++;
-							if (GameForm.SetFaceIndex >= GameForm.ZyuminNewFace[(System.Int32)(GameForm.ZyuminSeibetu[0])].Length)
+							if (GameForm.SetFaceIndex >= GameForm.ZyuminNewFace[GameForm.ZyuminSeibetu[0]].Length)
 							{
 								GameForm.SetFaceIndex = 0;
 							}
@@ -260,12 +260,12 @@ namespace form
 							GameForm.SetFaceIndex--;
 							if (GameForm.SetFaceIndex < 0)
 							{
-								GameForm.SetFaceIndex = GameForm.ZyuminNewFace[(System.Int32)(GameForm.ZyuminSeibetu[0])].Length - 1;
+								GameForm.SetFaceIndex = GameForm.ZyuminNewFace[GameForm.ZyuminSeibetu[0]].Length - 1;
 							}
 						}
 					}
 					// 領主の顔を常に代入
-					GameForm.ZyuminFace[0] = (System.SByte)GameForm.ZyuminNewFace[(System.Int32)(GameForm.ZyuminSeibetu[0])][GameForm.SetFaceIndex];
+					GameForm.ZyuminFace[0] = (System.SByte)GameForm.ZyuminNewFace[GameForm.ZyuminSeibetu[0]][GameForm.SetFaceIndex];
 					if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
 					{
 						// 上
@@ -328,7 +328,7 @@ namespace form
 							// 領主の名前
 							// パネル同期を開く
 							GameForm.PanelMode = 3;
-							MainPanel panel = new MainPanel("名前", GameForm.ZyuminNewName[(System.Int32)(GameForm.ZyuminSeibetu[0])], 12);
+							MainPanel panel = new MainPanel("名前", GameForm.ZyuminNewName[GameForm.ZyuminSeibetu[0]], 12);
 							panel.Show(canvas_, delegate(System.String name)
 							{
 								GameForm.ModeFormZenkai = -1;
@@ -345,7 +345,7 @@ namespace form
 									Push("不可使用禁用词，请重试");
 									return;
 								}
-								GameForm.ZyuminNewName[(System.Int32)(GameForm.ZyuminSeibetu[0])] = name;
+								GameForm.ZyuminNewName[GameForm.ZyuminSeibetu[0]] = name;
 							}
 							);
 							return true;
@@ -354,7 +354,7 @@ namespace form
 						{
 							// GameStart
 							AppData.currentSaveSlot_ = TitleForm.selectSave_;
-							GameForm.ZyuminName[0] = GameForm.ZyuminNewName[(System.Int32)(GameForm.ZyuminSeibetu[0])];
+							GameForm.ZyuminName[0] = GameForm.ZyuminNewName[GameForm.ZyuminSeibetu[0]];
 							// 新規開始
 							GameForm.StartNewTown();
 							apdat_.NewGame(System.String.Empty);
@@ -440,12 +440,12 @@ namespace form
 						{
 							if (GameForm.HumanGyoretu[io] >= 0)
 							{
-								if (GameForm.GyoretuEnabled[(System.Int32)(GameForm.HumanGyoretu[io])] > 0)
+								if (GameForm.GyoretuEnabled[GameForm.HumanGyoretu[io]] > 0)
 								{
 									// 行列があり、先頭なら一致
-									if (GameForm.GyoretuHuman[(System.Int32)(GameForm.HumanGyoretu[io])][0] == io)
+									if (GameForm.GyoretuHuman[GameForm.HumanGyoretu[io]][0] == io)
 									{
-										if (GameForm.GyoretuRyoko[(System.Int32)(GameForm.HumanGyoretu[io])] == GameForm.RyokoIndex)
+										if (GameForm.GyoretuRyoko[GameForm.HumanGyoretu[io]] == GameForm.RyokoIndex)
 										{
 											hi = io;
 										}
@@ -461,14 +461,14 @@ namespace form
 						GameForm.HosokuTime = 1;
 						GameForm.HosokuSX = GameForm.PointerX;
 						GameForm.HosokuSY = GameForm.PointerY;
-						GameForm.HosokuGX = GameForm.ObjecX[(System.Int32)(GameForm.HumanObjec[GameForm.HumanIndex])] * 1 + GameForm.ObjecWX[(System.Int32)(GameForm.HumanObjec[GameForm.HumanIndex])] / 2;
-						GameForm.HosokuGY = GameForm.ObjecY[(System.Int32)(GameForm.HumanObjec[GameForm.HumanIndex])] * 1 + GameForm.ObjecWY[(System.Int32)(GameForm.HumanObjec[GameForm.HumanIndex])] / 2;
+						GameForm.HosokuGX = GameForm.ObjecX[GameForm.HumanObjec[GameForm.HumanIndex]] * 1 + GameForm.ObjecWX[GameForm.HumanObjec[GameForm.HumanIndex]] / 2;
+						GameForm.HosokuGY = GameForm.ObjecY[GameForm.HumanObjec[GameForm.HumanIndex]] * 1 + GameForm.ObjecWY[GameForm.HumanObjec[GameForm.HumanIndex]] / 2;
 						GameForm.PointerObjec = GameForm.HumanObjec[GameForm.HumanIndex];
 						GameForm.PointerMode = 2;
 						GameForm.PointerTime = 0;
 						// マップに戻す
 						GameForm.ModeForm = 0;
-						GameForm.AddMessage(0, 0, LT("<0>さんを追跡開始", GameForm.ZyuminName[(System.Int32)(GameForm.HumanZyumin[GameForm.HumanIndex])]));
+						GameForm.AddMessage(0, 0, LT("<0>さんを追跡開始", GameForm.ZyuminName[GameForm.HumanZyumin[GameForm.HumanIndex]]));
 						GameForm.SoftKeyChange();
 					}
 				}
@@ -635,7 +635,7 @@ namespace form
 						{
 							if (GameForm.HumanHome[io] >= 0)
 							{
-								GameForm.BillHomeMax[(System.Int32)(GameForm.HumanHome[io])]++;
+								GameForm.BillHomeMax[GameForm.HumanHome[io]]++;
 							}
 						}
 					}
@@ -647,7 +647,7 @@ namespace form
 						{
 							if (GameForm.BillKouzi[io] == 0)
 							{
-								if (GameForm.KentikuMode[(System.Int32)(GameForm.BillKentiku[io])] == 8)
+								if (GameForm.KentikuMode[GameForm.BillKentiku[io]] == 8)
 								{
 									if (GameForm.BillHomeMax[io] == 0)
 									{

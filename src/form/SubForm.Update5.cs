@@ -551,7 +551,7 @@ public partial class SubForm : MyFormBase
 						for (int i = 0; i < GameForm.BillMax; i++) {//キャラ判定
 							if (GameForm.BillEnabled[i] > 0 && GameForm.KentikuMode[GameForm.BillKentiku[i]] == 6 && done[i] == 0) {
 								done[i] = 1;
-								GameForm.Print("SimKentiku(" + (int)GameForm.KentikuPoint[GameForm.BillKentiku[i]] + ","
+								GameForm.Print("SimKentiku(" + GameForm.KentikuPoint[GameForm.BillKentiku[i]] + ","
 									+ GameForm.BillPointX[i] + "," + GameForm.BillPointY[i]
 									+ ",0,1,"
 									+ GameForm.ObjecHanten[GameForm.BillObjec[i]] + ");//"
@@ -562,7 +562,7 @@ public partial class SubForm : MyFormBase
 						for (int i = 0; i < GameForm.BillMax; i++) {//キャラ判定
 							if (GameForm.BillEnabled[i] > 0 && GameForm.KentikuMode[GameForm.BillKentiku[i]] == 1 && done[i] == 0) {
 								done[i] = 1;
-								GameForm.Print("SimKentiku(" + (int)GameForm.KentikuPoint[GameForm.BillKentiku[i]] + ","
+								GameForm.Print("SimKentiku(" + GameForm.KentikuPoint[GameForm.BillKentiku[i]] + ","
 									+ GameForm.BillPointX[i] + "," + GameForm.BillPointY[i]
 									+ ",0,1,"
 									+ GameForm.ObjecHanten[GameForm.BillObjec[i]] + ");//"
@@ -573,7 +573,7 @@ public partial class SubForm : MyFormBase
 						for (int i = 0; i < GameForm.BillMax; i++) {//キャラ判定
 							if (GameForm.BillEnabled[i] > 0 && GameForm.KentikuPoint[GameForm.BillKentiku[i]] == 11 && done[i] == 0) {
 								done[i] = 1;
-								GameForm.Print("SimKentiku(" + (int)GameForm.KentikuPoint[GameForm.BillKentiku[i]] + ","
+								GameForm.Print("SimKentiku(" + GameForm.KentikuPoint[GameForm.BillKentiku[i]] + ","
 									+ GameForm.BillPointX[i] + "," + GameForm.BillPointY[i]
 									+ ",0,1,"
 									+ GameForm.ObjecHanten[GameForm.BillObjec[i]] + ");//"
@@ -583,7 +583,7 @@ public partial class SubForm : MyFormBase
 						//右記以外の建築物作成
 						for (int i = 0; i < GameForm.BillMax; i++) {//キャラ判定
 							if (GameForm.BillEnabled[i] > 0 && done[i] == 0) {
-								GameForm.Print("SimKentiku(" + (int)GameForm.KentikuPoint[GameForm.BillKentiku[i]] + ","
+								GameForm.Print("SimKentiku(" + GameForm.KentikuPoint[GameForm.BillKentiku[i]] + ","
 									+ GameForm.BillPointX[i] + "," + GameForm.BillPointY[i]
 									+ ",0,1,"
 									+ GameForm.ObjecHanten[GameForm.BillObjec[i]] + ");//"
