@@ -22,42 +22,42 @@ namespace form
 			TTime = TTime / TSpeed % 7;
 
 			if (TTime == 0) {
-				g.DrawImage(imgEffect[((int)(0))], tx - 1, ty - 1, 0, 0, 3, 3);
+				g.DrawImage(imgEffect[0], tx - 1, ty - 1, 0, 0, 3, 3);
 			}
 
 			if (TTime == 1) {
-				g.DrawImage(imgEffect[((int)(0))], tx - 5, ty - 5, 0, 3, 11, 11);
+				g.DrawImage(imgEffect[0], tx - 5, ty - 5, 0, 3, 11, 11);
 			}
 
 			if (TTime == 2) {
-				g.DrawImage(imgEffect[((int)(0))], tx - 9, ty - 9, 0, 14, 19, 19);
+				g.DrawImage(imgEffect[0], tx - 9, ty - 9, 0, 14, 19, 19);
 			}
 
 			if (TTime == 3) {
-				g.DrawImage(imgEffect[((int)(0))], tx - 19, ty - 19, 19, 0, 38, 38);
+				g.DrawImage(imgEffect[0], tx - 19, ty - 19, 19, 0, 38, 38);
 			}
 
 			if (TTime == 4) {
-				g.DrawImage(imgEffect[((int)(0))], tx - 19, ty - 19, 57, 0, 38, 38);
+				g.DrawImage(imgEffect[0], tx - 19, ty - 19, 57, 0, 38, 38);
 			}
 
 			if (TTime == 5) {
-				g.DrawImage(imgEffect[((int)(0))], tx - 19, ty - 19, 57, 0, 38, 38);
-				g.DrawImage(imgEffect[((int)(0))], tx - 19, ty - 19, 95, 0, 38, 38);
+				g.DrawImage(imgEffect[0], tx - 19, ty - 19, 57, 0, 38, 38);
+				g.DrawImage(imgEffect[0], tx - 19, ty - 19, 95, 0, 38, 38);
 			}
 
 			if (TTime == 6) {
-				g.DrawImage(imgEffect[((int)(0))], tx - 19, ty - 19, 95, 0, 38, 38);
+				g.DrawImage(imgEffect[0], tx - 19, ty - 19, 95, 0, 38, 38);
 			}
 		}
 
 		public static void DrawFuki(Graphics g, int tx, int ty, int TFuki)
 		{
-			g.DrawImage(imgMain, tx - (((int)FukiWX[((int)(TFuki))]) + (18 + ((int)FukiZWX[((int)(TFuki))]))) / 2, ty, 0, 23, (((int)FukiWX[((int)(TFuki))]) + (18 + ((int)FukiZWX[((int)(TFuki))]))) / 2 + 1, 18);
-			g.DrawImage(imgMain, tx - (((int)FukiWX[((int)(TFuki))]) + (18 + ((int)FukiZWX[((int)(TFuki))]))) / 2 + (((int)FukiWX[((int)(TFuki))]) + (18 + ((int)FukiZWX[((int)(TFuki))]))) - (((int)FukiWX[((int)(TFuki))]) + (18 + ((int)FukiZWX[((int)(TFuki))]))) / 2, ty, 72 - (((int)FukiWX[((int)(TFuki))]) + (18 + ((int)FukiZWX[((int)(TFuki))]))) / 2, 23, (((int)FukiWX[((int)(TFuki))]) + (18 + ((int)FukiZWX[((int)(TFuki))]))) / 2, 18);
+			g.DrawImage(imgMain, tx - (FukiWX[TFuki] + (18 + FukiZWX[TFuki])) / 2, ty, 0, 23, (FukiWX[TFuki] + (18 + FukiZWX[TFuki])) / 2 + 1, 18);
+			g.DrawImage(imgMain, tx - (FukiWX[TFuki] + (18 + FukiZWX[TFuki])) / 2 + (FukiWX[TFuki] + (18 + FukiZWX[TFuki])) - (FukiWX[TFuki] + (18 + FukiZWX[TFuki])) / 2, ty, 72 - (FukiWX[TFuki] + (18 + FukiZWX[TFuki])) / 2, 23, (FukiWX[TFuki] + (18 + FukiZWX[TFuki])) / 2, 18);
 
 			if (TFuki < 150) {
-				g.DrawImage(imgFuki, tx - (((int)FukiWX[((int)(TFuki))]) + (18 + ((int)FukiZWX[((int)(TFuki))]))) / 2 + 9 + ((int)FukiZX[((int)(TFuki))]), ty + 4 + ((int)FukiZY[((int)(TFuki))]), ((int)FukiCX[((int)(TFuki))]), ((int)FukiCY[((int)(TFuki))]), ((int)FukiWX[((int)(TFuki))]), ((int)FukiWY[((int)(TFuki))]));
+				g.DrawImage(imgFuki, tx - (FukiWX[TFuki] + (18 + FukiZWX[TFuki])) / 2 + 9 + FukiZX[TFuki], ty + 4 + FukiZY[TFuki], FukiCX[TFuki], FukiCY[TFuki], FukiWX[TFuki], FukiWY[TFuki]);
 			}
 
 			g.DrawImage(imgMain, tx - 2, ty + 16, 72, 23, 5, 5);
@@ -217,13 +217,13 @@ namespace form
 				}
 
 				if (X >= 0 && Y >= 0) {
-					D = ((int)atantbl[(int)Y][(int)X]) * 360 / 4096;
+					D = atantbl[Y][X] * 360 / 4096;
 				} else if (X < 0 && Y >= 0) {
-					D = -((int)atantbl[(int)Y][-X]) * 360 / 4096 + 180;
+					D = -atantbl[Y][-X] * 360 / 4096 + 180;
 				} else if (X < 0 && Y < 0) {
-					D = ((int)atantbl[-Y][-X]) * 360 / 4096 + 180;
+					D = atantbl[-Y][-X] * 360 / 4096 + 180;
 				} else if (X >= 0 && Y < 0) {
-					D = -((int)atantbl[-Y][(int)X]) * 360 / 4096 + 360;
+					D = -atantbl[-Y][X] * 360 / 4096 + 360;
 				}
 			}
 
@@ -293,7 +293,7 @@ namespace form
 					for (int i = 0; i < HumanMax; i++) {
 						if (HumanEnabled[i] == 1 && i != THumanIndex && HumanNarabuLock[i] == 1) {
 							if (HumanBill[i] == HumanBill[THumanIndex]) {
-								if (HumanNarabuIndex[i] >= BillInMax[((int)HumanBill[((int)i)])]) {
+								if (HumanNarabuIndex[i] >= BillInMax[HumanBill[i]]) {
 									HumanNarabuIndex[i]--;
 								}
 							}
@@ -304,22 +304,22 @@ namespace form
 
 			//ビルに入居人数
 			if (HumanMode[THumanIndex] == 2) {
-				if (HumanBill[THumanIndex] >= 0 && BillEnabled[((int)HumanBill[((int)THumanIndex)])] > 0) {
-					BillInNow[((int)HumanBill[((int)THumanIndex)])]--;
+				if (HumanBill[THumanIndex] >= 0 && BillEnabled[HumanBill[THumanIndex]] > 0) {
+					BillInNow[HumanBill[THumanIndex]]--;
 
-					if (BillInNow[((int)HumanBill[((int)THumanIndex)])] < 0) {
-						BillInNow[((int)HumanBill[((int)THumanIndex)])] = 0;
+					if (BillInNow[HumanBill[THumanIndex]] < 0) {
+						BillInNow[HumanBill[THumanIndex]] = 0;
 						Dialog dialog = new Dialog(1, "ｴﾗｰ");
-						dialog.SetText("DelHumanｴﾗｰ " + ZyuminName[((int)HumanZyumin[((int)THumanIndex)])]);
+						dialog.SetText("DelHumanｴﾗｰ " + ZyuminName[HumanZyumin[THumanIndex]]);
 						dialog.Show();
-						Print("DelHumanｴﾗｰ " + ZyuminName[((int)HumanZyumin[((int)THumanIndex)])]);
+						Print("DelHumanｴﾗｰ " + ZyuminName[HumanZyumin[THumanIndex]]);
 					}
 				}
 			}
 
 			if (HumanBillWaitCount[THumanIndex] == 1) {
 				HumanBillWaitCount[THumanIndex] = 0;
-				BillWaitMax[((int)HumanBill[((int)THumanIndex)])]--;
+				BillWaitMax[HumanBill[THumanIndex]]--;
 			}
 
 			//住人や家の情報をクリア
@@ -327,14 +327,14 @@ namespace form
 				PointerMode = 0;
 			}
 
-			ObjecEnabled[((int)HumanObjec[((int)THumanIndex)])] = 0;
-			ObjecHuman[((int)HumanObjec[((int)THumanIndex)])] = -1;
+			ObjecEnabled[HumanObjec[THumanIndex]] = 0;
+			ObjecHuman[HumanObjec[THumanIndex]] = -1;
 
-			for (int i = 0; i < ObjecFukidasiTime[((int)HumanObjec[((int)THumanIndex)])].Length; i++) {
+			for (int i = 0; i < ObjecFukidasiTime[HumanObjec[THumanIndex]].Length; i++) {
 				//吹き出しの情報をクリア
-				ObjecFukidasiTime[((int)HumanObjec[((int)THumanIndex)])][i] = 0;
-				ObjecFukidasiIndex[((int)HumanObjec[((int)THumanIndex)])][i] = 0;
-				ObjecFukidasiPlus[((int)HumanObjec[((int)THumanIndex)])][i] = 0;
+				ObjecFukidasiTime[HumanObjec[THumanIndex]][i] = 0;
+				ObjecFukidasiIndex[HumanObjec[THumanIndex]][i] = 0;
+				ObjecFukidasiPlus[HumanObjec[THumanIndex]][i] = 0;
 			}
 
 			for (int i = 0; i < HumanMax; i++) {
@@ -346,19 +346,19 @@ namespace form
 			}
 
 			CheckFriend();
-			ZyuminHuman[((int)HumanZyumin[((int)THumanIndex)])] = -1;
+			ZyuminHuman[HumanZyumin[THumanIndex]] = -1;
 
-			if (HumanSyurui[((int)THumanIndex)] == 0) {
-				ZyuminEnabled[((int)HumanZyumin[((int)THumanIndex)])] = 2;
+			if (HumanSyurui[THumanIndex] == 0) {
+				ZyuminEnabled[HumanZyumin[THumanIndex]] = 2;
 			} else {
-				ZyuminEnabled[((int)HumanZyumin[((int)THumanIndex)])] = 2;
+				ZyuminEnabled[HumanZyumin[THumanIndex]] = 2;
 			}
 
-			HumanEnabled[((int)THumanIndex)] = 0;
-			HumanMode[((int)THumanIndex)] = 0;
+			HumanEnabled[THumanIndex] = 0;
+			HumanMode[THumanIndex] = 0;
 
 			//弾かれの解除
-			HumanStop[((int)THumanIndex)] = 0;
+			HumanStop[THumanIndex] = 0;
 
 			ObjecRefresh = 1;
 		}
@@ -369,7 +369,7 @@ namespace form
 		public static void BackToHome(int t)
 		{
 			if (HumanZyumin[t] >= 0) {
-				Print(ZyuminName[((int)HumanZyumin[((int)t)])] + " 強制送還");
+				Print(ZyuminName[HumanZyumin[t]] + " 強制送還");
 			}
 
 			CallHumanNarabuUp(t);
@@ -386,8 +386,8 @@ namespace form
 			//時間リセット
 			HumanActionTime[t] = 0;
 			if (HumanHome[t] >= 0) {
-				HumanX[t] = (short)(BillPointX[((int)HumanHome[((int)t)])] * 60 * 10 + 300);
-				HumanY[t] = (short)(BillPointY[((int)HumanHome[((int)t)])] * 60 * 10 + 300);
+				HumanX[t] = (short)(BillPointX[HumanHome[t]] * 60 * 10 + 300);
+				HumanY[t] = (short)(BillPointY[HumanHome[t]] * 60 * 10 + 300);
 			}
 
 			//歩行経路計算
@@ -431,8 +431,8 @@ namespace form
 			HumanNextBill[t] = -1;
 			HumanRoadCancel[t] = 0;
 			HumanStatus[t] = 0;
-			ObjecVisible[((int)HumanObjec[((int)t)])] = 0;
-			ObjecTakasa[((int)HumanObjec[((int)t)])] = 0;
+			ObjecVisible[HumanObjec[t]] = 0;
+			ObjecTakasa[HumanObjec[t]] = 0;
 		}
 
 		public static int AddObjec(int x, int y, int cx, int cy, int wx, int wy, int sy, int kentiku, int syurui, int tx, int ty, int visible)
@@ -441,21 +441,21 @@ namespace form
 
 			if (TNewIndex >= 0) {
 				ObjecEnabled[TNewIndex] = 1;
-				ObjecVisible[((int)TNewIndex)] = (sbyte)visible;
-				ObjecKentiku[((int)TNewIndex)] = (short)kentiku;
-				ObjecSyurui[((int)TNewIndex)] = (sbyte)syurui;
+				ObjecVisible[TNewIndex] = (sbyte)visible;
+				ObjecKentiku[TNewIndex] = (short)kentiku;
+				ObjecSyurui[TNewIndex] = (sbyte)syurui;
 
-				ObjecX[((int)TNewIndex)] = (short)x;
-				ObjecY[((int)TNewIndex)] = (short)y;
+				ObjecX[TNewIndex] = (short)x;
+				ObjecY[TNewIndex] = (short)y;
 
-				ObjecTX[((int)TNewIndex)] = (short)tx;
-				ObjecTY[((int)TNewIndex)] = (short)ty;
+				ObjecTX[TNewIndex] = (short)tx;
+				ObjecTY[TNewIndex] = (short)ty;
 
-				ObjecWX[((int)TNewIndex)] = (short)wx;
-				ObjecWY[((int)TNewIndex)] = (short)wy;
-				ObjecSY[((int)TNewIndex)] = (short)sy;
-				ObjecCX[((int)TNewIndex)] = (short)cx;
-				ObjecCY[((int)TNewIndex)] = (short)cy;
+				ObjecWX[TNewIndex] = (short)wx;
+				ObjecWY[TNewIndex] = (short)wy;
+				ObjecSY[TNewIndex] = (short)sy;
+				ObjecCX[TNewIndex] = (short)cx;
+				ObjecCY[TNewIndex] = (short)cy;
 
 				if (ObjecMax <= TNewIndex) {
 					ObjecMax = TNewIndex + 1;
@@ -596,11 +596,11 @@ namespace form
 					HumanTanka[HumanIndex] = 0;
 					HumanChokin[HumanIndex] = 15;
 
-					HumanJobIndex[HumanIndex] = ZyuminJobIndex[((int)HumanZyumin[((int)HumanIndex)])];
+					HumanJobIndex[HumanIndex] = ZyuminJobIndex[HumanZyumin[HumanIndex]];
 					HumanJobKeiken[HumanIndex] = 0;
 
-					if (ZyuminJobLevel[((int)HumanZyumin[((int)HumanIndex)])][((int)HumanJobIndex[((int)HumanIndex)])] == 0) {
-						ZyuminJobLevel[((int)HumanZyumin[((int)HumanIndex)])][((int)HumanJobIndex[((int)HumanIndex)])] = 1;
+					if (ZyuminJobLevel[HumanZyumin[HumanIndex]][HumanJobIndex[HumanIndex]] == 0) {
+						ZyuminJobLevel[HumanZyumin[HumanIndex]][HumanJobIndex[HumanIndex]] = 1;
 					}
 
 					HumanBillWaitCount[HumanIndex] = 0;
@@ -619,14 +619,14 @@ namespace form
 						HumanFriend[HumanIndex][j] = 0;
 					}
 
-					HumanFace[HumanIndex] = ZyuminFace[((int)HumanZyumin[((int)HumanIndex)])];
+					HumanFace[HumanIndex] = ZyuminFace[HumanZyumin[HumanIndex]];
 					HumanKigae[HumanIndex] = 0;
 					HumanHome[HumanIndex] = -1;
 
 					if (THomeBill >= 0 && home >= 0) {
 						HumanHome[HumanIndex] = (short)home;
-						HumanX[HumanIndex] = (short)(BillPointX[((int)HumanHome[((int)HumanIndex)])] * 60 * 10 + 300);
-						HumanY[HumanIndex] = (short)(BillPointY[((int)HumanHome[((int)HumanIndex)])] * 60 * 10 + 300);
+						HumanX[HumanIndex] = (short)(BillPointX[HumanHome[HumanIndex]] * 60 * 10 + 300);
+						HumanY[HumanIndex] = (short)(BillPointY[HumanHome[HumanIndex]] * 60 * 10 + 300);
 					}
 
 					HumanObjec[HumanIndex] = (short)ObjecIndex;
@@ -973,11 +973,11 @@ namespace form
 			int G = 0;
 			G += CallBillKokudaka(HumanHome[TIndex]);
 
-			G += ZyuminJobLevel[((int)HumanZyumin[((int)TIndex)])][0] * 5;
-			G += ZyuminJobLevel[((int)HumanZyumin[((int)TIndex)])][1] * 6;
-			G += ZyuminJobLevel[((int)HumanZyumin[((int)TIndex)])][2] * 2;
-			G += ZyuminJobLevel[((int)HumanZyumin[((int)TIndex)])][3] * 10;
-			G += ZyuminJobLevel[((int)HumanZyumin[((int)TIndex)])][4] * 15;
+			G += ZyuminJobLevel[HumanZyumin[TIndex]][0] * 5;
+			G += ZyuminJobLevel[HumanZyumin[TIndex]][1] * 6;
+			G += ZyuminJobLevel[HumanZyumin[TIndex]][2] * 2;
+			G += ZyuminJobLevel[HumanZyumin[TIndex]][3] * 10;
+			G += ZyuminJobLevel[HumanZyumin[TIndex]][4] * 15;
 
 			if (HumanJobIndex[TIndex] == 3) {
 				G = G * 15 / 10;
