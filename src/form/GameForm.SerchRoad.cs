@@ -47,8 +47,8 @@ namespace form
 					DebugCode = 754;
 					int goalIsBill = 0;
 					if (T_Go <= 1 && GameForm.MapIndex[X1][Y1] == 3) {
-						int billX = (int)GameForm.BillPointX[(int)GameForm.MapData[X1][Y1]];
-						int billY = (int)GameForm.BillPointY[(int)GameForm.MapData[X1][Y1]];
+						int billX = GameForm.BillPointX[GameForm.MapData[X1][Y1]];
+						int billY = GameForm.BillPointY[GameForm.MapData[X1][Y1]];
 						if (routeMap[billX][billY] == 0) {
 							for (int i = 0; i < 4; i++) {
 								if (MapCheck(billX, billY, billX + GameForm.SerchAroundX[i], billY + GameForm.SerchAroundY[i], TMode, 0) > 0) {
@@ -167,69 +167,69 @@ namespace form
 								DebugCode = 7572;
 								if (closed[j] == 0) {
 									DebugCode = 7573;
-									if (routeMap[(int)openX[j]][(int)openY[j]] == 6) {
+									if (routeMap[openX[j]][openY[j]] == 6) {
 										closed[j] = 1;
-										routeX = (int)openX[j];
-										routeY = (int)openY[j];
+										routeX = openX[j];
+										routeY = openY[j];
 										searchState = 1;
 										break;
 									}
 									DebugCode = 7574;
-									if (routeMap[(int)(openX[j] + 1)][(int)openY[j]] == 6 && ((goalIsBill == 1 && MapCheck((int)openX[j], (int)openY[j], (int)(openX[j] + 1), (int)openY[j], TMode, 2, 1) > 0) || goalIsBill == 0)) {
+									if (routeMap[openX[j] + 1][openY[j]] == 6 && ((goalIsBill == 1 && MapCheck(openX[j], openY[j], openX[j] + 1, openY[j], TMode, 2, 1) > 0) || goalIsBill == 0)) {
 										closed[j] = 1;
-										routeMap[(int)(openX[j] + 1)][(int)openY[j]] = 4;
-										routeX = (int)(openX[j] + 1);
-										routeY = (int)openY[j];
+										routeMap[openX[j] + 1][openY[j]] = 4;
+										routeX = openX[j] + 1;
+										routeY = openY[j];
 										arriveDirec = 4;
 										searchState = 1;
-										lastX = (int)openX[j];
-										lastY = (int)openY[j];
+										lastX = openX[j];
+										lastY = openY[j];
 										break;
 									}
-									if (routeMap[(int)(openX[j] - 1)][(int)openY[j]] == 6 && ((goalIsBill == 1 && MapCheck((int)openX[j], (int)openY[j], (int)(openX[j] - 1), (int)openY[j], TMode, 4, 1) > 0) || goalIsBill == 0)) {
+									if (routeMap[openX[j] - 1][openY[j]] == 6 && ((goalIsBill == 1 && MapCheck(openX[j], openY[j], openX[j] - 1, openY[j], TMode, 4, 1) > 0) || goalIsBill == 0)) {
 										closed[j] = 1;
-										routeMap[(int)(openX[j] - 1)][(int)openY[j]] = 2;
-										routeX = (int)(openX[j] - 1);
-										routeY = (int)openY[j];
+										routeMap[openX[j] - 1][openY[j]] = 2;
+										routeX = openX[j] - 1;
+										routeY = openY[j];
 										arriveDirec = 2;
 										searchState = 1;
-										lastX = (int)openX[j];
-										lastY = (int)openY[j];
+										lastX = openX[j];
+										lastY = openY[j];
 										break;
 									}
-									if (routeMap[(int)openX[j]][(int)(openY[j] + 1)] == 6 && ((goalIsBill == 1 && MapCheck((int)openX[j], (int)openY[j], (int)openX[j], (int)(openY[j] + 1), TMode, 3, 1) > 0) || goalIsBill == 0)) {
+									if (routeMap[openX[j]][openY[j] + 1] == 6 && ((goalIsBill == 1 && MapCheck(openX[j], openY[j], openX[j], openY[j] + 1, TMode, 3, 1) > 0) || goalIsBill == 0)) {
 										closed[j] = 1;
-										routeMap[(int)openX[j]][(int)(openY[j] + 1)] = 1;
-										routeX = (int)openX[j];
-										routeY = (int)(openY[j] + 1);
+										routeMap[openX[j]][openY[j] + 1] = 1;
+										routeX = openX[j];
+										routeY = openY[j] + 1;
 										arriveDirec = 1;
 										searchState = 1;
-										lastX = (int)openX[j];
-										lastY = (int)openY[j];
+										lastX = openX[j];
+										lastY = openY[j];
 										break;
 									}
-									if (routeMap[(int)openX[j]][(int)(openY[j] - 1)] == 6 && ((goalIsBill == 1 && MapCheck((int)openX[j], (int)openY[j], (int)openX[j], (int)(openY[j] - 1), TMode, 1, 1) > 0) || goalIsBill == 0)) {
+									if (routeMap[openX[j]][openY[j] - 1] == 6 && ((goalIsBill == 1 && MapCheck(openX[j], openY[j], openX[j], openY[j] - 1, TMode, 1, 1) > 0) || goalIsBill == 0)) {
 										closed[j] = 1;
-										routeMap[(int)openX[j]][(int)(openY[j] - 1)] = 3;
-										routeX = (int)openX[j];
-										routeY = (int)(openY[j] - 1);
+										routeMap[openX[j]][openY[j] - 1] = 3;
+										routeX = openX[j];
+										routeY = openY[j] - 1;
 										arriveDirec = 3;
 										searchState = 1;
-										lastX = (int)openX[j];
-										lastY = (int)openY[j];
+										lastX = openX[j];
+										lastY = openY[j];
 										break;
 									}
 									int moved = 0;
 									for (int i = 0; i < 4; i++) {
-										if (MapCheck((int)openX[j], (int)openY[j], (int)(openX[j] + GameForm.SerchAroundX[i]), (int)(openY[j] + GameForm.SerchAroundY[i]), TMode, i + 1) > 0 && routeMap[(int)(openX[j] + GameForm.SerchAroundX[i])][(int)(openY[j] + GameForm.SerchAroundY[i])] == 0) {
+										if (MapCheck(openX[j], openY[j], openX[j] + GameForm.SerchAroundX[i], openY[j] + GameForm.SerchAroundY[i], TMode, i + 1) > 0 && routeMap[openX[j] + GameForm.SerchAroundX[i]][openY[j] + GameForm.SerchAroundY[i]] == 0) {
 											openX[j] += (sbyte)GameForm.SerchAroundX[i];
 											openY[j] += (sbyte)GameForm.SerchAroundY[i];
-											routeMap[(int)openX[j]][(int)openY[j]] = (sbyte)(i + 1 + 2);
-											if (routeMap[(int)openX[j]][(int)openY[j]] > 4) {
-												routeMap[(int)openX[j]][(int)openY[j]] -= 4;
+											routeMap[openX[j]][openY[j]] = (sbyte)(i + 1 + 2);
+											if (routeMap[openX[j]][openY[j]] > 4) {
+												routeMap[openX[j]][openY[j]] -= 4;
 											}
 											for (int k = 0; k < 4; k++) {
-												if (routeMap[(int)(openX[j] + GameForm.SerchAroundX[k])][(int)(openY[j] + GameForm.SerchAroundY[k])] == 0 && MapCheck((int)openX[j], (int)openY[j], (int)(openX[j] + GameForm.SerchAroundX[k]), (int)(openY[j] + GameForm.SerchAroundY[k]), TMode, k + 1) > 0) {
+												if (routeMap[openX[j] + GameForm.SerchAroundX[k]][openY[j] + GameForm.SerchAroundY[k]] == 0 && MapCheck(openX[j], openY[j], openX[j] + GameForm.SerchAroundX[k], openY[j] + GameForm.SerchAroundY[k], TMode, k + 1) > 0) {
 													openX[openCount] = openX[j];
 													openY[openCount] = openY[j];
 													openCount++;
