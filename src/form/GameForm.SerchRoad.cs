@@ -60,7 +60,7 @@ namespace form
 							}
 							routeMap[billX][billY] = 5;
 						}
-						if (GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X1][Y1]]] == 1 || GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X1][Y1]]] == 3) {
+						if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X1][Y1]]] == 1 || GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X1][Y1]]] == 3) {
 							if (routeMap[billX - 1][billY] == 0) {
 								routeMap[billX - 1][billY] = 5;
 								if (MapCheck(billX - 1, billY, billX - 2, billY, TMode, 0) > 0) {
@@ -83,7 +83,7 @@ namespace form
 								}
 							}
 						}
-						if (GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X1][Y1]]] == 2 || GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X1][Y1]]] == 3) {
+						if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X1][Y1]]] == 2 || GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X1][Y1]]] == 3) {
 							if (routeMap[billX][billY - 1] == 0) {
 								routeMap[billX][billY - 1] = 5;
 								if (MapCheck(billX, billY - 1, billX, billY - 2, TMode, 0) > 0) {
@@ -106,7 +106,7 @@ namespace form
 								}
 							}
 						}
-						if (GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X1][Y1]]] == 3 && routeMap[billX - 1][billY - 1] == 0) {
+						if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X1][Y1]]] == 3 && routeMap[billX - 1][billY - 1] == 0) {
 							routeMap[billX - 1][billY - 1] = 5;
 							if (MapCheck(billX - 1, billY - 1, billX - 2, billY - 1, TMode, 0) > 0) {
 								openX[openCount] = (sbyte)(billX - 1);
@@ -125,13 +125,13 @@ namespace form
 					DebugCode = 755;
 					if (GameForm.MapIndex[X2][Y2] == 3) {
 						goalIsBill = 1;
-						if (GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X2][Y2]]] == 1 && routeMap[X2 - 1][Y2] == 0) {
+						if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X2][Y2]]] == 1 && routeMap[X2 - 1][Y2] == 0) {
 							routeMap[X2 - 1][Y2] = 6;
 						}
-						if (GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X2][Y2]]] == 2 && routeMap[X2][Y2 - 1] == 0) {
+						if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X2][Y2]]] == 2 && routeMap[X2][Y2 - 1] == 0) {
 							routeMap[X2][Y2 - 1] = 6;
 						}
-						if (GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X2][Y2]]] == 3) {
+						if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X2][Y2]]] == 3) {
 							if (routeMap[X2 - 1][Y2] == 0) {
 								routeMap[X2 - 1][Y2] = 6;
 							}
@@ -276,12 +276,12 @@ namespace form
 							for (int l = 0; l < 4; l++) {
 								if (routeMap[routeX][routeY] == l + 1) {
 									routeLength++;
-									if (prevDirec != (int)routeMap[routeX][routeY]) {
+									if (prevDirec != routeMap[routeX][routeY]) {
 										cornerX[cornerCount] = (sbyte)routeX;
 										cornerY[cornerCount] = (sbyte)routeY;
 										cornerCount++;
 									}
-									prevDirec = (int)routeMap[routeX][routeY];
+									prevDirec = routeMap[routeX][routeY];
 									routeX += GameForm.SerchAroundX[l];
 									routeY += GameForm.SerchAroundY[l];
 									break;
