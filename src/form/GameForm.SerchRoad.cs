@@ -47,8 +47,8 @@ namespace form
 					DebugCode = 754;
 					int goalIsBill = 0;
 					if (T_Go <= 1 && GameForm.MapIndex[X1][Y1] == 3) {
-						int billX = (int)GameForm.BillPointX[(int)GameForm.MapData[X1][Y1]];
-						int billY = (int)GameForm.BillPointY[(int)GameForm.MapData[X1][Y1]];
+						int billX = GameForm.BillPointX[GameForm.MapData[X1][Y1]];
+						int billY = GameForm.BillPointY[GameForm.MapData[X1][Y1]];
 						if (routeMap[billX][billY] == 0) {
 							for (int i = 0; i < 4; i++) {
 								if (MapCheck(billX, billY, billX + GameForm.SerchAroundX[i], billY + GameForm.SerchAroundY[i], TMode, 0) > 0) {
@@ -60,7 +60,7 @@ namespace form
 							}
 							routeMap[billX][billY] = 5;
 						}
-						if (GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X1][Y1]]] == 1 || GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X1][Y1]]] == 3) {
+						if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X1][Y1]]] == 1 || GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X1][Y1]]] == 3) {
 							if (routeMap[billX - 1][billY] == 0) {
 								routeMap[billX - 1][billY] = 5;
 								if (MapCheck(billX - 1, billY, billX - 2, billY, TMode, 0) > 0) {
@@ -83,7 +83,7 @@ namespace form
 								}
 							}
 						}
-						if (GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X1][Y1]]] == 2 || GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X1][Y1]]] == 3) {
+						if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X1][Y1]]] == 2 || GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X1][Y1]]] == 3) {
 							if (routeMap[billX][billY - 1] == 0) {
 								routeMap[billX][billY - 1] = 5;
 								if (MapCheck(billX, billY - 1, billX, billY - 2, TMode, 0) > 0) {
@@ -106,7 +106,7 @@ namespace form
 								}
 							}
 						}
-						if (GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X1][Y1]]] == 3 && routeMap[billX - 1][billY - 1] == 0) {
+						if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X1][Y1]]] == 3 && routeMap[billX - 1][billY - 1] == 0) {
 							routeMap[billX - 1][billY - 1] = 5;
 							if (MapCheck(billX - 1, billY - 1, billX - 2, billY - 1, TMode, 0) > 0) {
 								openX[openCount] = (sbyte)(billX - 1);
@@ -125,13 +125,13 @@ namespace form
 					DebugCode = 755;
 					if (GameForm.MapIndex[X2][Y2] == 3) {
 						goalIsBill = 1;
-						if (GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X2][Y2]]] == 1 && routeMap[X2 - 1][Y2] == 0) {
+						if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X2][Y2]]] == 1 && routeMap[X2 - 1][Y2] == 0) {
 							routeMap[X2 - 1][Y2] = 6;
 						}
-						if (GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X2][Y2]]] == 2 && routeMap[X2][Y2 - 1] == 0) {
+						if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X2][Y2]]] == 2 && routeMap[X2][Y2 - 1] == 0) {
 							routeMap[X2][Y2 - 1] = 6;
 						}
-						if (GameForm.KentikuKatati[(int)GameForm.BillKentiku[(int)GameForm.MapData[X2][Y2]]] == 3) {
+						if (GameForm.KentikuKatati[GameForm.BillKentiku[GameForm.MapData[X2][Y2]]] == 3) {
 							if (routeMap[X2 - 1][Y2] == 0) {
 								routeMap[X2 - 1][Y2] = 6;
 							}
@@ -167,69 +167,69 @@ namespace form
 								DebugCode = 7572;
 								if (closed[j] == 0) {
 									DebugCode = 7573;
-									if (routeMap[(int)openX[j]][(int)openY[j]] == 6) {
+									if (routeMap[openX[j]][openY[j]] == 6) {
 										closed[j] = 1;
-										routeX = (int)openX[j];
-										routeY = (int)openY[j];
+										routeX = openX[j];
+										routeY = openY[j];
 										searchState = 1;
 										break;
 									}
 									DebugCode = 7574;
-									if (routeMap[(int)(openX[j] + 1)][(int)openY[j]] == 6 && ((goalIsBill == 1 && MapCheck((int)openX[j], (int)openY[j], (int)(openX[j] + 1), (int)openY[j], TMode, 2, 1) > 0) || goalIsBill == 0)) {
+									if (routeMap[openX[j] + 1][openY[j]] == 6 && ((goalIsBill == 1 && MapCheck(openX[j], openY[j], openX[j] + 1, openY[j], TMode, 2, 1) > 0) || goalIsBill == 0)) {
 										closed[j] = 1;
-										routeMap[(int)(openX[j] + 1)][(int)openY[j]] = 4;
-										routeX = (int)(openX[j] + 1);
-										routeY = (int)openY[j];
+										routeMap[openX[j] + 1][openY[j]] = 4;
+										routeX = openX[j] + 1;
+										routeY = openY[j];
 										arriveDirec = 4;
 										searchState = 1;
-										lastX = (int)openX[j];
-										lastY = (int)openY[j];
+										lastX = openX[j];
+										lastY = openY[j];
 										break;
 									}
-									if (routeMap[(int)(openX[j] - 1)][(int)openY[j]] == 6 && ((goalIsBill == 1 && MapCheck((int)openX[j], (int)openY[j], (int)(openX[j] - 1), (int)openY[j], TMode, 4, 1) > 0) || goalIsBill == 0)) {
+									if (routeMap[openX[j] - 1][openY[j]] == 6 && ((goalIsBill == 1 && MapCheck(openX[j], openY[j], openX[j] - 1, openY[j], TMode, 4, 1) > 0) || goalIsBill == 0)) {
 										closed[j] = 1;
-										routeMap[(int)(openX[j] - 1)][(int)openY[j]] = 2;
-										routeX = (int)(openX[j] - 1);
-										routeY = (int)openY[j];
+										routeMap[openX[j] - 1][openY[j]] = 2;
+										routeX = openX[j] - 1;
+										routeY = openY[j];
 										arriveDirec = 2;
 										searchState = 1;
-										lastX = (int)openX[j];
-										lastY = (int)openY[j];
+										lastX = openX[j];
+										lastY = openY[j];
 										break;
 									}
-									if (routeMap[(int)openX[j]][(int)(openY[j] + 1)] == 6 && ((goalIsBill == 1 && MapCheck((int)openX[j], (int)openY[j], (int)openX[j], (int)(openY[j] + 1), TMode, 3, 1) > 0) || goalIsBill == 0)) {
+									if (routeMap[openX[j]][openY[j] + 1] == 6 && ((goalIsBill == 1 && MapCheck(openX[j], openY[j], openX[j], openY[j] + 1, TMode, 3, 1) > 0) || goalIsBill == 0)) {
 										closed[j] = 1;
-										routeMap[(int)openX[j]][(int)(openY[j] + 1)] = 1;
-										routeX = (int)openX[j];
-										routeY = (int)(openY[j] + 1);
+										routeMap[openX[j]][openY[j] + 1] = 1;
+										routeX = openX[j];
+										routeY = openY[j] + 1;
 										arriveDirec = 1;
 										searchState = 1;
-										lastX = (int)openX[j];
-										lastY = (int)openY[j];
+										lastX = openX[j];
+										lastY = openY[j];
 										break;
 									}
-									if (routeMap[(int)openX[j]][(int)(openY[j] - 1)] == 6 && ((goalIsBill == 1 && MapCheck((int)openX[j], (int)openY[j], (int)openX[j], (int)(openY[j] - 1), TMode, 1, 1) > 0) || goalIsBill == 0)) {
+									if (routeMap[openX[j]][openY[j] - 1] == 6 && ((goalIsBill == 1 && MapCheck(openX[j], openY[j], openX[j], openY[j] - 1, TMode, 1, 1) > 0) || goalIsBill == 0)) {
 										closed[j] = 1;
-										routeMap[(int)openX[j]][(int)(openY[j] - 1)] = 3;
-										routeX = (int)openX[j];
-										routeY = (int)(openY[j] - 1);
+										routeMap[openX[j]][openY[j] - 1] = 3;
+										routeX = openX[j];
+										routeY = openY[j] - 1;
 										arriveDirec = 3;
 										searchState = 1;
-										lastX = (int)openX[j];
-										lastY = (int)openY[j];
+										lastX = openX[j];
+										lastY = openY[j];
 										break;
 									}
 									int moved = 0;
 									for (int i = 0; i < 4; i++) {
-										if (MapCheck((int)openX[j], (int)openY[j], (int)(openX[j] + GameForm.SerchAroundX[i]), (int)(openY[j] + GameForm.SerchAroundY[i]), TMode, i + 1) > 0 && routeMap[(int)(openX[j] + GameForm.SerchAroundX[i])][(int)(openY[j] + GameForm.SerchAroundY[i])] == 0) {
+										if (MapCheck(openX[j], openY[j], openX[j] + GameForm.SerchAroundX[i], openY[j] + GameForm.SerchAroundY[i], TMode, i + 1) > 0 && routeMap[openX[j] + GameForm.SerchAroundX[i]][openY[j] + GameForm.SerchAroundY[i]] == 0) {
 											openX[j] += (sbyte)GameForm.SerchAroundX[i];
 											openY[j] += (sbyte)GameForm.SerchAroundY[i];
-											routeMap[(int)openX[j]][(int)openY[j]] = (sbyte)(i + 1 + 2);
-											if (routeMap[(int)openX[j]][(int)openY[j]] > 4) {
-												routeMap[(int)openX[j]][(int)openY[j]] -= 4;
+											routeMap[openX[j]][openY[j]] = (sbyte)(i + 1 + 2);
+											if (routeMap[openX[j]][openY[j]] > 4) {
+												routeMap[openX[j]][openY[j]] -= 4;
 											}
 											for (int k = 0; k < 4; k++) {
-												if (routeMap[(int)(openX[j] + GameForm.SerchAroundX[k])][(int)(openY[j] + GameForm.SerchAroundY[k])] == 0 && MapCheck((int)openX[j], (int)openY[j], (int)(openX[j] + GameForm.SerchAroundX[k]), (int)(openY[j] + GameForm.SerchAroundY[k]), TMode, k + 1) > 0) {
+												if (routeMap[openX[j] + GameForm.SerchAroundX[k]][openY[j] + GameForm.SerchAroundY[k]] == 0 && MapCheck(openX[j], openY[j], openX[j] + GameForm.SerchAroundX[k], openY[j] + GameForm.SerchAroundY[k], TMode, k + 1) > 0) {
 													openX[openCount] = openX[j];
 													openY[openCount] = openY[j];
 													openCount++;
@@ -276,12 +276,12 @@ namespace form
 							for (int l = 0; l < 4; l++) {
 								if (routeMap[routeX][routeY] == l + 1) {
 									routeLength++;
-									if (prevDirec != (int)routeMap[routeX][routeY]) {
+									if (prevDirec != routeMap[routeX][routeY]) {
 										cornerX[cornerCount] = (sbyte)routeX;
 										cornerY[cornerCount] = (sbyte)routeY;
 										cornerCount++;
 									}
-									prevDirec = (int)routeMap[routeX][routeY];
+									prevDirec = routeMap[routeX][routeY];
 									routeX += GameForm.SerchAroundX[l];
 									routeY += GameForm.SerchAroundY[l];
 									break;
