@@ -423,10 +423,10 @@ namespace form
                             Property p = new Property(main.AppData.defSaveP_, main.AppData.defSaveI_, main.AppData.defSaveL_, main.AppData.defSaveS_, main.AppData.defSaveB_);
                             p.Load(record);
                           
-                            apdat_.sysSave_.ints[6] = p.ints[7]*100*100+
+                            apdat_.sysSave_.ints[main.AppData.SYSSAVEI_SAVE1_DATE] = p.ints[7]*100*100+
 								p.ints[8]*100+p.ints[9];
-							apdat_.sysSave_.strs[4] = JString.ValueOf(p.lngs[0]);
-							apdat_.sysSave_.strs[2] = p.strs[0];
+							apdat_.sysSave_.strs[main.AppData.SYSSAVES_SAVE1_MONEY] = JString.ValueOf(p.lngs[0]);
+							apdat_.sysSave_.strs[main.AppData.SYSSAVES_SAVE1_NAME] = p.strs[0];
 							apdat_.SaveSystem();
 						} catch (System.Exception e) {
 						}
@@ -516,9 +516,9 @@ namespace form
 				{
 					try
 					{
-						if (apdat_.sysSave_.ints[0] < 110)
+						if (apdat_.sysSave_.ints[main.AppData.SYSSAVEI_VER] < 110)
 						{
-							apdat_.sysSave_.ints[0] = 110;
+							apdat_.sysSave_.ints[main.AppData.SYSSAVEI_VER] = 110;
 							apdat_.SaveSystem();
 						}
 
@@ -676,7 +676,7 @@ namespace form
 				++loadCnt_;
 			}
 			rs.CloseRecordStore();
-			apdat_.sysSave_.ints[1] = BitUtil.On(apdat_.sysSave_.ints[1], 1);
+			apdat_.sysSave_.ints[main.AppData.SYSSAVEI_FLAG] = BitUtil.On(apdat_.sysSave_.ints[main.AppData.SYSSAVEI_FLAG], 1);
 			apdat_.SaveSystem();
 			JThread.Sleep(100);
 			if (Config.PRINT)
@@ -923,15 +923,15 @@ namespace form
 			string[] newS = StringUtil.Split(result[1], ",");
 			if (newS[0].Length == 0 || JLong.ParseLong(newS[0]) == 0L)
 			{
-				apdat_.sysSave_.lngs[0]=0L;
-				apdat_.sysSave_.lngs[1]=0L;
+				apdat_.sysSave_.lngs[main.AppData.SYSSAVEL_HIGHSCORE]=0L;
+				apdat_.sysSave_.lngs[main.AppData.SYSSAVEL_NET_HIGHSCORE]=0L;
 			}
 			else
 			{
 				long sc = JLong.ParseLong(newS[0]);
-				apdat_.sysSave_.lngs[0] = sc;
-				apdat_.sysSave_.lngs[1] = sc;
-				apdat_.sysSave_.strs[0] = "[以前のスコア]";
+				apdat_.sysSave_.lngs[main.AppData.SYSSAVEL_HIGHSCORE] = sc;
+				apdat_.sysSave_.lngs[main.AppData.SYSSAVEL_NET_HIGHSCORE] = sc;
+				apdat_.sysSave_.strs[main.AppData.SYSSAVES_HIGHSCORE_NAME] = "[以前のスコア]";
 			}
 			apdat_.SaveSystem();
 		}

@@ -306,9 +306,9 @@ public override int GetTouchValue(int type, int index)
 	case 0x00070000:
 		return apdat_.save_.ints[1];
 	case 0x00080000:
-		return apdat_.sysSave_.ints[2];
+		return apdat_.sysSave_.ints[main.AppData.SYSSAVEI_BGM_LEVEL];
 	case 0x00090000:
-		return apdat_.sysSave_.ints[3];
+		return apdat_.sysSave_.ints[main.AppData.SYSSAVEI_SE_LEVEL];
 	case 0x000A0000:
 		return apdat_.sysSave_.ints[13];
 	case 0x000B0000:
@@ -343,19 +343,19 @@ public override void SetTouchValue(int type, int value)
 		apdat_.save_.ints[1] = value;
 		break;
 	case 0x00080000:
-		if (apdat_.sysSave_.ints[2] == value)
+		if (apdat_.sysSave_.ints[main.AppData.SYSSAVEI_BGM_LEVEL] == value)
 			break;
-		apdat_.sysSave_.ints[2] = value;
-		sp.SetVolume(0, apdat_.sysSave_.ints[2] * 51);
-		sp.SetMute(0, apdat_.sysSave_.ints[2] == 0);
+		apdat_.sysSave_.ints[main.AppData.SYSSAVEI_BGM_LEVEL] = value;
+		sp.SetVolume(0, apdat_.sysSave_.ints[main.AppData.SYSSAVEI_BGM_LEVEL] * 51);
+		sp.SetMute(0, apdat_.sysSave_.ints[main.AppData.SYSSAVEI_BGM_LEVEL] == 0);
 		sp.ReflectVolumeAndMute();
 		break;
 	case 0x00090000:
-		if (apdat_.sysSave_.ints[3] == value)
+		if (apdat_.sysSave_.ints[main.AppData.SYSSAVEI_SE_LEVEL] == value)
 			break;
-		apdat_.sysSave_.ints[3] = value;
-		sp.SetVolume(1, apdat_.sysSave_.ints[3] * 51);
-		sp.SetMute(1, apdat_.sysSave_.ints[3] == 0);
+		apdat_.sysSave_.ints[main.AppData.SYSSAVEI_SE_LEVEL] = value;
+		sp.SetVolume(1, apdat_.sysSave_.ints[main.AppData.SYSSAVEI_SE_LEVEL] * 51);
+		sp.SetMute(1, apdat_.sysSave_.ints[main.AppData.SYSSAVEI_SE_LEVEL] == 0);
 		sp.ReflectVolumeAndMute();
 		sp.Play(apdat_.resSound_.sound[3]);
 		break;

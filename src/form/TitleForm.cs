@@ -128,13 +128,13 @@ namespace form
 			sunY_ = 220;
 			selMenu_ = 0;
 			selectSave_ = 0;
-			selectSave_ = apdat_.sysSave_.ints[10];
+			selectSave_ = apdat_.sysSave_.ints[AppData.SYSSAVEI_CURRENT_SAVE];
 			selectSaveType_ = 1;
 			bririlin.unity.ui.SoundPlayer soundPlayer = bririlin.unity.ui.SoundPlayer.GetInstance();
-			soundPlayer.SetVolume(0, apdat_.sysSave_.ints[2] * 51);
-			soundPlayer.SetMute(0, apdat_.sysSave_.ints[2] == 0);
-			soundPlayer.SetVolume(1, apdat_.sysSave_.ints[3] * 51);
-			soundPlayer.SetMute(1, apdat_.sysSave_.ints[3] == 0);
+			soundPlayer.SetVolume(0, apdat_.sysSave_.ints[AppData.SYSSAVEI_BGM_LEVEL] * 51);
+			soundPlayer.SetMute(0, apdat_.sysSave_.ints[AppData.SYSSAVEI_BGM_LEVEL] == 0);
+			soundPlayer.SetVolume(1, apdat_.sysSave_.ints[AppData.SYSSAVEI_SE_LEVEL] * 51);
+			soundPlayer.SetMute(1, apdat_.sysSave_.ints[AppData.SYSSAVEI_SE_LEVEL] == 0);
 			apdat_.PlayBgm(TBGM);
 			titleFrame_ = 0;
 			canvas_.SetLinearFilterEnable((app_.GetWidth() <= 480) ? true : (!(app_.GetHeight() > 480)));
