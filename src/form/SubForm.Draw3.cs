@@ -404,7 +404,7 @@ if ( GameForm.ModeForm==9 ){
 					);
 				}
 				g.SetColor(  30, 30, 30 );
-				if ( row==CONFIG_SPEED && col==0 && apdat_.sysSave_.ints[11]==0 ){
+				if ( row==CONFIG_SPEED && col==0 && apdat_.sysSave_.ints[TYPE_TEST2]==0 ){
 					g.SetColor(  128, 128, 128 );
 				}
 				if ( row==CONFIG_ORIENTATION && Config.TRIAL_VERSION && col==0 ){
@@ -429,7 +429,7 @@ if ( GameForm.ModeForm==9 ){
 				} else {
 					value = col;
 					if ( CONFIG_VALUE_REVERSE[row] ){ value = (value+1)%2; }
-					if ( row==CONFIG_SPEED && col==0 && apdat_.sysSave_.ints[11]==0 ){
+					if ( row==CONFIG_SPEED && col==0 && apdat_.sysSave_.ints[TYPE_TEST2]==0 ){
 						value = 0;
 					}
 				}

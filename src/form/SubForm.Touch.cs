@@ -274,14 +274,14 @@ namespace form
                     bririlin.unity.ui.Dialog dialog = new bririlin.unity.ui.Dialog(3, "付费解锁广告");
                     dialog.SetText("只需" + Assets.MonkeyScript.MonkeyGameLog.OfflineGamePrice + "元 ,即可去除广告，畅游长安！");
                     dialog.SetButtons(new string[] { "前往购买", "取消" });
-                    int choice = dialog.Show();
-                    if (choice == 4)
+                    int num = dialog.Show();
+                    if (num == 4)
                     {
                         Debug.LogWarning("点击了是按钮");
                         GameDefines.ISGONEXT = 2;
                         return true;
                     }
-                    if ((choice == 8) || (choice == 2))
+                    if ((num == 8) || (num == 2))
                     {
                         Debug.LogWarning("点击了否或者取消按钮");
                         GameDefines.ISGONEXT = 0;
@@ -313,15 +313,15 @@ namespace form
                     bririlin.unity.ui.Dialog dialog3 = new bririlin.unity.ui.Dialog(3, "购买失败");
                     dialog3.SetText("购买失败，请重新购买");
                     dialog3.SetButtons(new string[] { "购买", "取消" });
-				    int choice = dialog3.Show();
-				    if (choice == 4)
+				    int num3 = dialog3.Show();
+				    if (num3 == 4)
 				    {
 					    Debug.LogWarning("点击了是按钮");
                         NetSender.Instance.RequestPayAddOrder(GameDefines.GoodsId, ThirdPartyPlatform.PayChannelID, ThirdPartyPlatform.ChannelId);
                         Debug.LogWarning("再次向服务器发送了订单信息的包----WB");
 					    return true;
 				    }
-				    if (choice == 8 || choice == 2)
+				    if (num3 == 8 || num3 == 2)
 				    {
 					    GameDefines.ISGONEXT = 0;
 					    AppData.b_isClickToPurchase = false;
@@ -357,15 +357,15 @@ namespace form
 						bririlin.unity.ui.Dialog dialog4 = new bririlin.unity.ui.Dialog(3, "购买失败");
 						dialog4.SetText("购买失败，请重新购买");
 						dialog4.SetButtons(new string[] { "购买", "取消" });
-						int choice = dialog4.Show();
-						if (choice == 4)
+						int num4 = dialog4.Show();
+						if (num4 == 4)
 						{
 							Debug.LogWarning("点击了是按钮");
 							NetSender.Instance.RequestPayAddOrder(GameDefines.GoodsId, ThirdPartyPlatform.PayChannelID, ThirdPartyPlatform.ChannelId);
 							Debug.LogWarning("再次向服务器发送了订单信息的包----WB");
 							return true;
 						}
-						if (choice == 8 || choice == 2)
+						if (num4 == 8 || num4 == 2)
 						{
 							GameDefines.ISGONEXT = 0;
 							AppData.b_isClickToPurchase = false;

@@ -448,7 +448,7 @@ namespace form
 					}
 				}
 				int preValue=value;
-				if((select_!=CONFIG_SPEED || apdat_.sysSave_.ints[11]!=0) && (select_!=CONFIG_ORIENTATION || !Config.TRIAL_VERSION)) {
+				if((select_!=CONFIG_SPEED || apdat_.sysSave_.ints[TYPE_TEST2]!=0) && (select_!=CONFIG_ORIENTATION || !Config.TRIAL_VERSION)) {
 					if(canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
 						value=(value-1+CONFIG_VALUE_MAX[select_])%CONFIG_VALUE_MAX[select_];
 					if(canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))

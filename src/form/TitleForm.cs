@@ -451,9 +451,9 @@ namespace form
 							}
 							else
 							{
-								string packageName = IApplication.GetCurrentApp().GetPackageName();
-								packageName = StringEx.SubstringJ(packageName, 0, StringEx.Length(packageName) - 1);
-								bririlin.unity.ui.Canvas.OpenBrowser("market://details?id=" + packageName);
+								string text = IApplication.GetCurrentApp().GetPackageName();
+								text = StringEx.SubstringJ(text, 0, StringEx.Length(text) - 1);
+								bririlin.unity.ui.Canvas.OpenBrowser("market://details?id=" + text);
 							}
 						}
 					}
@@ -1116,8 +1116,8 @@ namespace form
 							Dialog dialog = new Dialog(3, "付费解锁广告");
 							dialog.SetText("只需" + MonkeyGameLog.OfflineGamePrice + "元 ,即可去除广告，畅游长安！");
 							dialog.SetButtons(new string[] { "前往购买", "取消" });
-							int choice = dialog.Show();
-							if (choice == 4)
+							int num = dialog.Show();
+							if (num == 4)
 							{
 								Debug.LogWarning(new object[]
 								{
@@ -1126,7 +1126,7 @@ namespace form
 								GameDefines.ISGONEXT = 2;
 								return true;
 							}
-							if (choice == 8 || choice == 2)
+							if (num == 8 || num == 2)
 							{
 								Debug.LogWarning(new object[]
 								{
@@ -1171,8 +1171,8 @@ namespace form
 					Dialog dialog2 = new Dialog(3, "购买失败");
 					dialog2.SetText("购买失败，请重新购买");
 					dialog2.SetButtons(new string[] { "购买", "取消" });
-					int choice = dialog2.Show();
-					if (choice == 4)
+					int num2 = dialog2.Show();
+					if (num2 == 4)
 					{
 						Debug.LogWarning(new object[]
 						{
@@ -1185,7 +1185,7 @@ namespace form
 						});
 						return true;
 					}
-					if (choice == 8 || choice == 2)
+					if (num2 == 8 || num2 == 2)
 					{
 						GameDefines.ISGONEXT = 0;
 						AppData.b_isClickToPurchase = false;
@@ -1229,8 +1229,8 @@ namespace form
 						Dialog dialog3 = new Dialog(3, "购买失败");
 						dialog3.SetText("购买失败，请重新购买");
 						dialog3.SetButtons(new string[] { "购买", "取消" });
-						int choice = dialog3.Show();
-						if (choice == 4)
+						int num3 = dialog3.Show();
+						if (num3 == 4)
 						{
 							Debug.LogWarning(new object[]
 							{
@@ -1243,7 +1243,7 @@ namespace form
 							});
 							return true;
 						}
-						if (choice == 8 || choice == 2)
+						if (num3 == 8 || num3 == 2)
 						{
 							GameDefines.ISGONEXT = 0;
 							AppData.b_isClickToPurchase = false;
