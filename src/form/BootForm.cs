@@ -344,22 +344,22 @@ namespace form
 			return true;
 		}
 
-		public void LoadBox(Graphics g, string str, int cnt, int num)
+		public void LoadBox(Graphics g, string str, int cnt, int max)
 		{
 			loop_ = (loop_ + 1) % int.MaxValue;
-			if (num > 0)
+			if (max > 0)
 			{
 				int wx = 70;
 				g.SetColor(Graphics.GetColorOfRGB(0, 102, 102));
-				g.FillRect(58, 130, cnt * wx / num, 4);
+				g.FillRect(58, 130, cnt * wx / max, 4);
 				g.SetColor(Graphics.GetColorOfRGB(0, 212, 142));
-				g.FillRect(58, 129, cnt * wx / num, 1);
+				g.FillRect(58, 129, cnt * wx / max, 1);
 				g.SetColor(Graphics.GetColorOfRGB(0, 233, 154));
-				g.FillRect(58, 130, cnt * wx / num, 1);
+				g.FillRect(58, 130, cnt * wx / max, 1);
 				g.SetColor(Graphics.GetColorOfRGB(0, 249, 170));
-				g.FillRect(58, 131, cnt * wx / num, 1);
+				g.FillRect(58, 131, cnt * wx / max, 1);
 				g.SetColor(Graphics.GetColorOfRGB(20, 255, 204));
-				g.FillRect(58, 132, cnt * wx / num, 1);
+				g.FillRect(58, 132, cnt * wx / max, 1);
 			}
 			g.SetColor(Graphics.GetColorOfRGB(154, 211, 223));
 			g.DrawString(str, 58, 110);
@@ -447,9 +447,9 @@ namespace form
 							{
 								Log.Info("すべてのデータを上書き");
 								rs = RecordStore.OpenRecordStore(0);
-								int num = rs.GetNumRecords();
+								int recordCount = rs.GetNumRecords();
 
-								for (int i = 0; i < num; i++) {
+								for (int i = 0; i < recordCount; i++) {
 									record = StreamUtil.Read(bin, true);
 									rs.WriteRecord(i, record);
                                     if (i == 0)

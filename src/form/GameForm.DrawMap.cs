@@ -107,12 +107,12 @@ namespace form
 				{
 					if (-CameraX + ObjecX[ObjecUpDown[i]] + ObjecWX[ObjecUpDown[i]] > 0 && -CameraX + ObjecX[ObjecUpDown[i]] < DisplayX && -CameraY + ObjecY[ObjecUpDown[i]] - ObjecTakasa[ObjecUpDown[i]] + ObjecWY[ObjecUpDown[i]] > 22 && -CameraY + ObjecY[ObjecUpDown[i]] - ObjecTakasa[ObjecUpDown[i]] < DisplayY)
 					{
-						int num = 0;
+						int drawn = 0;
 
 						// 良いね
 						if (ObjecFukidasiTime[ObjecUpDown[i]][0] > 0)
 						{
-							num = 1;
+							drawn = 1;
 							int index = ObjecFukidasiIndex[ObjecUpDown[i]][0];
 							if (index >= 0)
 							{
@@ -151,7 +151,7 @@ namespace form
 							}
 						}
 						// 持ち物変化
-						if (ObjecFukidasiTime[ObjecUpDown[i]][1] > 0 && num == 0)
+						if (ObjecFukidasiTime[ObjecUpDown[i]][1] > 0 && drawn == 0)
 						{
 							int time = ObjecFukidasiTime[ObjecUpDown[i]][1];
 							int[] wa = { 0, 8, 16, 18, 20, 20, 18 };
@@ -160,7 +160,7 @@ namespace form
 							if (j < 0) j = 0;
 							if (j >= wa.Length) j = wa.Length - 1;
 							ya = wa[j];
-							num = 1;
+							drawn = 1;
 							int index = ObjecFukidasiIndex[ObjecUpDown[i]][1] % 10;
 							int tx = -CameraX + (ObjecX[ObjecUpDown[i]] + ObjecWX[ObjecUpDown[i]] / 2);
 							int ty = -CameraY + (ObjecY[ObjecUpDown[i]] - ObjecTakasa[ObjecUpDown[i]]) - ya - 1;
@@ -209,9 +209,9 @@ namespace form
 							}
 						}
 						// 年齢&名前
-						if (ObjecFukidasiTime[ObjecUpDown[i]][2] > 0 && num == 0)
+						if (ObjecFukidasiTime[ObjecUpDown[i]][2] > 0 && drawn == 0)
 						{
-							num = 1;
+							drawn = 1;
 							int tx = -CameraX + (ObjecX[ObjecUpDown[i]] + ObjecWX[ObjecUpDown[i]] / 2);
 							int ty = -CameraY + (ObjecY[ObjecUpDown[i]] - ObjecTakasa[ObjecUpDown[i]]) - 21;
 
@@ -230,7 +230,7 @@ namespace form
 						{
 							if (ObjecSyurui[ObjecUpDown[i]] == 0)
 							{
-								num = 1;
+								drawn = 1;
 								int[] ue = { 0, 2, 4, 6, 8, 10, 10, 9, 8, 7, 6, 5, 4, 3, 2, 1, 0, 0, 0, 0, 0 };
 								sbyte[] getTakasa = new sbyte[3];
 								j = ObjecFukidasiTime[ObjecUpDown[i]][3];
@@ -364,7 +364,7 @@ namespace form
 						// 入れた
 						if (ObjecFukidasiTime[ObjecUpDown[i]][4] > 0)
 						{
-							num = 1;
+							drawn = 1;
 							int[] taka = { 2, 4, 6, 8, 9, 10, 10, 9, 8, 7, 6, 5, 4, 3, 3, 3 };
 							j = ObjecFukidasiTime[ObjecUpDown[i]][4];
 							if (j >= taka.Length) j = taka.Length - 1;
@@ -408,7 +408,7 @@ namespace form
 						// 待機
 						if (ObjecFukidasiTime[ObjecUpDown[i]][5] > 0)
 						{
-							num = 1;
+							drawn = 1;
 							int index = ObjecFukidasiIndex[ObjecUpDown[i]][5];
 							int tx = -CameraX + (ObjecX[ObjecUpDown[i]] + ObjecWX[ObjecUpDown[i]] / 2);
 							int ty = -CameraY + (ObjecY[ObjecUpDown[i]] - ObjecTakasa[ObjecUpDown[i]]) - 19;
@@ -436,7 +436,7 @@ namespace form
 								g.DrawImage(imgMain, tx - w / 2 + 29 + 4, ty - 2 - getTakasa[1], 15, 172, 27, 16);
 							}
 						}
-						if (num == 1)
+						if (drawn == 1)
 						{
 							ObjecFukiNow++;
 						}

@@ -1097,19 +1097,19 @@ namespace main
 			{
 				value *= -1;
 			}
-			long num = 1;
+			long digits = 1;
 			long base_ = 1;
 			long sum = value;
 			while (sum / 10 > 0)
 			{
 				sum /= 10;
 				base_ *= 10;
-				num++;
+				digits++;
 			}
 
 
 			//check total length.
-			long length = num + StringEx.Length(header) + StringEx.Length(footer);
+			long length = digits + StringEx.Length(header) + StringEx.Length(footer);
 			if (minus)
 			{
 				length++;
@@ -1162,7 +1162,7 @@ namespace main
 			}
 
 			sum = value;
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < digits; i++)
 			{
 				resCom_.seb[seb].DrawFrame(g, x, y, resCom_.img, (int)(sum / base_));
 				sum %= base_;
