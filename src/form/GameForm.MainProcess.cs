@@ -1720,7 +1720,7 @@ namespace form
                                                 pointList[rndmPointIndex++] = 2;
                                                 pointList[rndmPointIndex++] = 3;
                                                 int point = pointList[Rndm(rndmPointIndex)];
-                                                int getPoint = Rndm(1 + (MeetTime[i] / tangen * 1) + (ZyuminJobLevel[(int)HumanZyumin[humanMost]][(int)HumanJobIndex[humanMost]] / 2));
+                                                int getPoint = Rndm(1 + (MeetTime[i] / tangen * 1) + (ZyuminJobLevel[HumanZyumin[humanMost]][HumanJobIndex[humanMost]] / 2));
                                                 if (getPoint < 1)
                                                 {
                                                     getPoint = 1;
@@ -1814,23 +1814,23 @@ namespace form
                                     BillMeet[MeetBill[MeetIndex]] = 0;
                                     for (int j = 0; j < MeetHumanMax[MeetIndex]; j++)
                                     {
-                                        if (HumanEnabled[(int)MeetHumanMaxList[MeetIndex][j]] > 0)
+                                        if (HumanEnabled[MeetHumanMaxList[MeetIndex][j]] > 0)
                                         {
-                                            if (HumanMode[(int)MeetHumanMaxList[MeetIndex][j]] == 4)
+                                            if (HumanMode[MeetHumanMaxList[MeetIndex][j]] == 4)
                                             {
-                                                HumanMeetHost[(int)MeetHumanMaxList[MeetIndex][j]] = 0;
-                                                HumanMode[(int)MeetHumanMaxList[MeetIndex][j]] = 0;
-                                                HumanStop[(int)MeetHumanMaxList[MeetIndex][j]] = (short)(9 + (j * 9));
+                                                HumanMeetHost[MeetHumanMaxList[MeetIndex][j]] = 0;
+                                                HumanMode[MeetHumanMaxList[MeetIndex][j]] = 0;
+                                                HumanStop[MeetHumanMaxList[MeetIndex][j]] = (short)(9 + (j * 9));
                                             }
                                             else
                                             {
-                                                HumanMode[(int)MeetHumanMaxList[MeetIndex][j]] = 0;
-                                                HumanMeetHost[(int)MeetHumanMaxList[MeetIndex][j]] = 0;
+                                                HumanMode[MeetHumanMaxList[MeetIndex][j]] = 0;
+                                                HumanMeetHost[MeetHumanMaxList[MeetIndex][j]] = 0;
                                             }
-                                            HumanNextBill[(int)MeetHumanMaxList[MeetIndex][j]] = HumanHome[(int)MeetHumanMaxList[MeetIndex][j]];
-                                            HumanMeetWait[(int)MeetHumanMaxList[MeetIndex][j]] = 300;
-                                            HumanTime[(int)MeetHumanMaxList[MeetIndex][j]] = 0;
-                                            HumanGoMeet[(int)MeetHumanMaxList[MeetIndex][j]] = -1;
+                                            HumanNextBill[MeetHumanMaxList[MeetIndex][j]] = HumanHome[MeetHumanMaxList[MeetIndex][j]];
+                                            HumanMeetWait[MeetHumanMaxList[MeetIndex][j]] = 300;
+                                            HumanTime[MeetHumanMaxList[MeetIndex][j]] = 0;
+                                            HumanGoMeet[MeetHumanMaxList[MeetIndex][j]] = -1;
                                         }
                                     }
                                     MeetTime[i] = 0;
@@ -1855,7 +1855,7 @@ namespace form
                         {
                             if (
                                 (GyoretuEnabled[i] > 0) && 
-                                (HumanEnabled[(int)GyoretuHuman[i][0]] == 0)
+                                (HumanEnabled[GyoretuHuman[i][0]] == 0)
                             )
                             {
                                 Print("行列の不自然消滅");
@@ -1889,7 +1889,7 @@ namespace form
                                                         int bill = MapData[BillPointX[i] + j][BillPointY[i] + k];
                                                         // 火事に出来ないのはゴミ
                                                         if (
-                                                            (KentikuMode[(int)BillKentiku[bill]] != 5) && 
+                                                            (KentikuMode[BillKentiku[bill]] != 5) && 
                                                             (bill != i) && 
                                                             (BillKouzi[bill] == 0) && 
                                                             (BillKaziMode[bill] == 0)
@@ -1937,7 +1937,7 @@ namespace form
                                             BillTime[i] = 0;
                                             for (int j = 0; j < BillPlusObjecMax[i]; j++)
                                             {
-                                                ObjecVisible[(int)BillPlusObjec[i][j]] = 0;
+                                                ObjecVisible[BillPlusObjec[i][j]] = 0;
                                             }
 
                                             // ビルかたち再生成
@@ -1950,33 +1950,33 @@ namespace form
                                 // 職場でも、公園でも、空き地でもなく、 湖でもない
                                 if (
                                     (BillKouzi[i] == 0) &&
-                                    (KentikuMode[(int)BillKentiku[i]] != 3) && 
-                                    (KentikuMode[(int)BillKentiku[i]] != 5) && 
-                                    (KentikuMode[(int)BillKentiku[i]] != 6) && 
-                                    (KentikuPoint[(int)BillKentiku[i]] != 54) && 
-                                    (KentikuPoint[(int)BillKentiku[i]] != 36)
+                                    (KentikuMode[BillKentiku[i]] != 3) && 
+                                    (KentikuMode[BillKentiku[i]] != 5) && 
+                                    (KentikuMode[BillKentiku[i]] != 6) && 
+                                    (KentikuPoint[BillKentiku[i]] != 54) && 
+                                    (KentikuPoint[BillKentiku[i]] != 36)
                                 )
                                 {
                                     int toberu = 0;
 
                                     if (
-                                        KentikuKatati[(int)BillKentiku[i]] == 0 && 
-                                        MapIndex[(int)BillPointX[i]][BillPointY[i] - 1] != 1 && 
-                                        MapIndex[BillPointX[i] + 1][(int)BillPointY[i]] != 1 && 
-                                        MapIndex[(int)BillPointX[i]][BillPointY[i] + 1] != 1 && 
-                                        MapIndex[BillPointX[i] - 1][(int)BillPointY[i]] != 1
+                                        KentikuKatati[BillKentiku[i]] == 0 && 
+                                        MapIndex[BillPointX[i]][BillPointY[i] - 1] != 1 && 
+                                        MapIndex[BillPointX[i] + 1][BillPointY[i]] != 1 && 
+                                        MapIndex[BillPointX[i]][BillPointY[i] + 1] != 1 && 
+                                        MapIndex[BillPointX[i] - 1][BillPointY[i]] != 1
                                     )
                                     {
                                         toberu = 1;
                                     }
                                     
                                     if (
-                                        KentikuKatati[(int)BillKentiku[i]] == 1 && 
-                                        MapIndex[BillPointX[i] - 2][(int)BillPointY[i]] != 1 && 
+                                        KentikuKatati[BillKentiku[i]] == 1 && 
+                                        MapIndex[BillPointX[i] - 2][BillPointY[i]] != 1 && 
                                         MapIndex[BillPointX[i] - 1][BillPointY[i] - 1] != 1 && 
-                                        MapIndex[(int)BillPointX[i]][BillPointY[i] - 1] != 1 && 
-                                        MapIndex[BillPointX[i] + 1][(int)BillPointY[i]] != 1 && 
-                                        MapIndex[(int)BillPointX[i]][BillPointY[i] + 1] != 1 && 
+                                        MapIndex[BillPointX[i]][BillPointY[i] - 1] != 1 && 
+                                        MapIndex[BillPointX[i] + 1][BillPointY[i]] != 1 && 
+                                        MapIndex[BillPointX[i]][BillPointY[i] + 1] != 1 && 
                                         MapIndex[BillPointX[i] - 1][BillPointY[i] + 1] != 1
                                     )
                                     {
@@ -1984,12 +1984,12 @@ namespace form
                                     }
                                     
                                     if (
-                                        KentikuKatati[(int)BillKentiku[i]] == 2 && 
-                                        MapIndex[(int)BillPointX[i]][BillPointY[i] - 2] != 1 && 
+                                        KentikuKatati[BillKentiku[i]] == 2 && 
+                                        MapIndex[BillPointX[i]][BillPointY[i] - 2] != 1 && 
                                         MapIndex[BillPointX[i] + 1][BillPointY[i] - 1] != 1 && 
-                                        MapIndex[BillPointX[i] + 1][(int)BillPointY[i]] != 1 && 
-                                        MapIndex[(int)BillPointX[i]][BillPointY[i] + 1] != 1 && 
-                                        MapIndex[BillPointX[i] - 1][(int)BillPointY[i]] != 1 && 
+                                        MapIndex[BillPointX[i] + 1][BillPointY[i]] != 1 && 
+                                        MapIndex[BillPointX[i]][BillPointY[i] + 1] != 1 && 
+                                        MapIndex[BillPointX[i] - 1][BillPointY[i]] != 1 && 
                                         MapIndex[BillPointX[i] - 1][BillPointY[i] - 1] != 1
                                     )
                                     {
@@ -1997,14 +1997,14 @@ namespace form
                                     }
 
                                     if (
-                                        KentikuKatati[(int)BillKentiku[i]] == 3 && 
-                                        MapIndex[BillPointX[i] - 2][(int)BillPointY[i]] != 1 && 
+                                        KentikuKatati[BillKentiku[i]] == 3 && 
+                                        MapIndex[BillPointX[i] - 2][BillPointY[i]] != 1 && 
                                         MapIndex[BillPointX[i] - 2][BillPointY[i] - 1] != 1 && 
                                         MapIndex[BillPointX[i] - 1][BillPointY[i] - 2] != 1 && 
-                                        MapIndex[(int)BillPointX[i]][BillPointY[i] - 2] != 1 && 
+                                        MapIndex[BillPointX[i]][BillPointY[i] - 2] != 1 && 
                                         MapIndex[BillPointX[i] + 1][BillPointY[i] - 1] != 1 && 
-                                        MapIndex[BillPointX[i] + 1][(int)BillPointY[i]] != 1 && 
-                                        MapIndex[(int)BillPointX[i]][BillPointY[i] + 1] != 1 && 
+                                        MapIndex[BillPointX[i] + 1][BillPointY[i]] != 1 && 
+                                        MapIndex[BillPointX[i]][BillPointY[i] + 1] != 1 && 
                                         MapIndex[BillPointX[i] - 1][BillPointY[i] + 1] != 1
                                     )
                                     {
@@ -2027,7 +2027,7 @@ namespace form
                                 {
                                     BillTime[i]++;
                                     BillKaziTime[i]++;
-                                    if (BillTime[i] > KentikuKouziTime[(int)BillKentiku[i]])
+                                    if (BillTime[i] > KentikuKouziTime[BillKentiku[i]])
                                     {
                                         BillTime[i] = 0;
                                         BillKouzi[i]--;
@@ -2042,42 +2042,42 @@ namespace form
                                             ObjecRefresh = 1;
                                             BillTime[i] = 999;
 
-                                            ObjecSyurui[(int)BillObjec[i]] = 1;
-                                            ObjecX[(int)BillObjec[i]] = (short)(pointX * 30 - pointY * 30 + 30 - KentikuHX[(int)BillKentiku[i]] / 2 + KentikuZX[(int)BillKentiku[i]]);
-                                            ObjecY[(int)BillObjec[i]] = (short)(pointX * 15 + pointY * 15 - (KentikuHY[(int)BillKentiku[i]] - 29) - MapTakasa[pointX][pointY] / 20 * 15 + KentikuZY[(int)BillKentiku[i]]);
-                                            ObjecCX[(int)BillObjec[i]] = 0;
-                                            ObjecCY[(int)BillObjec[i]] = 0;
-                                            ObjecSY[(int)BillObjec[i]] = (short)KentikuSY[(int)BillKentiku[i]];
-                                            ObjecWX[(int)BillObjec[i]] = (short)KentikuHX[(int)BillKentiku[i]];
-                                            ObjecWY[(int)BillObjec[i]] = (short)KentikuHY[(int)BillKentiku[i]];
-                                            if (KentikuMode[(int)BillKentiku[i]] == 4)
+                                            ObjecSyurui[BillObjec[i]] = 1;
+                                            ObjecX[BillObjec[i]] = (short)(pointX * 30 - pointY * 30 + 30 - KentikuHX[BillKentiku[i]] / 2 + KentikuZX[BillKentiku[i]]);
+                                            ObjecY[BillObjec[i]] = (short)(pointX * 15 + pointY * 15 - (KentikuHY[BillKentiku[i]] - 29) - MapTakasa[pointX][pointY] / 20 * 15 + KentikuZY[BillKentiku[i]]);
+                                            ObjecCX[BillObjec[i]] = 0;
+                                            ObjecCY[BillObjec[i]] = 0;
+                                            ObjecSY[BillObjec[i]] = (short)KentikuSY[BillKentiku[i]];
+                                            ObjecWX[BillObjec[i]] = (short)KentikuHX[BillKentiku[i]];
+                                            ObjecWY[BillObjec[i]] = (short)KentikuHY[BillKentiku[i]];
+                                            if (KentikuMode[BillKentiku[i]] == 4)
                                             {
                                                 AddEvent(8, 2, i);
                                             }
 
-                                            if ((KentikuPoint[(int)BillKentiku[i]] == 35) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 81) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 33) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 34) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 55) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 79) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 103) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 26) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 31) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 27) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 36) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 45) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 28) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 92) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 32) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 67) || 
-                                                (KentikuPoint[(int)BillKentiku[i]] == 46))
+                                            if ((KentikuPoint[BillKentiku[i]] == 35) || 
+                                                (KentikuPoint[BillKentiku[i]] == 81) || 
+                                                (KentikuPoint[BillKentiku[i]] == 33) || 
+                                                (KentikuPoint[BillKentiku[i]] == 34) || 
+                                                (KentikuPoint[BillKentiku[i]] == 55) || 
+                                                (KentikuPoint[BillKentiku[i]] == 79) || 
+                                                (KentikuPoint[BillKentiku[i]] == 103) || 
+                                                (KentikuPoint[BillKentiku[i]] == 26) || 
+                                                (KentikuPoint[BillKentiku[i]] == 31) || 
+                                                (KentikuPoint[BillKentiku[i]] == 27) || 
+                                                (KentikuPoint[BillKentiku[i]] == 36) || 
+                                                (KentikuPoint[BillKentiku[i]] == 45) || 
+                                                (KentikuPoint[BillKentiku[i]] == 28) || 
+                                                (KentikuPoint[BillKentiku[i]] == 92) || 
+                                                (KentikuPoint[BillKentiku[i]] == 32) || 
+                                                (KentikuPoint[BillKentiku[i]] == 67) || 
+                                                (KentikuPoint[BillKentiku[i]] == 46))
                                             {
                                                 CallFuki(0, 2, 1, 50, BillObjec[i]);
                                             }
-                                            else if (KentikuMode[(int)BillKentiku[i]] == 2 || 
-                                                     KentikuMode[(int)BillKentiku[i]] == 7 || 
-                                                     KentikuMode[(int)BillKentiku[i]] == 8)
+                                            else if (KentikuMode[BillKentiku[i]] == 2 || 
+                                                     KentikuMode[BillKentiku[i]] == 7 || 
+                                                     KentikuMode[BillKentiku[i]] == 8)
                                             {
                                                 CallFuki(0, 27, 1, 50, BillObjec[i]);
                                             }
@@ -2087,53 +2087,53 @@ namespace form
                                             }
 
                                             BillPlusObjecMax[i] = 0;
-                                            if (KentikuKatati[(int)BillKentiku[i]] == 1)
+                                            if (KentikuKatati[BillKentiku[i]] == 1)
                                             {
-                                                ObjecWX[(int)BillObjec[i]] = 60;
-                                                ObjecSyurui[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = 1;
-                                                ObjecVisible[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = 1;
-                                                ObjecTakasa[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = 0;
-                                                ObjecX[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = (short)(ObjecX[(int)BillObjec[i]] + 60);
-                                                ObjecY[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = ObjecY[(int)BillObjec[i]];
-                                                ObjecCX[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = 60;
-                                                ObjecCY[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = 0;
-                                                ObjecWX[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = (short)(KentikuHX[(int)BillKentiku[i]] - 60);
-                                                ObjecWY[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = (short)KentikuHY[(int)BillKentiku[i]];
-                                                ObjecSY[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = (short)(KentikuSY[(int)BillKentiku[i]] + 2);
+                                                ObjecWX[BillObjec[i]] = 60;
+                                                ObjecSyurui[BillPlusObjec[i][BillPlusObjecMax[i]]] = 1;
+                                                ObjecVisible[BillPlusObjec[i][BillPlusObjecMax[i]]] = 1;
+                                                ObjecTakasa[BillPlusObjec[i][BillPlusObjecMax[i]]] = 0;
+                                                ObjecX[BillPlusObjec[i][BillPlusObjecMax[i]]] = (short)(ObjecX[BillObjec[i]] + 60);
+                                                ObjecY[BillPlusObjec[i][BillPlusObjecMax[i]]] = ObjecY[BillObjec[i]];
+                                                ObjecCX[BillPlusObjec[i][BillPlusObjecMax[i]]] = 60;
+                                                ObjecCY[BillPlusObjec[i][BillPlusObjecMax[i]]] = 0;
+                                                ObjecWX[BillPlusObjec[i][BillPlusObjecMax[i]]] = (short)(KentikuHX[BillKentiku[i]] - 60);
+                                                ObjecWY[BillPlusObjec[i][BillPlusObjecMax[i]]] = (short)KentikuHY[BillKentiku[i]];
+                                                ObjecSY[BillPlusObjec[i][BillPlusObjecMax[i]]] = (short)(KentikuSY[BillKentiku[i]] + 2);
                                                 BillPlusObjecMax[i]++;
                                             }
-                                            else if (KentikuKatati[(int)BillKentiku[i]] == 2)
+                                            else if (KentikuKatati[BillKentiku[i]] == 2)
                                             {
-                                                ObjecWX[(int)BillObjec[i]] = 60;
-                                                ObjecSyurui[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = 1;
-                                                ObjecVisible[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = 1;
-                                                ObjecTakasa[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = 0;
-                                                ObjecX[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = (short)(ObjecX[(int)BillObjec[i]] + 60);
-                                                ObjecY[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = ObjecY[(int)BillObjec[i]];
-                                                ObjecCX[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = 60;
-                                                ObjecCY[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = 0;
-                                                ObjecWX[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = (short)(KentikuHX[(int)BillKentiku[i]] - 60);
-                                                ObjecWY[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = (short)KentikuHY[(int)BillKentiku[i]];
-                                                ObjecSY[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = (short)(KentikuSY[(int)BillKentiku[i]] - 2);
+                                                ObjecWX[BillObjec[i]] = 60;
+                                                ObjecSyurui[BillPlusObjec[i][BillPlusObjecMax[i]]] = 1;
+                                                ObjecVisible[BillPlusObjec[i][BillPlusObjecMax[i]]] = 1;
+                                                ObjecTakasa[BillPlusObjec[i][BillPlusObjecMax[i]]] = 0;
+                                                ObjecX[BillPlusObjec[i][BillPlusObjecMax[i]]] = (short)(ObjecX[BillObjec[i]] + 60);
+                                                ObjecY[BillPlusObjec[i][BillPlusObjecMax[i]]] = ObjecY[BillObjec[i]];
+                                                ObjecCX[BillPlusObjec[i][BillPlusObjecMax[i]]] = 60;
+                                                ObjecCY[BillPlusObjec[i][BillPlusObjecMax[i]]] = 0;
+                                                ObjecWX[BillPlusObjec[i][BillPlusObjecMax[i]]] = (short)(KentikuHX[BillKentiku[i]] - 60);
+                                                ObjecWY[BillPlusObjec[i][BillPlusObjecMax[i]]] = (short)KentikuHY[BillKentiku[i]];
+                                                ObjecSY[BillPlusObjec[i][BillPlusObjecMax[i]]] = (short)(KentikuSY[BillKentiku[i]] - 2);
                                                 BillPlusObjecMax[i]++;
                                             }
 
                                             for (int j = 0; j < KenPlusMax; j++)
                                             {
-                                                if (KenPlusPoint[j] == KentikuPoint[(int)BillKentiku[i]])
+                                                if (KenPlusPoint[j] == KentikuPoint[BillKentiku[i]])
                                                 {
-                                                    ObjecBill[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = (short)i;
-                                                    ObjecEnabled[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = 1;
-                                                    ObjecVisible[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = 1;
-                                                    ObjecTakasa[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = 0;
-                                                    ObjecSyurui[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = 1;
-                                                    ObjecX[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = (short)(ObjecX[(int)BillObjec[i]] + KenPlusX[j]);
-                                                    ObjecY[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = (short)(ObjecY[(int)BillObjec[i]] + KenPlusY[j]);
-                                                    ObjecCX[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = KenPlusCX[j];
-                                                    ObjecCY[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = KenPlusCY[j];
-                                                    ObjecWX[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = KenPlusWX[j];
-                                                    ObjecWY[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = KenPlusWY[j];
-                                                    ObjecSY[(int)BillPlusObjec[i][(int)BillPlusObjecMax[i]]] = KenPlusSY[j];
+                                                    ObjecBill[BillPlusObjec[i][BillPlusObjecMax[i]]] = (short)i;
+                                                    ObjecEnabled[BillPlusObjec[i][BillPlusObjecMax[i]]] = 1;
+                                                    ObjecVisible[BillPlusObjec[i][BillPlusObjecMax[i]]] = 1;
+                                                    ObjecTakasa[BillPlusObjec[i][BillPlusObjecMax[i]]] = 0;
+                                                    ObjecSyurui[BillPlusObjec[i][BillPlusObjecMax[i]]] = 1;
+                                                    ObjecX[BillPlusObjec[i][BillPlusObjecMax[i]]] = (short)(ObjecX[BillObjec[i]] + KenPlusX[j]);
+                                                    ObjecY[BillPlusObjec[i][BillPlusObjecMax[i]]] = (short)(ObjecY[BillObjec[i]] + KenPlusY[j]);
+                                                    ObjecCX[BillPlusObjec[i][BillPlusObjecMax[i]]] = KenPlusCX[j];
+                                                    ObjecCY[BillPlusObjec[i][BillPlusObjecMax[i]]] = KenPlusCY[j];
+                                                    ObjecWX[BillPlusObjec[i][BillPlusObjecMax[i]]] = KenPlusWX[j];
+                                                    ObjecWY[BillPlusObjec[i][BillPlusObjecMax[i]]] = KenPlusWY[j];
+                                                    ObjecSY[BillPlusObjec[i][BillPlusObjecMax[i]]] = KenPlusSY[j];
                                                     BillPlusObjecMax[i]++;
                                                 }
                                             }
@@ -2144,23 +2144,23 @@ namespace form
                                             SetBillKouzi(i);
                                             if (BillKouzi[i] == 3)
                                             {
-                                                if ((KentikuPoint[(int)BillKentiku[i]] == 35) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 81) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 33) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 34) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 55) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 79) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 103) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 26) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 31) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 27) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 36) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 45) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 28) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 92) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 32) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 67) || 
-                                                    (KentikuPoint[(int)BillKentiku[i]] == 46))
+                                                if ((KentikuPoint[BillKentiku[i]] == 35) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 81) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 33) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 34) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 55) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 79) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 103) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 26) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 31) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 27) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 36) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 45) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 28) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 92) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 32) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 67) || 
+                                                    (KentikuPoint[BillKentiku[i]] == 46))
                                                 {
                                                     CallFuki(0, 7, 1, 50, BillObjec[i]);
                                                 }
@@ -2196,7 +2196,7 @@ namespace form
                             {
                                 if (HumanEnabled[i] > 0 && HumanHome[i] >= 0)
                                 {
-                                    if (KentikuMode[(int)BillKentiku[(int)HumanHome[i]]] == 1)
+                                    if (KentikuMode[BillKentiku[HumanHome[i]]] == 1)
                                     {
                                         humanMax++;
                                     }
@@ -2219,7 +2219,7 @@ namespace form
                                 {
                                     if (BillEnabled[i] == 1)
                                     {
-                                        if (KentikuPoint[(int)BillKentiku[i]] == 47)
+                                        if (KentikuPoint[BillKentiku[i]] == 47)
                                         {
                                             // 転入候補者を呼ぶ建物を見つけたので
                                             // 誰に転入を求めるか？
@@ -2235,42 +2235,42 @@ namespace form
                                                 // 特別住民
                                                 if 
                                                 (
-                                                    (ZyuminEnabled[(int)ZyuminPointIndex[80]] != 3) && ((NewsTalk[50] == 2)))
+                                                    (ZyuminEnabled[ZyuminPointIndex[80]] != 3) && ((NewsTalk[50] == 2)))
                                                 {
                                                     // 特別住民ダイヤモンド紹介
                                                     IzyuZyuminIndex = ZyuminPointIndex[80];
                                                 }
                                                 if 
                                                 (
-                                                    (ZyuminEnabled[(int)ZyuminPointIndex[81]] != 3) && ((NewsTalk[51] == 2)))
+                                                    (ZyuminEnabled[ZyuminPointIndex[81]] != 3) && ((NewsTalk[51] == 2)))
                                                 {
                                                     // 特別住民ウラベ紹介
                                                     IzyuZyuminIndex = ZyuminPointIndex[81];
                                                 }
                                                 if 
                                                 (
-                                                    (ZyuminEnabled[(int)ZyuminPointIndex[82]] != 3) && ((NewsTalk[52] == 2)))
+                                                    (ZyuminEnabled[ZyuminPointIndex[82]] != 3) && ((NewsTalk[52] == 2)))
                                                 {
                                                     // 特別住民ユミ紹介
                                                     IzyuZyuminIndex = ZyuminPointIndex[82];
                                                 }
                                                 if 
                                                 (
-                                                    (ZyuminEnabled[(int)ZyuminPointIndex[83]] != 3) && ((NewsTalk[53] == 2)))
+                                                    (ZyuminEnabled[ZyuminPointIndex[83]] != 3) && ((NewsTalk[53] == 2)))
                                                 {
                                                     // 特別住民マサコ紹介
                                                     IzyuZyuminIndex = ZyuminPointIndex[83];
                                                 }
                                                 if 
                                                 (
-                                                    (ZyuminEnabled[(int)ZyuminPointIndex[84]] != 3) && ((NewsTalk[54] == 2)))
+                                                    (ZyuminEnabled[ZyuminPointIndex[84]] != 3) && ((NewsTalk[54] == 2)))
                                                 {
                                                     // 特別住民スバル紹介
                                                     IzyuZyuminIndex = ZyuminPointIndex[84];
                                                 }
                                                 if 
                                                 (
-                                                    (ZyuminEnabled[(int)ZyuminPointIndex[85]] != 3) && ((NewsTalk[55] == 2)))
+                                                    (ZyuminEnabled[ZyuminPointIndex[85]] != 3) && ((NewsTalk[55] == 2)))
                                                 {
                                                     // 特別住民パメラ紹介
                                                     IzyuZyuminIndex = ZyuminPointIndex[85];
@@ -2307,13 +2307,13 @@ namespace form
                                             // 建物発生場所指定
                                             if 
                                             (
-                                                (SimKentiku(38, BillPointX[i], BillPointY[i], 2, 0, ObjecHanten[(int)BillObjec[i]]) >= 0)
+                                                (SimKentiku(38, BillPointX[i], BillPointY[i], 2, 0, ObjecHanten[BillObjec[i]]) >= 0)
                                             )
                                             {
                                                 // 候補者を呼ぶ建物を壊す
                                                 BillEnabled[i] = 0;
-                                                ObjecEnabled[(int)BillObjec[i]] = 0;
-                                                SimKentiku(38, BillPointX[i], BillPointY[i], 0, 0, ObjecHanten[(int)BillObjec[i]]);
+                                                ObjecEnabled[BillObjec[i]] = 0;
+                                                SimKentiku(38, BillPointX[i], BillPointY[i], 0, 0, ObjecHanten[BillObjec[i]]);
 
                                                 IzyuJobIndex = -1;
                                                 break;
