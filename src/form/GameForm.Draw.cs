@@ -94,32 +94,32 @@ namespace form
 						i = 20;
 
 						{
-							j = (int)(GameForm.TimeDay / 48) + 1;
+							j = (GameForm.TimeDay / 48) + 1;
 							if (j > 9999) {
 								j = 9999;
 							}
 							if (j >= 1000) {
-								g.DrawImage(imgNum, 10 + i, 7, 0 + 8 * ((int)(j / 1000) % 10), 40, 8, 12);
+								g.DrawImage(imgNum, 10 + i, 7, 0 + 8 * ((j / 1000) % 10), 40, 8, 12);
 								i += 8;
 							}
 							if (j >= 100) {
-								g.DrawImage(imgNum, 10 + i, 7, 0 + 8 * ((int)(j / 100) % 10), 40, 8, 12);
+								g.DrawImage(imgNum, 10 + i, 7, 0 + 8 * ((j / 100) % 10), 40, 8, 12);
 								i += 8;
 							}
 							if (j >= 10) {
-								g.DrawImage(imgNum, 10 + i, 7, 0 + 8 * ((int)(j / 10) % 10), 40, 8, 12);
+								g.DrawImage(imgNum, 10 + i, 7, 0 + 8 * ((j / 10) % 10), 40, 8, 12);
 								i += 8;
 							}
-							g.DrawImage(imgNum, 10 + i, 7, 0 + 8 * ((int)(j / 1) % 10), 40, 8, 12);
+							g.DrawImage(imgNum, 10 + i, 7, 0 + 8 * ((j / 1) % 10), 40, 8, 12);
 							g.DrawImage(imgMain, 22 + i, 6, 78, 23, 13, 13);
 						}
-						if ((int)(GameForm.TimeDay / 4) % 12 + 1 >= 10) {
+						if ((GameForm.TimeDay / 4) % 12 + 1 >= 10) {
 							g.DrawImage(imgNum, 36 + i, 7, 8, 40, 8, 12);
 							i += 8;
 						}
-						g.DrawImage(imgNum, 37 + i, 7, 0 + 8 * ((int)((int)(GameForm.TimeDay / 4) % 12 + 1) % 10), 40, 8, 12);
+						g.DrawImage(imgNum, 37 + i, 7, 0 + 8 * (((GameForm.TimeDay / 4) % 12 + 1) % 10), 40, 8, 12);
 						g.DrawImage(imgMain, 47 + i, 7, 91, 24, 13, 12);
-						g.DrawImage(imgNum, 63 + i, 7, 0 + 8 * ((int)GameForm.TimeDay % 4 + 1), 40, 8, 12);
+						g.DrawImage(imgNum, 63 + i, 7, 0 + 8 * (GameForm.TimeDay % 4 + 1), 40, 8, 12);
 						g.DrawImage(imgMain, 74 + i, 7, 104, 24, 14, 12);
 						RefreshEvent[0] = -9999;
 					}
@@ -189,15 +189,15 @@ namespace form
 					g.SetOrigin(sx, view_.GetGameHeight() - 240);
 					int bid = PointerInfoBill;
 					if (PointerInfoObjec >= 0) {
-						bid = (int)HumanHome[(int)ObjecHuman[PointerInfoObjec]];
+						bid = HumanHome[ObjecHuman[PointerInfoObjec]];
 					}
 					Hei += 21;
 					g.DrawScaledImage(imgInterface0, 0, 240 - Hei, OUT - sx * 2, 21, 0, 25, 240, 21);
 					{
-						if ((int)KentikuMode[(int)BillKentiku[bid]] == 1) {
+						if (KentikuMode[BillKentiku[bid]] == 1) {
 							TListMax = 0;
 							for (i = 0; i < HumanMax; i++) {
-								if ((int)HumanEnabled[i] > 0 && (int)HumanHome[i] == bid) {
+								if (HumanEnabled[i] > 0 && HumanHome[i] == bid) {
 									TList[TListMax++] = i;
 								}
 							}
@@ -206,35 +206,35 @@ namespace form
 								DrawHuman(g, (int)(6 * hei), 219, HumanFace[TList[0]], HumanBody(TList[0]), 3);
 								g.ClearClip();
 								g.SetColor(60, 100, 200);
-								g.DrawString(JobName[(int)HumanJobIndex[TList[0]]], 106 * hei, 219 + 6);
+								g.DrawString(JobName[HumanJobIndex[TList[0]]], 106 * hei, 219 + 6);
 								g.DrawImage(imgMain, 136 * hei, 219 + 7, 77, 10, 16, 10);
-								g.DrawImage(imgMain, 153 * hei, 219 + 6, 131 + 10 * ZyuminJobLevel[(int)HumanZyumin[TList[0]]][(int)HumanJobIndex[TList[0]]], 20 + ZyuminJobLevel[(int)HumanZyumin[TList[0]]][(int)HumanJobIndex[TList[0]]] / 5 * 12, 10, 12);
+								g.DrawImage(imgMain, 153 * hei, 219 + 6, 131 + 10 * ZyuminJobLevel[HumanZyumin[TList[0]]][HumanJobIndex[TList[0]]], 20 + ZyuminJobLevel[HumanZyumin[TList[0]]][HumanJobIndex[TList[0]]] / 5 * 12, 10, 12);
 								g.SetColor(30, 30, 30);
-								g.DrawString(ZyuminName[(int)HumanZyumin[TList[0]]], 28 * hei, 219 + 6);
+								g.DrawString(ZyuminName[HumanZyumin[TList[0]]], 28 * hei, 219 + 6);
 							} else {
 								g.SetColor(30, 30, 30);
-								g.DrawString(KentikuName[(int)BillKentiku[bid]], 10 * hei, 219 + 6);
+								g.DrawString(KentikuName[BillKentiku[bid]], 10 * hei, 219 + 6);
 							}
 							g.SetColor(60, 100, 200);
 							g.DrawString("石高", 173 * hei, 219 + 6);
 							DrawYen(g, (int)(230 * hei), 219 + 7, TListMax > 0 ? CallHumanKokudaka(TList[0]) : 0, 0, 1, 3);
 						} else {
 							j = 0;
-							if (PointerObjec >= 0 && ObjecSyurui[PointerObjec] == 0 && HumanGyoretu[(int)ObjecHuman[PointerObjec]] >= 0) {
+							if (PointerObjec >= 0 && ObjecSyurui[PointerObjec] == 0 && HumanGyoretu[ObjecHuman[PointerObjec]] >= 0) {
 								g.SetClip(0, 219, 240, 19);
-								DrawHuman(g, (int)(6 * hei), 219, HumanFace[(int)ObjecHuman[PointerObjec]], HumanBody(ObjecHuman[PointerObjec]), 3);
+								DrawHuman(g, (int)(6 * hei), 219, HumanFace[ObjecHuman[PointerObjec]], HumanBody(ObjecHuman[PointerObjec]), 3);
 								g.ClearClip();
 								g.SetColor(60, 100, 200);
-								g.DrawString(LT("<0>ご一行", LT(RyokoName[(int)GyoretuRyoko[(int)HumanGyoretu[(int)ObjecHuman[PointerObjec]]]])), 28 * hei, 219 + 6);
+								g.DrawString(LT("<0>ご一行", LT(RyokoName[GyoretuRyoko[HumanGyoretu[ObjecHuman[PointerObjec]]]])), 28 * hei, 219 + 6);
 								j = 1;
 							}
 							if (j == 0) {
 								g.SetColor(30, 30, 30);
-								if ((int)KentikuAisyo[(int)BillKentiku[bid]] <= 5) {
-									g.DrawString(KentikuName[(int)BillKentiku[bid]], 27 * hei, 225);
-									g.DrawImage(imgMain, 8 * hei, 223, 131 + 15 * (int)KentikuAisyo[(int)BillKentiku[bid]], 70, 15, 15);
+								if (KentikuAisyo[BillKentiku[bid]] <= 5) {
+									g.DrawString(KentikuName[BillKentiku[bid]], 27 * hei, 225);
+									g.DrawImage(imgMain, 8 * hei, 223, 131 + 15 * KentikuAisyo[BillKentiku[bid]], 70, 15, 15);
 								} else {
-									g.DrawString(KentikuName[(int)BillKentiku[bid]], 6 * hei, 219 + 6);
+									g.DrawString(KentikuName[BillKentiku[bid]], 6 * hei, 219 + 6);
 								}
 								g.SetColor(60, 100, 200);
 								g.DrawString("石高", 167 * hei, 219 + 6);
@@ -268,7 +268,7 @@ namespace form
 							g.DrawImage(imgDataIcon, OUT - sx * 2 - 22, 238 - Hei - 19, 0, 59, 15, 21);
 						}
 					} else if (MessageIcon == 1) {
-						g.DrawImage(imgMain, 8, OUT - sx * 2 - 5 - 12 - (int)(MessageTime / 5) % 2 * (1) + 21 - Hei, 186, 0, 17, 14);
+						g.DrawImage(imgMain, 8, OUT - sx * 2 - 5 - 12 - (MessageTime / 5) % 2 * (1) + 21 - Hei, 186, 0, 17, 14);
 						h = 11;
 					}
 					if (MessageColor == 0) {
@@ -286,25 +286,25 @@ namespace form
 					g.DrawScaledImage(imgInterface0, 0, 219, OUT - sx * 2, 21, 0, 25, 240, 21);
 					g.SetColor(51, 26, 89);
 					if (PointerIndex >= 120 && PointerIndex < 130) {
-						if ((int)KentikuStep == 0) {
-							g.DrawString(LT("どこから<0>を敷きますか？", LT(KentikuName[(int)KentikuPointIndex[PointerIndex]])), 8, 219 + 6);
+						if (KentikuStep == 0) {
+							g.DrawString(LT("どこから<0>を敷きますか？", LT(KentikuName[KentikuPointIndex[PointerIndex]])), 8, 219 + 6);
 						} else {
 							int kosu;
 							kosu = 0;
-							if ((int)(KentikuX * 30) - (int)(KentikuY * 30) + 30 <= PointerX && (int)(KentikuX * 15) + (int)(KentikuY * 15) + 15 >= PointerY) {
-								for (i = 0; i <= (int)KentikuY - (int)KentikuY2; i++) {
+							if ((KentikuX * 30) - (KentikuY * 30) + 30 <= PointerX && (KentikuX * 15) + (KentikuY * 15) + 15 >= PointerY) {
+								for (i = 0; i <= KentikuY - KentikuY2; i++) {
 									kosu += SimMyRoad(KentikuX, KentikuY - i, PointerIndex - 120, 2);
 								}
-							} else if ((int)(KentikuX * 30) - (int)(KentikuY * 30) + 30 <= PointerX && (int)(KentikuX * 15) + (int)(KentikuY * 15) + 15 <= PointerY) {
-								for (i = 0; i <= (int)KentikuX2 - (int)KentikuX; i++) {
+							} else if ((KentikuX * 30) - (KentikuY * 30) + 30 <= PointerX && (KentikuX * 15) + (KentikuY * 15) + 15 <= PointerY) {
+								for (i = 0; i <= KentikuX2 - KentikuX; i++) {
 									kosu += SimMyRoad(KentikuX + i, KentikuY, PointerIndex - 120, 2);
 								}
-							} else if ((int)(KentikuX * 30) - (int)(KentikuY * 30) + 30 >= PointerX && (int)(KentikuX * 15) + (int)(KentikuY * 15) + 15 <= PointerY) {
-								for (i = 0; i <= (int)KentikuY2 - (int)KentikuY; i++) {
+							} else if ((KentikuX * 30) - (KentikuY * 30) + 30 >= PointerX && (KentikuX * 15) + (KentikuY * 15) + 15 <= PointerY) {
+								for (i = 0; i <= KentikuY2 - KentikuY; i++) {
 									kosu += SimMyRoad(KentikuX, KentikuY + i, PointerIndex - 120, 2);
 								}
-							} else if ((int)(KentikuX * 30) - (int)(KentikuY * 30) + 30 >= PointerX && (int)(KentikuX * 15) + (int)(KentikuY * 15) + 15 >= PointerY) {
-								for (i = 0; i <= (int)KentikuX - (int)KentikuX2; i++) {
+							} else if ((KentikuX * 30) - (KentikuY * 30) + 30 >= PointerX && (KentikuX * 15) + (KentikuY * 15) + 15 >= PointerY) {
+								for (i = 0; i <= KentikuX - KentikuX2; i++) {
 									kosu += SimMyRoad(KentikuX - i, KentikuY, PointerIndex - 120, 2);
 								}
 							}
@@ -318,7 +318,7 @@ namespace form
 						}
 					} else if (PointerIndex == 2) {
 						g.SetColor(205, 26, 39);
-						if ((int)KentikuStep == 0) {
+						if (KentikuStep == 0) {
 							g.DrawString("どこを破壊しますか？", 8, 219 + 6);
 							if (PointX >= 2 && PointY >= 2 && PointX < MapMaxX - 2 && PointY < MapMaxY - 2) {
 								g.DrawString(LT("費用 <0>", YEN(HakaiCost(PointX, PointY))), (int)(232 * hei), 219 + 6, 4);
@@ -327,30 +327,30 @@ namespace form
 							int Kkakaku;
 							int kosu;
 							Kkakaku = kosu = 0;
-							if ((int)KentikuX >= 2 && (int)KentikuY >= 2 && (int)KentikuX < MapMaxX - 2 && (int)KentikuY < MapMaxY - 2) {
-								Kkakaku = (int)MapData[(int)KentikuX][(int)KentikuY];
-								if ((int)(KentikuX * 30) - (int)(KentikuY * 30) + 30 <= PointerX && (int)(KentikuX * 15) + (int)(KentikuY * 15) + 15 >= PointerY) {
-									for (i = 0; i <= (int)KentikuY - (int)KentikuY2; i++) {
-										if ((int)KentikuX >= 2 && (int)KentikuY - i >= 2 && (int)KentikuX < MapMaxX - 2 && (int)KentikuY - i < MapMaxY - 2 && (int)(Kkakaku / 20) == (int)(MapData[(int)KentikuX][(int)KentikuY - i] / 20)) {
+							if (KentikuX >= 2 && KentikuY >= 2 && KentikuX < MapMaxX - 2 && KentikuY < MapMaxY - 2) {
+								Kkakaku = MapData[KentikuX][KentikuY];
+								if ((KentikuX * 30) - (KentikuY * 30) + 30 <= PointerX && (KentikuX * 15) + (KentikuY * 15) + 15 >= PointerY) {
+									for (i = 0; i <= KentikuY - KentikuY2; i++) {
+										if (KentikuX >= 2 && KentikuY - i >= 2 && KentikuX < MapMaxX - 2 && KentikuY - i < MapMaxY - 2 && (Kkakaku / 20) == (MapData[KentikuX][KentikuY - i] / 20)) {
 											kosu += HakaiCost(KentikuX, KentikuY - i);
 										}
 									}
-								} else if ((int)(KentikuX * 30) - (int)(KentikuY * 30) + 30 <= PointerX && (int)(KentikuX * 15) + (int)(KentikuY * 15) + 15 <= PointerY) {
-									for (i = 0; i <= (int)KentikuX2 - (int)KentikuX; i++) {
-										if ((int)KentikuX + i >= 2 && (int)KentikuY >= 2 && (int)KentikuX + i < MapMaxX - 2 && (int)KentikuY < MapMaxY - 2 && (int)(Kkakaku / 20) == (int)(MapData[(int)KentikuX + i][(int)KentikuY] / 20)) {
-											kosu += HakaiCost((int)KentikuX + i, KentikuY);
+								} else if ((KentikuX * 30) - (KentikuY * 30) + 30 <= PointerX && (KentikuX * 15) + (KentikuY * 15) + 15 <= PointerY) {
+									for (i = 0; i <= KentikuX2 - KentikuX; i++) {
+										if (KentikuX + i >= 2 && KentikuY >= 2 && KentikuX + i < MapMaxX - 2 && KentikuY < MapMaxY - 2 && (Kkakaku / 20) == (MapData[KentikuX + i][KentikuY] / 20)) {
+											kosu += HakaiCost(KentikuX + i, KentikuY);
 										}
 									}
-								} else if ((int)(KentikuX * 30) - (int)(KentikuY * 30) + 30 >= PointerX && (int)(KentikuX * 15) + (int)(KentikuY * 15) + 15 <= PointerY) {
-									for (i = 0; i <= (int)KentikuY2 - (int)KentikuY; i++) {
-										if ((int)KentikuX >= 2 && (int)KentikuY + i >= 2 && (int)KentikuX < MapMaxX - 2 && (int)KentikuY + i < MapMaxY - 2 && (int)(Kkakaku / 20) == (int)(MapData[(int)KentikuX][(int)KentikuY + i] / 20)) {
+								} else if ((KentikuX * 30) - (KentikuY * 30) + 30 >= PointerX && (KentikuX * 15) + (KentikuY * 15) + 15 <= PointerY) {
+									for (i = 0; i <= KentikuY2 - KentikuY; i++) {
+										if (KentikuX >= 2 && KentikuY + i >= 2 && KentikuX < MapMaxX - 2 && KentikuY + i < MapMaxY - 2 && (Kkakaku / 20) == (MapData[KentikuX][KentikuY + i] / 20)) {
 											kosu += HakaiCost(KentikuX, KentikuY + i);
 										}
 									}
-								} else if ((int)(KentikuX * 30) - (int)(KentikuY * 30) + 30 >= PointerX && (int)(KentikuX * 15) + (int)(KentikuY * 15) + 15 >= PointerY) {
-									for (i = 0; i <= (int)KentikuX - (int)KentikuX2; i++) {
-										if ((int)KentikuX - i >= 2 && (int)KentikuY >= 2 && (int)KentikuX - i < MapMaxX - 2 && (int)KentikuY < MapMaxY - 2 && (int)(Kkakaku / 20) == (int)(MapData[(int)KentikuX - i][(int)KentikuY] / 20)) {
-											kosu += HakaiCost((int)KentikuX - i, KentikuY);
+								} else if ((KentikuX * 30) - (KentikuY * 30) + 30 >= PointerX && (KentikuX * 15) + (KentikuY * 15) + 15 >= PointerY) {
+									for (i = 0; i <= KentikuX - KentikuX2; i++) {
+										if (KentikuX - i >= 2 && KentikuY >= 2 && KentikuX - i < MapMaxX - 2 && KentikuY < MapMaxY - 2 && (Kkakaku / 20) == (MapData[KentikuX - i][KentikuY] / 20)) {
+											kosu += HakaiCost(KentikuX - i, KentikuY);
 										}
 									}
 								}
@@ -364,11 +364,11 @@ namespace form
 							int cost;
 							int ok;
 							cost = MapNedan(PointX, PointY);
-							if ((int)KentikuKatati[(int)KentikuPointIndex[PointerIndex]] == 1) {
+							if (KentikuKatati[KentikuPointIndex[PointerIndex]] == 1) {
 								cost += MapNedan(PointX - 1, PointY);
-							} else if ((int)KentikuKatati[(int)KentikuPointIndex[PointerIndex]] == 2) {
+							} else if (KentikuKatati[KentikuPointIndex[PointerIndex]] == 2) {
 								cost += MapNedan(PointX, PointY - 1);
-							} else if ((int)KentikuKatati[(int)KentikuPointIndex[PointerIndex]] == 3) {
+							} else if (KentikuKatati[KentikuPointIndex[PointerIndex]] == 3) {
 								cost += MapNedan(PointX, PointY - 1);
 								cost += MapNedan(PointX - 1, PointY);
 								cost += MapNedan(PointX - 1, PointY - 1);
