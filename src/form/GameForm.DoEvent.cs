@@ -39,13 +39,13 @@ namespace form
                         n = 0;
                         while (n < HumanMax)
                         {
-                            if (HumanEnabled[n] > 0 && HumanHome[n] >= 0 && KentikuMode[(int)BillKentiku[(int)HumanHome[n]]] == 1)
+                            if (HumanEnabled[n] > 0 && HumanHome[n] >= 0 && KentikuMode[BillKentiku[HumanHome[n]]] == 1)
                             {
                                 residentCount++;
                             }
                             n++;
                         }
-                        if (ZyuminName[(int)HumanZyumin[HumanIndex]] == ZyuminNewName[(int)ZyuminSeibetu[0]])
+                        if (ZyuminName[HumanZyumin[HumanIndex]] == ZyuminNewName[ZyuminSeibetu[0]])
                         {
                             isFirst = 0;
                         }
@@ -55,7 +55,7 @@ namespace form
                         }
                         AddKaiwa(MyFormBase.LT("<0>さんが入居|住民数が <1>人になりました", new string[]
                         {
-                            ZyuminName[(int)HumanZyumin[HumanIndex]] + "\t" + residentCount
+                            ZyuminName[HumanZyumin[HumanIndex]] + "\t" + residentCount
                         }), 0, 0, 14, 3);
                         EventStringCenter = -1;
                         EventActionMode = 1;
@@ -101,7 +101,7 @@ namespace form
                         n = 0;
                         while (n < HumanMax)
                         {
-                            if (HumanEnabled[n] > 0 && HumanHome[n] >= 0 && KentikuMode[(int)BillKentiku[(int)HumanHome[n]]] == 1)
+                            if (HumanEnabled[n] > 0 && HumanHome[n] >= 0 && KentikuMode[BillKentiku[HumanHome[n]]] == 1)
                             {
                                 residentCount++;
                             }
@@ -295,7 +295,7 @@ namespace form
                             NewsTitle = MyFormBase.LT("石高が高い畑");
                             article = MyFormBase.LT("　建物や住宅の経済価値を示す『石高』ですが、<0>の町に石高が80を超える<1>が誕生しました。|　農民のひとりは「なんか収穫量が多いんですよ、収入も増えちゃいます」と喜んでいました。|　手軽に石高を上げるには建物の周りに森林を植えると良いですが、建物同士の秘密の相性によって大幅アップする場合もあるようです。", new string[]
                             {
-                                TownName + "\t" + MyFormBase.LT(KentikuName[(int)BillKentiku[BillIndex]])
+                                TownName + "\t" + MyFormBase.LT(KentikuName[BillKentiku[BillIndex]])
                             });
                         }
                         else if (EventSuzi == 17)
@@ -328,7 +328,7 @@ namespace form
                             NewsTitle = MyFormBase.LT("馬にまたがる住民");
                             article = MyFormBase.LT("　<0>を営んでいる<1>が町で初めて馬を手に入れました。|「いままで一度は乗って見たいと思っていました。これで遠くの建物にも行けます」と笑顔で語ってくれました。|　駆け巡る馬を見て、他の住民たちにも「頑張って働いていつか馬を手に入れたい」と労働意欲が高まっているようです。", new string[]
                             {
-                                MyFormBase.LT(JobName[(int)HumanJobIndex[HumanIndex]]) + "\t" + Seibetu(HumanZyumin[HumanIndex])
+                                MyFormBase.LT(JobName[HumanJobIndex[HumanIndex]]) + "\t" + Seibetu(HumanZyumin[HumanIndex])
                             });
                         }
                         else if (EventSuzi == 21)
@@ -356,7 +356,7 @@ namespace form
                             NewsTitle = MyFormBase.LT("道を究める民");
                             article = MyFormBase.LT("　<0>が職業「<1>」のLv.5に達したことがわかりました。|　職業のレベルがあがるごとに、住民の石高や収入が多くなるようです。|　ひとつの職業を極めた後は転職をさせて違う道を歩ませてみるのも良いかもしれません。|　なお職業レベルは立ち寄ったお店との相性により、ちょっとずつ経験がつまれているそうです。", new string[]
                             {
-                                Seibetu(HumanZyumin[HumanIndex]) + "\t" + MyFormBase.LT(JobName[(int)HumanJobIndex[HumanIndex]])
+                                Seibetu(HumanZyumin[HumanIndex]) + "\t" + MyFormBase.LT(JobName[HumanJobIndex[HumanIndex]])
                             });
                         }
                         else if (EventSuzi == 24)
@@ -530,7 +530,7 @@ namespace form
                             NewsTitle = MyFormBase.LT("白馬が駆ける");
                             article = MyFormBase.LT("　<0>の<1>が毛並みが整った白馬を入手したそうです。|「これは速い…武士になって良かった。とても遠くまで行けそうです」と馬上で語ってくれました。|　馬屋のご主人に話を聞いたところ「立派な武士の方におすそ分けすることがあります」とのことでした。", new string[]
                             {
-                                MyFormBase.LT(JobName[(int)HumanJobIndex[HumanIndex]]) + "\t" + Seibetu(HumanZyumin[HumanIndex])
+                                MyFormBase.LT(JobName[HumanJobIndex[HumanIndex]]) + "\t" + Seibetu(HumanZyumin[HumanIndex])
                             });
                         }
                         else if (EventSuzi == 48)
@@ -539,7 +539,7 @@ namespace form
                             NewsTitle = MyFormBase.LT("文明の利器!?");
                             article = MyFormBase.LT("　な、なんと<0>の<1>が自動車を手に入れたことが判明しました。|「もう馬なんて時代遅れだよ、これが西洋文明の力さ」とパワーウィンドウを開けながら語ってくれました。|　馬屋のご主人に話を聞いたところ「なんか外国で発明されたらしいんだけど、乗り物だから馬屋で売ってもいいんじゃないかな」とでした。", new string[]
                             {
-                                MyFormBase.LT(JobName[(int)HumanJobIndex[HumanIndex]]) + "\t" + Seibetu(HumanZyumin[HumanIndex])
+                                MyFormBase.LT(JobName[HumanJobIndex[HumanIndex]]) + "\t" + Seibetu(HumanZyumin[HumanIndex])
                             });
                         }
                         else if (EventSuzi == 49)
@@ -610,14 +610,14 @@ namespace form
                             NewsTitle = MyFormBase.LT("追加の築城へ");
                             article = MyFormBase.LT("　先日発表された全国総石高ランキングの60位に入った藩を中心に、幕府から築城許可が下りているようです。|　これには全国の藩主たちも喜んでおり「最初のお城は建てる場所を失敗した…次はもっと石高の多い城をめざそう!!」との声があがっています。");
                             AddKenP(26);
-                            AddEvent(5, 1, (int)KentikuPointIndex[26]);
+                            AddEvent(5, 1, KentikuPointIndex[26]);
                         }
                         else if (EventSuzi == 61)
                         {
                             NewsTitle = MyFormBase.LT("更なる築城へ");
                             article = MyFormBase.LT("　今年の全国総石高ランキングの20位に入った藩を中心に、幕府から更なる築城許可が下りているようです。|　これには全国の藩主たちも感動しており「このお城をテコに全国1位を狙ってみせる…」と虎視眈々と語っていました。");
                             AddKenP(26);
-                            AddEvent(5, 1, (int)KentikuPointIndex[26]);
+                            AddEvent(5, 1, KentikuPointIndex[26]);
                         }
                         else if (EventSuzi == 62)
                         {
@@ -739,7 +739,7 @@ namespace form
                         n = 0;
                         while (n < KentikuMax)
                         {
-                            if (KentikuMode[n] == 1 && KaishaPListMax[(int)KentikuPoint[n]] > 0)
+                            if (KentikuMode[n] == 1 && KaishaPListMax[KentikuPoint[n]] > 0)
                             {
                                 List[ListMax++] = n;
                             }
@@ -749,9 +749,9 @@ namespace form
                         n = 0;
                         while (n < HumanMax)
                         {
-                            if (HumanEnabled[n] > 0 && HumanHome[n] >= 0 && KentikuMode[(int)BillKentiku[(int)HumanHome[n]]] == 1)
+                            if (HumanEnabled[n] > 0 && HumanHome[n] >= 0 && KentikuMode[BillKentiku[HumanHome[n]]] == 1)
                             {
-                                NenguTotal += CallHumanKokudaka(n) * KentikuShort[(int)BillKentiku[(int)HumanHome[n]]][0] / 100;
+                                NenguTotal += CallHumanKokudaka(n) * KentikuShort[BillKentiku[HumanHome[n]]][0] / 100;
                             }
                             n++;
                         }
@@ -781,8 +781,8 @@ namespace form
                         else if (EventSuzi == 1)
                         {
                             SoundPlay(1, 3);
-                            int bonus = (int)EventKokudaka[(int)EventSuzi2][2];
-                            int kokudaka = EventKokudaka[(int)EventSuzi2][0];
+                            int bonus = EventKokudaka[EventSuzi2][2];
+                            int kokudaka = EventKokudaka[EventSuzi2][0];
                             string text = MyFormBase.LT("<0>の総石高が|<1>石に到達しました!!|おめでとうございます", new string[]
                             {
                                 TownName + "\t" + MyFormBase.YEN(string.Empty, kokudaka)
@@ -803,7 +803,7 @@ namespace form
                         {
                             SoundPlay(1, 3);
                             BillIndex = EventSuzi2;
-                            KentikuIndex = (int)BillKentiku[BillIndex];
+                            KentikuIndex = BillKentiku[BillIndex];
                             string text = MyFormBase.LT("<0>が完成しました!!|おめでとうございます", new string[]
                             {
                                 MyFormBase.LT(KentikuName[KentikuIndex])
@@ -916,9 +916,9 @@ namespace form
                     {
                         DebugCode = 11000;
                         HumanIndex = EventSuzi;
-                        int gyoretuIndex = (int)HumanGyoretu[HumanIndex];
+                        int gyoretuIndex = HumanGyoretu[HumanIndex];
                         DebugCode = 11001;
-                        RyokoIndex = (int)GyoretuRyoko[gyoretuIndex];
+                        RyokoIndex = GyoretuRyoko[gyoretuIndex];
                         RyokoWait[RyokoIndex] = 20 + Rndm(5);
                         EventCall[29] = 5 + Rndm(3);
                         if (EventSuzi2 == 0)
@@ -931,7 +931,7 @@ namespace form
                                 {
                                     TownName
                                 });
-                                AddKaiwa(text, 0, 1, 14, 4, Seibetu(HumanZyumin[HumanIndex]), (int)HumanFace[HumanIndex], HumanBody(HumanIndex));
+                                AddKaiwa(text, 0, 1, 14, 4, Seibetu(HumanZyumin[HumanIndex]), HumanFace[HumanIndex], HumanBody(HumanIndex));
                             }
                             DebugCode = 11005;
                             AddMessage(0, 0, MyFormBase.LT("<0> が旅立ちました", new string[]
@@ -953,15 +953,15 @@ namespace form
                                 text += MyFormBase.LT("/今後も懐かしくなったら、たまに旅行に来るかもしれません。その際はよろしくお願いします!!");
                             }
                             AddKiso(RyokoAddKokudaka[RyokoIndex]);
-                            AddKaiwa(text, 0, 1, 14, 4, Seibetu(HumanZyumin[HumanIndex]), (int)HumanFace[HumanIndex], HumanBody(HumanIndex));
+                            AddKaiwa(text, 0, 1, 14, 4, Seibetu(HumanZyumin[HumanIndex]), HumanFace[HumanIndex], HumanBody(HumanIndex));
                             KaiwaNextAction = 1;
                         }
                         DebugCode = 11008;
                         n = 0;
-                        while (n < (int)GyoretuMax[(int)HumanGyoretu[HumanIndex]])
+                        while (n < GyoretuMax[HumanGyoretu[HumanIndex]])
                         {
                             DebugCode = 11009;
-                            DelHuman((int)GyoretuHuman[(int)HumanGyoretu[HumanIndex]][n]);
+                            DelHuman(GyoretuHuman[HumanGyoretu[HumanIndex]][n]);
                             n++;
                         }
                         GyoretuEnabled[gyoretuIndex] = 0;
@@ -1006,7 +1006,7 @@ namespace form
                             n = 0;
                             while (n < HumanMax)
                             {
-                                if (HumanEnabled[n] > 0 && HumanHome[n] >= 0 && KentikuMode[(int)BillKentiku[(int)HumanHome[n]]] == 1)
+                                if (HumanEnabled[n] > 0 && HumanHome[n] >= 0 && KentikuMode[BillKentiku[HumanHome[n]]] == 1)
                                 {
                                     ClearMax[1]++;
                                 }
@@ -1021,7 +1021,7 @@ namespace form
                                     if (KentikuMode[n] == 2 || KentikuMode[n] == 8)
                                     {
                                         ClearMax[2]++;
-                                        ClearMax[3] += (int)KentikuLevel[n];
+                                        ClearMax[3] += KentikuLevel[n];
                                     }
                                 }
                                 n++;
@@ -1031,7 +1031,7 @@ namespace form
                             n = 0;
                             while (n < SenmonMax)
                             {
-                                if (SenmonEnabled[n] >= 1 && SenmonPointList[(int)SenmonPoint[n]] > 0)
+                                if (SenmonEnabled[n] >= 1 && SenmonPointList[SenmonPoint[n]] > 0)
                                 {
                                     ClearMax[4]++;
                                 }
@@ -1043,7 +1043,7 @@ namespace form
                             n = 0;
                             while (n < HumanMax)
                             {
-                                if (HumanEnabled[n] > 0 && HumanHome[n] >= 0 && KentikuMode[(int)BillKentiku[(int)HumanHome[n]]] == 1)
+                                if (HumanEnabled[n] > 0 && HumanHome[n] >= 0 && KentikuMode[BillKentiku[HumanHome[n]]] == 1)
                                 {
                                     ClearMax[6] += HumanChokin[n];
                                     if (HumanHaveCar[n][2] == 1)
@@ -1091,7 +1091,7 @@ namespace form
                             {
                                 TownName
                             });
-                            AddKaiwa(text, 0, 1, 14, 4, Seibetu(HumanZyumin[HumanIndex]), (int)HumanFace[HumanIndex], HumanBody(HumanIndex));
+                            AddKaiwa(text, 0, 1, 14, 4, Seibetu(HumanZyumin[HumanIndex]), HumanFace[HumanIndex], HumanBody(HumanIndex));
                             KaiwaNextAction = 2;
                         }
                         else if (EventSuzi == 1)
@@ -1099,9 +1099,9 @@ namespace form
                             HumanIndex = EventSuzi2;
                             string text = MyFormBase.LT("こんにちわ。|職人をしている<0>と申します。/私たち職人は「工芸品」を扱う事ができ、今後の藩の石高アップに役立つこと間違いありません。/さっそくいくつか設計図がありますので、「ﾒﾆｭｰ」の「工芸」から制作に挑戦させて下さい。", new string[]
                             {
-                                ZyuminName[(int)HumanZyumin[HumanIndex]]
+                                ZyuminName[HumanZyumin[HumanIndex]]
                             });
-                            AddKaiwa(text, 0, 1, 14, 4, Seibetu(HumanZyumin[HumanIndex]), (int)HumanFace[HumanIndex], HumanBody(HumanIndex));
+                            AddKaiwa(text, 0, 1, 14, 4, Seibetu(HumanZyumin[HumanIndex]), HumanFace[HumanIndex], HumanBody(HumanIndex));
                             KaiwaNextAction = 3;
                         }
                         else if (EventSuzi == 2)
@@ -1122,7 +1122,7 @@ namespace form
                             HumanIndex = EventSuzi2;
                             string text = MyFormBase.LT("こんにちわ。|<0>と申します。/どうも最近働こうとしても移動できる距離に職場がありません…/わたしは<1>をしていますので、", new string[]
                             {
-                                ZyuminName[(int)HumanZyumin[HumanIndex]] + "\t" + MyFormBase.LT(JobName[(int)HumanJobIndex[HumanIndex]])
+                                ZyuminName[HumanZyumin[HumanIndex]] + "\t" + MyFormBase.LT(JobName[HumanJobIndex[HumanIndex]])
                             });
                             if (HumanJobIndex[HumanIndex] == 0)
                             {
@@ -1145,7 +1145,7 @@ namespace form
                                 text += MyFormBase.LT("近くのお城がないと働いて稼げません…");
                             }
                             text += MyFormBase.LT("/どうか今後は職場を増やしてくださると嬉しいです。");
-                            AddKaiwa(text, 0, 1, 14, 4, Seibetu(HumanZyumin[HumanIndex]), (int)HumanFace[HumanIndex], HumanBody(HumanIndex));
+                            AddKaiwa(text, 0, 1, 14, 4, Seibetu(HumanZyumin[HumanIndex]), HumanFace[HumanIndex], HumanBody(HumanIndex));
                         }
                     }
 
@@ -1266,10 +1266,10 @@ namespace form
                         }
                         else if (EventSuzi == 7)
                         {
-                            if (KentikuEnabled[(int)KentikuPointIndex[26]] < 3)
+                            if (KentikuEnabled[KentikuPointIndex[26]] < 3)
                             {
-                                KentikuEnabled[(int)KentikuPointIndex[26]] = 3;
-                                KentikuBillMax[(int)KentikuPointIndex[26]]++;
+                                KentikuEnabled[KentikuPointIndex[26]] = 3;
+                                KentikuBillMax[KentikuPointIndex[26]]++;
                                 AddKaiwa(MyFormBase.LT("", new string[]
                                 {
                                     TownName
