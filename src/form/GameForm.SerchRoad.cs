@@ -305,19 +305,19 @@ namespace form
 							}
 							GameForm.HumanPNow[t] = 0;
 							GameForm.HumanPMax[t] = 0;
-							if (endX != (int)cornerX[cornerCount - 1] || endY != (int)cornerY[cornerCount - 1]) {
-								GameForm.HumanPX[t][(int)GameForm.HumanPMax[t]] = (short)(endX * 600 + 300);
-								GameForm.HumanPY[t][(int)GameForm.HumanPMax[t]] = (short)(endY * 600 + 300);
+							if (endX != cornerX[cornerCount - 1] || endY != cornerY[cornerCount - 1]) {
+								GameForm.HumanPX[t][GameForm.HumanPMax[t]] = (short)(endX * 600 + 300);
+								GameForm.HumanPY[t][GameForm.HumanPMax[t]] = (short)(endY * 600 + 300);
 								GameForm.HumanPMax[t]++;
 							}
 							for (int j = 0; j < cornerCount; j++) {
-								if (j == cornerCount - 1 && (GameForm.HumanPMax[t] <= 0 || GameForm.HumanPX[t][(int)GameForm.HumanPMax[t] - 1] != lastX * 600 + 300 || GameForm.HumanPY[t][(int)GameForm.HumanPMax[t] - 1] != lastY * 600 + 300)) {
-									GameForm.HumanPX[t][(int)GameForm.HumanPMax[t]] = (short)(lastX * 600 + 300);
-									GameForm.HumanPY[t][(int)GameForm.HumanPMax[t]] = (short)(lastY * 600 + 300);
+								if (j == cornerCount - 1 && (GameForm.HumanPMax[t] <= 0 || GameForm.HumanPX[t][GameForm.HumanPMax[t] - 1] != lastX * 600 + 300 || GameForm.HumanPY[t][GameForm.HumanPMax[t] - 1] != lastY * 600 + 300)) {
+									GameForm.HumanPX[t][GameForm.HumanPMax[t]] = (short)(lastX * 600 + 300);
+									GameForm.HumanPY[t][GameForm.HumanPMax[t]] = (short)(lastY * 600 + 300);
 									GameForm.HumanPMax[t]++;
 								}
-								GameForm.HumanPX[t][(int)GameForm.HumanPMax[t]] = (short)(cornerX[cornerCount - 1 - j] * 600 + 300);
-								GameForm.HumanPY[t][(int)GameForm.HumanPMax[t]] = (short)(cornerY[cornerCount - 1 - j] * 600 + 300);
+								GameForm.HumanPX[t][GameForm.HumanPMax[t]] = (short)(cornerX[cornerCount - 1 - j] * 600 + 300);
+								GameForm.HumanPY[t][GameForm.HumanPMax[t]] = (short)(cornerY[cornerCount - 1 - j] * 600 + 300);
 								GameForm.HumanPMax[t]++;
 							}
 						}
@@ -395,9 +395,9 @@ namespace form
 		{
 			int result = 0;
 			sbyte baseTakasa = GameForm.MapTakasa[GameForm.PointX][GameForm.PointY];
-			if (GameForm.MapIndex[GameForm.PointX][GameForm.PointY] == 0 || (GameForm.MapIndex[GameForm.PointX][GameForm.PointY] == 1 && ((GameForm.MapData[GameForm.PointX][GameForm.PointY] >= 40 && (int)GameForm.MapData[GameForm.PointX][GameForm.PointY] < 60) || ((int)GameForm.MapData[GameForm.PointX][GameForm.PointY] >= 60 && (int)GameForm.MapData[GameForm.PointX][GameForm.PointY] < 80) || ((int)GameForm.MapData[GameForm.PointX][GameForm.PointY] >= 100 && (int)GameForm.MapData[GameForm.PointX][GameForm.PointY] < 120) || ((int)GameForm.MapData[GameForm.PointX][GameForm.PointY] >= 120 && (int)GameForm.MapData[GameForm.PointX][GameForm.PointY] < 140) || ((int)GameForm.MapData[GameForm.PointX][GameForm.PointY] >= 140 && (int)GameForm.MapData[GameForm.PointX][GameForm.PointY] < 160))))
+			if (GameForm.MapIndex[GameForm.PointX][GameForm.PointY] == 0 || (GameForm.MapIndex[GameForm.PointX][GameForm.PointY] == 1 && ((GameForm.MapData[GameForm.PointX][GameForm.PointY] >= 40 && GameForm.MapData[GameForm.PointX][GameForm.PointY] < 60) || (GameForm.MapData[GameForm.PointX][GameForm.PointY] >= 60 && GameForm.MapData[GameForm.PointX][GameForm.PointY] < 80) || (GameForm.MapData[GameForm.PointX][GameForm.PointY] >= 100 && GameForm.MapData[GameForm.PointX][GameForm.PointY] < 120) || (GameForm.MapData[GameForm.PointX][GameForm.PointY] >= 120 && GameForm.MapData[GameForm.PointX][GameForm.PointY] < 140) || (GameForm.MapData[GameForm.PointX][GameForm.PointY] >= 140 && GameForm.MapData[GameForm.PointX][GameForm.PointY] < 160))))
 			{
-				if ((int)GameForm.MapTakasa[GameForm.PointX][GameForm.PointY] % 20 != 0 || GameForm.MapTakasa[GameForm.PointX][GameForm.PointY] != baseTakasa)
+				if (GameForm.MapTakasa[GameForm.PointX][GameForm.PointY] % 20 != 0 || GameForm.MapTakasa[GameForm.PointX][GameForm.PointY] != baseTakasa)
 				{
 					result = 2;
 				}
@@ -406,13 +406,13 @@ namespace form
 			{
 				result = 3;
 			}
-			if (GameForm.KentikuKatati[(int)GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 1 || GameForm.KentikuKatati[(int)GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 3)
+			if (GameForm.KentikuKatati[GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 1 || GameForm.KentikuKatati[GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 3)
 			{
 				if (GameForm.PointX - 1 >= 2 && GameForm.PointY >= 2 && GameForm.PointX - 1 < GameForm.MapMaxX - 2 && GameForm.PointY < GameForm.MapMaxY - 2)
 				{
-					if (GameForm.MapIndex[GameForm.PointX - 1][GameForm.PointY] == 0 || (GameForm.MapIndex[GameForm.PointX - 1][GameForm.PointY] == 1 && ((GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] >= 40 && (int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] < 60) || ((int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] >= 60 && (int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] < 80) || ((int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] >= 100 && (int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] < 120) || ((int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] >= 120 && (int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] < 140) || ((int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] >= 140 && (int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] < 160))))
+					if (GameForm.MapIndex[GameForm.PointX - 1][GameForm.PointY] == 0 || (GameForm.MapIndex[GameForm.PointX - 1][GameForm.PointY] == 1 && ((GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] >= 40 && GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] < 60) || (GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] >= 60 && GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] < 80) || (GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] >= 100 && GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] < 120) || (GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] >= 120 && GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] < 140) || (GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] >= 140 && GameForm.MapData[GameForm.PointX - 1][GameForm.PointY] < 160))))
 					{
-						if ((int)GameForm.MapTakasa[GameForm.PointX - 1][GameForm.PointY] % 20 != 0 || GameForm.MapTakasa[GameForm.PointX - 1][GameForm.PointY] != baseTakasa)
+						if (GameForm.MapTakasa[GameForm.PointX - 1][GameForm.PointY] % 20 != 0 || GameForm.MapTakasa[GameForm.PointX - 1][GameForm.PointY] != baseTakasa)
 						{
 							result = 2;
 						}
@@ -427,13 +427,13 @@ namespace form
 					result = 4;
 				}
 			}
-			if (GameForm.KentikuKatati[(int)GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 2 || GameForm.KentikuKatati[(int)GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 3)
+			if (GameForm.KentikuKatati[GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 2 || GameForm.KentikuKatati[GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 3)
 			{
 				if (GameForm.PointX >= 2 && GameForm.PointY - 1 >= 2 && GameForm.PointX < GameForm.MapMaxX - 2 && GameForm.PointY - 1 < GameForm.MapMaxY - 2)
 				{
-					if (GameForm.MapIndex[GameForm.PointX][GameForm.PointY - 1] == 0 || (GameForm.MapIndex[GameForm.PointX][GameForm.PointY - 1] == 1 && ((GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] >= 40 && (int)GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] < 60) || ((int)GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] >= 60 && (int)GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] < 80) || ((int)GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] >= 100 && (int)GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] < 120) || ((int)GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] >= 120 && (int)GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] < 140) || ((int)GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] >= 140 && (int)GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] < 160))))
+					if (GameForm.MapIndex[GameForm.PointX][GameForm.PointY - 1] == 0 || (GameForm.MapIndex[GameForm.PointX][GameForm.PointY - 1] == 1 && ((GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] >= 40 && GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] < 60) || (GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] >= 60 && GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] < 80) || (GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] >= 100 && GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] < 120) || (GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] >= 120 && GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] < 140) || (GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] >= 140 && GameForm.MapData[GameForm.PointX][GameForm.PointY - 1] < 160))))
 					{
-						if ((int)GameForm.MapTakasa[GameForm.PointX][GameForm.PointY - 1] % 20 != 0 || GameForm.MapTakasa[GameForm.PointX][GameForm.PointY - 1] != baseTakasa)
+						if (GameForm.MapTakasa[GameForm.PointX][GameForm.PointY - 1] % 20 != 0 || GameForm.MapTakasa[GameForm.PointX][GameForm.PointY - 1] != baseTakasa)
 						{
 							result = 2;
 						}
@@ -448,13 +448,13 @@ namespace form
 					result = 4;
 				}
 			}
-			if (GameForm.KentikuKatati[(int)GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 3)
+			if (GameForm.KentikuKatati[GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 3)
 			{
 				if (GameForm.PointX - 1 >= 2 && GameForm.PointY - 1 >= 2 && GameForm.PointX - 1 < GameForm.MapMaxX - 2 && GameForm.PointY - 1 < GameForm.MapMaxY - 2)
 				{
-					if (GameForm.MapIndex[GameForm.PointX - 1][GameForm.PointY - 1] == 0 || (GameForm.MapIndex[GameForm.PointX - 1][GameForm.PointY - 1] == 1 && ((GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] >= 40 && (int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] < 60) || ((int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] >= 60 && (int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] < 80) || ((int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] >= 100 && (int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] < 120) || ((int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] >= 120 && (int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] < 140) || ((int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] >= 140 && (int)GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] < 160))))
+					if (GameForm.MapIndex[GameForm.PointX - 1][GameForm.PointY - 1] == 0 || (GameForm.MapIndex[GameForm.PointX - 1][GameForm.PointY - 1] == 1 && ((GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] >= 40 && GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] < 60) || (GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] >= 60 && GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] < 80) || (GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] >= 100 && GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] < 120) || (GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] >= 120 && GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] < 140) || (GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] >= 140 && GameForm.MapData[GameForm.PointX - 1][GameForm.PointY - 1] < 160))))
 					{
-						if ((int)GameForm.MapTakasa[GameForm.PointX - 1][GameForm.PointY - 1] % 20 != 0 || GameForm.MapTakasa[GameForm.PointX - 1][GameForm.PointY - 1] != baseTakasa)
+						if (GameForm.MapTakasa[GameForm.PointX - 1][GameForm.PointY - 1] % 20 != 0 || GameForm.MapTakasa[GameForm.PointX - 1][GameForm.PointY - 1] != baseTakasa)
 						{
 							result = 2;
 						}
@@ -469,20 +469,20 @@ namespace form
 					result = 4;
 				}
 			}
-			if (GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[GameForm.PointerIndex]] >= 0 && (int)GameForm.KaishaPListMax[GameForm.PointerIndex] >= (int)GameForm.KentikuBillMax[(int)GameForm.KentikuPointIndex[GameForm.PointerIndex]])
+			if (GameForm.KentikuBillMax[GameForm.KentikuPointIndex[GameForm.PointerIndex]] >= 0 && GameForm.KaishaPListMax[GameForm.PointerIndex] >= GameForm.KentikuBillMax[GameForm.KentikuPointIndex[GameForm.PointerIndex]])
 			{
 				result = 5;
 			}
-			if (GameForm.KentikuMode[(int)GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 6)
+			if (GameForm.KentikuMode[GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 6)
 			{
-				if (GameForm.KentikuPoint[(int)GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 18)
+				if (GameForm.KentikuPoint[GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 18)
 				{
 					if (GameForm.PointY != 2 && GameForm.PointY != GameForm.MapMaxY - 3)
 					{
 						result = 6;
 					}
 				}
-				else if (GameForm.KentikuPoint[(int)GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 19 && GameForm.PointX != 2 && GameForm.PointX != GameForm.MapMaxX - 3)
+				else if (GameForm.KentikuPoint[GameForm.KentikuPointIndex[GameForm.PointerIndex]] == 19 && GameForm.PointX != 2 && GameForm.PointX != GameForm.MapMaxX - 3)
 				{
 					result = 7;
 				}
