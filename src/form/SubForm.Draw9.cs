@@ -91,13 +91,13 @@ namespace form {
                                         );
                                     }
                                     if (GameForm.HumanPMax[i] >= 2) {
-                                    g.SetColor(0, 255, 0);
-                                    g.DrawLine(
-                                        -GameForm.CameraX + GameForm.HumanX[i] * 60 / 14 / 100 - GameForm.HumanY[i] * 60 / 14 / 100 + 30,
-                                        -GameForm.CameraY + GameForm.HumanX[i] * 30 / 14 / 100 + GameForm.HumanY[i] * 30 / 14 / 100,
-                                        -GameForm.CameraX + GameForm.HumanPX[i][GameForm.HumanPMax[i] - 2] * 60 / 14 / 100 - GameForm.HumanPY[i][GameForm.HumanPMax[i] - 2] * 60 / 14 / 100 + 30,
-                                        -GameForm.CameraY + GameForm.HumanPX[i][GameForm.HumanPMax[i] - 2] * 30 / 14 / 100 + GameForm.HumanPY[i][GameForm.HumanPMax[i] - 2] * 30 / 14 / 100 + GameForm.TakasaY(i), 1
-                                    );
+                                        g.SetColor(0, 255, 0);
+                                        g.DrawLine(
+                                            -GameForm.CameraX + GameForm.HumanX[i] * 60 / 14 / 100 - GameForm.HumanY[i] * 60 / 14 / 100 + 30,
+                                            -GameForm.CameraY + GameForm.HumanX[i] * 30 / 14 / 100 + GameForm.HumanY[i] * 30 / 14 / 100,
+                                            -GameForm.CameraX + GameForm.HumanPX[i][GameForm.HumanPMax[i] - 2] * 60 / 14 / 100 - GameForm.HumanPY[i][GameForm.HumanPMax[i] - 2] * 60 / 14 / 100 + 30,
+                                            -GameForm.CameraY + GameForm.HumanPX[i][GameForm.HumanPMax[i] - 2] * 30 / 14 / 100 + GameForm.HumanPY[i][GameForm.HumanPMax[i] - 2] * 30 / 14 / 100 + GameForm.TakasaY(i), 1
+                                        );
                                     }
                                     g.SetColor(255, 0, 0);
                                     g.DrawLine(
