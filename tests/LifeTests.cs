@@ -114,6 +114,9 @@ public class LifeTests
 
 		Live(runner, 1500, () => GameForm.ModeForm == 25 && GameForm.EventActionMode == 1);
 		Assert.Equal(2, GameForm.HumanJobIndex[GameForm.HumanIndex]);
+		int zyumin = GameForm.HumanZyumin[GameForm.HumanIndex];	// 顔も体も本人の性別のもの
+		Assert.Contains((int)GameForm.HumanFace[GameForm.HumanIndex], GameForm.ZyuminNewFace[GameForm.ZyuminSeibetu[zyumin]]);
+		Assert.Equal(GameForm.ZyuminSeibetu[zyumin], GameForm.BodySeibetu[GameForm.HumanBody(GameForm.HumanIndex)]);
 	}
 
 	[Fact]

@@ -596,10 +596,12 @@ namespace form
 					HumanTanka[HumanIndex] = 0;
 					HumanChokin[HumanIndex] = 15;
 
-					HumanJobIndex[HumanIndex] = ZyuminJobIndex[HumanZyumin[HumanIndex]];
+					if (ZyuminPoint >= 0) {
+						HumanJobIndex[HumanIndex] = ZyuminJobIndex[HumanZyumin[HumanIndex]];
+					}
 					HumanJobKeiken[HumanIndex] = 0;
 
-					if (ZyuminJobLevel[HumanZyumin[HumanIndex]][HumanJobIndex[HumanIndex]] == 0) {
+					if (ZyuminPoint >= 0 && ZyuminJobLevel[HumanZyumin[HumanIndex]][HumanJobIndex[HumanIndex]] == 0) {
 						ZyuminJobLevel[HumanZyumin[HumanIndex]][HumanJobIndex[HumanIndex]] = 1;
 					}
 
@@ -619,7 +621,9 @@ namespace form
 						HumanFriend[HumanIndex][j] = 0;
 					}
 
-					HumanFace[HumanIndex] = ZyuminFace[HumanZyumin[HumanIndex]];
+					if (ZyuminPoint >= 0) {
+						HumanFace[HumanIndex] = ZyuminFace[HumanZyumin[HumanIndex]];
+					}
 					HumanKigae[HumanIndex] = 0;
 					HumanHome[HumanIndex] = -1;
 
@@ -657,13 +661,13 @@ namespace form
 
 					ObjecRefresh = 1;
 					R = HumanIndex;
-					Print(ZyuminName[ZyuminPoint] + " 追加成功");
+					Print((ZyuminPoint >= 0 ? ZyuminName[ZyuminPoint] : "") + " 追加成功");
 
 					if (HumanIndex + 1 > HumanMax) {
 						HumanMax = HumanIndex + 1;
 					}
 				} else {
-					Print(ZyuminName[ZyuminPoint] + " 追加失敗");
+					Print((ZyuminPoint >= 0 ? ZyuminName[ZyuminPoint] : "") + " 追加失敗");
 				}
 			} else {
 				Print(ZyuminName[ZyuminPoint] + " 追加失敗");

@@ -125,7 +125,7 @@ namespace form
    if(HumanSyurui[t] == 0)
    {
     int job = ZyuminJobLevel[(int)HumanZyumin[t]][(int)HumanJobIndex[t]];
-    if(KentikuMode[(int)BillKentiku[(int)HumanHome[t]]] == 1)
+    if(HumanHome[t] >= 0 && KentikuMode[(int)BillKentiku[(int)HumanHome[t]]] == 1)
     {
      a = ZyuminBody[(int)HumanZyumin[t]];
      if(job >= 3)

@@ -716,14 +716,16 @@ if ( GameForm.ModeForm==10 ){
 		36,
 		150
 		);
-		if ( GameForm.KentikuMode[GameForm.BillKentiku[GameForm.HumanHome[GameForm.HumanIndex]]]==1 ){
-			GameForm.DrawYen(g,
-			110, 152,
-			GameForm.CallHumanKokudaka(GameForm.HumanIndex), 0, 1,3);
-		} else {
-			GameForm.DrawYen(g,
-			110, 152,
-			GameForm.CallBillKokudaka(GameForm.HumanHome[GameForm.HumanIndex]), 0, 1,3);
+		if ( GameForm.HumanHome[GameForm.HumanIndex]>=0 ){
+			if ( GameForm.KentikuMode[GameForm.BillKentiku[GameForm.HumanHome[GameForm.HumanIndex]]]==1 ){
+				GameForm.DrawYen(g,
+				110, 152,
+				GameForm.CallHumanKokudaka(GameForm.HumanIndex), 0, 1,3);
+			} else {
+				GameForm.DrawYen(g,
+				110, 152,
+				GameForm.CallBillKokudaka(GameForm.HumanHome[GameForm.HumanIndex]), 0, 1,3);
+			}
 		}
 		g.DrawString(
 		GameForm.JobName[GameForm.HumanJobIndex[GameForm.HumanIndex]],
